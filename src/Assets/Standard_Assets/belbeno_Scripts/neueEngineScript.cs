@@ -1,0 +1,423 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+[Serializable]
+public partial class neueEngineScript : MonoBehaviour
+{
+	public neueEngineScript()
+	{
+		this.amountString = "10000";
+	}
+
+	private mainScript mS_;
+
+	private textScript tS_;
+
+	private int menuState;
+
+	private Vector2 scrollFeatures = new Vector2(0f, 0f);
+
+	private int buffer_scroll1;
+
+	private int buffer_scroll2;
+
+	private int buffer_scroll3;
+
+	private int buffer_scroll4;
+
+	[HideInInspector]
+	public GameObject engine;
+
+	[HideInInspector]
+	public engineScript eS_;
+
+	private string amountString;
+
+	private int amount;
+
+	private bool enableAllFeatures;
+
+	public virtual void Start()
+	{
+		this.mS_ = (mainScript)((MonoBehaviour)this).GetComponent(typeof(mainScript));
+		this.tS_ = (textScript)((MonoBehaviour)this).GetComponent(typeof(textScript));
+	}
+
+	public virtual int CreateEngine(int roomID)
+	{
+		this.menuState = 1;
+		this.mS_.menuState = 32;
+		this.mS_.engineNummer = this.mS_.engineNummer + 1;
+		this.engine = (GameObject)UnityEngine.Object.Instantiate(this.mS_.prefabs[1], new Vector3((float)9999, (float)9999, (float)9999), Quaternion.identity);
+		this.eS_ = (engineScript)this.engine.GetComponent(typeof(engineScript));
+		this.eS_.InitNewEngine(roomID);
+		this.eS_.eigenproduktion = true;
+		this.eS_.imBesitz = true;
+		return this.eS_.ID;
+	}
+
+	public virtual void UpdateGUI()
+	{
+		int state = this.menuState;
+		switch (state)
+		{
+		case 0:
+		default:
+			return;
+		case 1:
+			this.GUI_Seite1();
+			return;
+		case 2:
+			this.GUI_Genre();
+			return;
+		case 3:
+			this.GUI_Features();
+			return;
+		}
+	}
+
+	public virtual void GUI_Genre()
+	{
+		if (!this.eS_)
+		{
+			return;
+		}
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 280, (float)600, (float)560));
+		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)600, (float)560), this.tS_.text[1], -1, -2, -2, this.mS_.bmpTextures[20], this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		if (this.mS_.sideScale >= 0.9f)
+		{
+			GUI.BeginGroup(new Rect((float)50, (float)150, (float)500, (float)560));
+			int i = 0;
+			int count = 0;
+			int xPos = 0;
+			int yPos = 0;
+			for (i = 0; i <= 15; i++)
+			{
+				if (this.mS_.forschung_Genre[i] <= 0)
+				{
+					continue;
+				}
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), this.tS_.genres[i], this.tS_.hints_genres[i], this.mS_.bmpTextures[24], this.mS_.bmpTextures[22], 18, Color.white))
+				{
+					this.eS_.genre = i;
+					this.menuState = 1;
+					this.mS_.ResetScale();
+				}
+				if (this.mS_.bmpGenres[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(4 + xPos), (float)(4 + yPos), (float)32, (float)32), this.mS_.bmpGenres[i]);
+				}
+				GUI.BeginGroup(new Rect((float)(214 + xPos), (float)(4 + yPos), (float)100, (float)100));
+				if (this.mS_.stars_Genre[i] < 1)
+				{
+					this.mS_.RenderPic(new Rect((float)8, (float)0, (float)16, (float)16), this.mS_.bmpTextures[52]);
+				}
+				if (this.mS_.stars_Genre[i] < 2)
+				{
+					this.mS_.RenderPic(new Rect((float)0, (float)16, (float)16, (float)16), this.mS_.bmpTextures[52]);
+				}
+				if (this.mS_.stars_Genre[i] < 3)
+				{
+					this.mS_.RenderPic(new Rect((float)16, (float)16, (float)16, (float)16), this.mS_.bmpTextures[52]);
+				}
+				if (this.mS_.stars_Genre[i] > 0)
+				{
+					this.mS_.RenderPic(new Rect((float)8, (float)0, (float)16, (float)16), this.mS_.bmpTextures[53]);
+				}
+				if (this.mS_.stars_Genre[i] > 1)
+				{
+					this.mS_.RenderPic(new Rect((float)0, (float)16, (float)16, (float)16), this.mS_.bmpTextures[53]);
+				}
+				if (this.mS_.stars_Genre[i] > 2)
+				{
+					this.mS_.RenderPic(new Rect((float)16, (float)16, (float)16, (float)16), this.mS_.bmpTextures[53]);
+				}
+				GUI.EndGroup();
+				count += 1;
+				xPos += 255;
+				if (count <= 1)
+				{
+					continue;
+				}
+				count = 0;
+				yPos += 41;
+				xPos = 0;
+			}
+			GUI.EndGroup();
+			this.mS_.TextCenter(new Rect((float)0, (float)100, (float)600, (float)30), this.tS_.text[118], (float)17, false, Color.black, Color.black);
+			if (this.mS_.Button(new Rect((float)190, (float)490, (float)228, (float)40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			{
+				this.menuState = 1;
+				this.mS_.ResetScale();
+			}
+			GUI.EndGroup();
+		}
+		else
+		{
+			GUI.EndGroup();
+		}
+	}
+
+	public virtual void GUI_Features()
+	{
+		if (!this.eS_)
+		{
+			return;
+		}
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 260, (float)600, (float)520));
+		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)600, (float)520), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		if (this.mS_.sideScale >= 0.9f)
+		{
+			this.mS_.TextCenter(new Rect((float)0, (float)70, (float)600, (float)30), this.tS_.text[29], (float)18, false, Color.black, Color.black);
+			GUI.BeginGroup(new Rect((float)35, (float)100, (float)530, (float)500));
+			GUI.skin = this.mS_.guiSkins[0];
+			this.scrollFeatures = GUI.BeginScrollView(new Rect((float)0, (float)0, (float)530, (float)310), this.scrollFeatures, new Rect((float)0, (float)0, (float)250, (float)this.buffer_scroll1));
+			int i = 0;
+			int count = 0;
+			int yPos = 0;
+			int xPos = 0;
+			int scrollY = 0;
+			Texture2D farbe = null;
+			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.SetBold();
+			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[33], 15, false, Color.white, Color.black);
+			this.mS_.SetNormal();
+			yPos += 25;
+			scrollY += 25;
+			for (i = 20; i <= 29; i++)
+			{
+				if (this.mS_.forschung_Features[i] <= 0)
+				{
+					continue;
+				}
+				if (count > 1)
+				{
+					count = 0;
+					yPos += 46;
+					xPos = 0;
+				}
+				if (this.eS_.features[i])
+				{
+					farbe = this.mS_.bmpTextures[23];
+				}
+				else
+				{
+					farbe = this.mS_.bmpTextures[24];
+				}
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				{
+					if (!this.eS_.features[i])
+					{
+						this.eS_.features[i] = true;
+					}
+					else
+					{
+						this.eS_.features[i] = false;
+					}
+					this.eS_.features[20] = true;
+					this.eS_.features[30] = true;
+					this.eS_.CalculateDevCosts();
+				}
+				if (this.mS_.bmpFeatures[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+				}
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				if (this.eS_.features[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+				}
+				else
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+				}
+				this.mS_.SetBold();
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.SetNormal();
+				count += 1;
+				xPos += 255;
+				scrollY += 23;
+			}
+			count = 0;
+			xPos = 0;
+			yPos += 60;
+			scrollY += 60;
+			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.SetBold();
+			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[34], 15, false, Color.white, Color.black);
+			this.mS_.SetNormal();
+			yPos += 25;
+			scrollY += 25;
+			for (i = 30; i <= 40; i++)
+			{
+				if (this.mS_.forschung_Features[i] <= 0)
+				{
+					continue;
+				}
+				if (count > 1)
+				{
+					count = 0;
+					yPos += 46;
+					xPos = 0;
+				}
+				if (this.eS_.features[i])
+				{
+					farbe = this.mS_.bmpTextures[23];
+				}
+				else
+				{
+					farbe = this.mS_.bmpTextures[24];
+				}
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				{
+					if (!this.eS_.features[i])
+					{
+						this.eS_.features[i] = true;
+					}
+					else
+					{
+						this.eS_.features[i] = false;
+					}
+					this.eS_.features[20] = true;
+					this.eS_.features[30] = true;
+					this.eS_.CalculateDevCosts();
+				}
+				if (this.mS_.bmpFeatures[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+				}
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				if (this.eS_.features[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+				}
+				else
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+				}
+				this.mS_.SetBold();
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.SetNormal();
+				count += 1;
+				xPos += 255;
+				scrollY += 23;
+			}
+			count = 0;
+			xPos = 0;
+			yPos += 60;
+			scrollY += 60;
+			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.SetBold();
+			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[35], 15, false, Color.white, Color.black);
+			this.mS_.SetNormal();
+			yPos += 25;
+			scrollY += 25;
+			for (i = 0; i <= 19; i++)
+			{
+				if (this.mS_.forschung_Features[i] <= 0)
+				{
+					continue;
+				}
+				if (count > 1)
+				{
+					count = 0;
+					yPos += 46;
+					xPos = 0;
+				}
+				if (this.eS_.features[i])
+				{
+					farbe = this.mS_.bmpTextures[23];
+				}
+				else
+				{
+					farbe = this.mS_.bmpTextures[24];
+				}
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				{
+					if (!this.eS_.features[i])
+					{
+						this.eS_.features[i] = true;
+					}
+					else
+					{
+						this.eS_.features[i] = false;
+					}
+					this.eS_.features[20] = true;
+					this.eS_.features[30] = true;
+					this.eS_.CalculateDevCosts();
+				}
+				if (this.mS_.bmpFeatures[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+				}
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				if (this.eS_.features[i])
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+				}
+				else
+				{
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+				}
+				this.mS_.SetBold();
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.SetNormal();
+				count += 1;
+				xPos += 255;
+				scrollY += 23;
+			}
+			GUI.EndScrollView();
+			GUI.EndGroup();
+			this.buffer_scroll1 = scrollY + 23;
+			if (this.mS_.Button(new Rect((float)190, (float)420, (float)228, (float)35), this.tS_.text[291], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 13))
+			{
+				if (!this.enableAllFeatures)
+				{
+					this.enableAllFeatures = true;
+					i = 0;
+					while (i < this.mS_.anzFeatures)
+					{
+						if (this.mS_.forschung_Features[i] > 0)
+						{
+							this.eS_.features[i] = true;
+						}
+						i++;
+					}
+				}
+				else
+				{
+					this.enableAllFeatures = false;
+					i = 0;
+					while (i < this.mS_.anzFeatures)
+					{
+						this.eS_.features[i] = false;
+						i++;
+					}
+					this.eS_.features[20] = true;
+					this.eS_.features[30] = true;
+				}
+				this.eS_.CalculateDevCosts();
+			}
+			if (this.mS_.Button(new Rect((float)190, (float)460, (float)228, (float)40), this.tS_.text[39], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			{
+				this.menuState = 1;
+				this.mS_.ResetScale();
+			}
+			GUI.EndGroup();
+		}
+		else
+		{
+			GUI.EndGroup();
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

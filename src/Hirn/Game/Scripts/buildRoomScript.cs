@@ -1,0 +1,438 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class buildRoomScript : MonoBehaviour
+{
+	private mainScript mS_;
+	public GameObject[] prefabRooms;
+	public GameObject prefabBuildRoomParticle;
+	public int[] preisRooms;
+	public Texture2D[] bmpRooms;
+	public GameObject prefabDoor_Vorschau;
+	public Material groundMatieralBuild;
+	public Material groundMatieralNormal;
+	public LayerMask layerMaskSetDoor;
+	public LayerMask layerMaskGround;
+	private GameObject camera_;
+	private Vector2 startPos;
+	private Vector2 endPos;
+	private Vector2 startPosOLD;
+	private Vector2 endPosOLD;
+	private int menuState;
+	private bool cantCreateRoom;
+	private GameObject door;
+	private GameObject myRoom;
+	private roomScript myRoomScript;
+	private Vector2 scroll;
+	private float buffer_scroll1;
+	
+	public virtual void Start()
+	{
+		mS_ = ((mainScript)(GameObject.Find("Main").GetComponent(typeof(mainScript))));
+		camera_ = GameObject.Find("Camera");
+	}
+	
+	public virtual void Update()
+	{
+	  switch (menuState)
+	  {
+	  case 1:
+	  {
+		SelectWallSize();
+		CreateWallShow();
+		break;
+	  }
+	  case 2:
+	  {
+		StartCoroutine(SelectDoor());
+		break;
+	  }
+	  }
+	}
+	
+	public virtual void RenderGUI()
+	{
+	  switch (menuState)
+	  {
+	  case 0:
+	  {
+		GUI_SelectRoom();
+		break;
+	  }
+	  case 1:
+	  {
+		GUI_BuildRoom(0);
+		break;
+	  }
+	  case 2:
+	  {
+		GUI_BuildRoom(1);
+		break;
+	  }
+	  }
+	}
+	
+	public virtual int GetBuildCosts(int t)
+	{
+		if (!myRoomScript)
+		{
+			return 0;
+		}
+		var preis = 0;
+		var sizeX = Mathf.Abs(myRoomScript.sizeX);
+		var sizeZ = Mathf.Abs(myRoomScript.sizeZ);
+		preis = sizeX * sizeZ * 500;
+		preis += preisRooms[t];
+		return preis;
+	}
+	
+	public virtual void GUI_BuildRoom(int i)
+	{
+		var isTrue = true;
+		GUI.BeginGroup(new Rect((float)-200 + 200 * mS_.sideScale + 5, Screen.height - 455, (int)200f, (int)300f));
+		mS_.Box(new Rect((int)0f, (int)0f, (int)200f, (int)300f), mS_.bmpTextures[74]);
+		if (i == 0)
+		{
+			mS_.Text(new Rect((int)20f, (int)3f, (int)200f, (int)30f), mS_.tS_.text[48], 18, false, Color.black, Color.black);
+		}
+		if (i == 1)
+		{
+			mS_.Text(new Rect((int)20f, (int)3f, (int)200f, (int)30f), mS_.tS_.text[49], 18, false, Color.black, Color.black);
+		}
+		mS_.SetBold();
+		mS_.Text(new Rect((int)20f, (int)20f, (int)200f, (int)30f), mS_.tS_.rooms[myRoomScript.typ], 15, false, Color.black, Color.black);
+		mS_.Text(new Rect((int)20f, (int)48f, (int)200f, (int)30f), mS_.tS_.text[46], 14, false, Color.black, Color.black);
+		mS_.TextRight(new Rect((int)0f, (int)48f, (int)180f, (int)30f), mS_.GetMoney((long)GetBuildCosts(myRoomScript.typ)) + "$", 14, false, mS_.colors[3], Color.black);
+		mS_.SetNormal();
+		if (i == 0)
+		{
+			mS_.RenderPic(new Rect((int)65f, (int)93f, (int)70f, (int)70f), bmpRooms[myRoomScript.typ]);
+		}
+		if (i == 1)
+		{
+			mS_.RenderPic(new Rect((int)65f, (int)93f, (int)70f, (int)70f), mS_.bmpTextures[119]);
+		}
+		if (i == 0)
+		{
+			if (cantCreateRoom == isTrue)
+			{
+				mS_.SetColor(new Color(1f, 1f, 1f, 0.7f));
+			}
+			else
+			{
+				mS_.SetColor(Color.white);
+			}
+			if (mS_.ButtonColor(new Rect((int)20f, (int)200f, (int)160f, (int)40f), mS_.tS_.text[9], mS_.tS_.hints[29], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) && !cantCreateRoom)
+			{
+				menuState = 2;
+				CreateDoor();
+				mS_.ResetScale();
+				SetGroundMaterial(groundMatieralNormal);
+				SetWallShowMaterial(groundMatieralBuild);
+			}
+			mS_.SetColor(Color.white);
+		}
+		if (mS_.ButtonColor(new Rect((int)20f, (int)245f, (int)160f, (int)40f), mS_.tS_.text[47], mS_.tS_.hints[8], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == isTrue)
+		{
+			mS_.ifS_.key_esc = false;
+			if (i == 0)
+			{
+				SetGroundMaterial(groundMatieralNormal);
+				menuState = 0;
+				if (myRoom)
+				{
+					UnityEngine.Object.Destroy(myRoom);
+				}
+				mS_.ResetScale();
+			}
+			if (i == 1)
+			{
+				SetGroundMaterial(groundMatieralNormal);
+				menuState = 0;
+				if (myRoom)
+				{
+					UnityEngine.Object.Destroy(myRoom);
+				}
+				if (door)
+				{
+					UnityEngine.Object.Destroy(door);
+				}
+			}
+		}
+		GUI.EndGroup();
+	}
+	
+	public virtual void GUI_SelectRoom()
+	{
+		var i = 0;
+		var count = 0;
+		var y = 0;
+		var x = 0;
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 260f, (int)600f, (int)520f));
+		mS_.RenderSeite(new Rect((int)0f, (int)0f, (int)600f, (int)520f), mS_.tS_.text[44], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
+		if (!(mS_.sideScale >= 0.9f))
+		{
+			GUI.EndGroup();
+			return;
+		}
+		GUI.BeginGroup(new Rect((int)25f, (int)80f, (int)600f, (int)600f));
+		GUI.skin = mS_.guiSkins[0];
+		scroll = GUI.BeginScrollView(new Rect((int)0f, (int)0f, (int)550f, (int)400f), scroll, new Rect((int)0f, (int)0f, (int)500f, (float)buffer_scroll1));
+		i = 0;
+		while (i < prefabRooms.Length)
+		{
+			if (prefabRooms[i])
+			{
+				RenderRoomButton(i, y, x);
+				count++;
+				y += 260;
+				if (count > 1)
+				{
+					count = 0;
+					y = 0;
+					x += 106;
+				}
+			}
+			i++;
+		}
+		GUI.EndScrollView();
+		GUI.EndGroup();
+		buffer_scroll1 = x + 135;
+		GUI.EndGroup();
+	}
+	
+	public virtual void RenderRoomButton(int i, int px, int py)
+	{
+		var isTrue = true;
+		if (mS_.ButtonQuad(new Rect((int)px, (int)py, (int)250f, (int)96f), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
+		{
+			if (i == 0 || i == 1 || i == 2 && mS_.freischaltungRoomForschung == isTrue || i == 3 && mS_.freischaltungRoomProduktion == isTrue || i == 4 && mS_.freischaltungRoomMarketing == isTrue || i == 5 && mS_.freischaltungRoomSupport == isTrue || i == 6 || i == 7 && mS_.freischaltungRoomAufenthaltsraum == isTrue || i == 8 && mS_.freischaltungRoomMotionCapturing == isTrue || i == 9 && mS_.freischaltungRoomServerRaum == isTrue || i == 10 && mS_.freischaltungRoomAlphaTesting == isTrue || i == 11 && mS_.freischaltungRoomProduktion == isTrue || i == 12 && mS_.freischaltungRoomTraining == isTrue || i == 13 && mS_.freischaltungRoomSound == isTrue || i == 14 && mS_.freischaltungRoomGrafik == isTrue)
+			{
+				if (!(Application.loadedLevelName == "scene002" && i == 1))
+				{
+					mS_.ResetScale();
+					myRoom = (GameObject)UnityEngine.Object.Instantiate(prefabRooms[i], new Vector3((int)0f, (int)0f, (int)0f), Quaternion.identity);
+					myRoomScript = ((roomScript)(myRoom.GetComponent(typeof(roomScript))));
+					myRoomScript.CreateNewRoom();
+					menuState = 1;
+					SetGroundMaterial(groundMatieralBuild);
+					cantCreateRoom = true;
+				}
+			}
+		}
+		mS_.RenderPic(new Rect((int)(px + 14), (int)(py + 14), (int)64f, (int)64f), bmpRooms[i]);
+		mS_.SetBold();
+		mS_.TextShadow(new Rect((int)(px + 100), (int)(py + 10), (int)228f, (int)30f), mS_.tS_.rooms[i], 16, Color.white);
+		mS_.TextShadow(new Rect((int)(px + 100 + 30), (int)(py + 33), (int)228f, (int)30f), mS_.GetMoney((long)preisRooms[i]) + "$", 20, Color.white);
+		mS_.SetNormal();
+		mS_.RenderPic(new Rect((int)(px + 100), (int)(py + 33 + 3), (int)25f, (int)25f), mS_.bmpTextures[88]);
+		if (Application.loadedLevelName == "scene002" && i == 1)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 2 && !mS_.freischaltungRoomForschung)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 3 && !mS_.freischaltungRoomProduktion)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 4 && !mS_.freischaltungRoomMarketing)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 5 && !mS_.freischaltungRoomSupport)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 7 && !mS_.freischaltungRoomAufenthaltsraum)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 8 && !mS_.freischaltungRoomMotionCapturing)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 9 && !mS_.freischaltungRoomServerRaum)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 10 && !mS_.freischaltungRoomAlphaTesting)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 11 && !mS_.freischaltungRoomProduktion)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 12 && !mS_.freischaltungRoomTraining)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 13 && !mS_.freischaltungRoomSound)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+		if (i == 14 && !mS_.freischaltungRoomGrafik)
+		{
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+		}
+	}
+	
+	public virtual void CreateDoor()
+	{
+		door = (GameObject)UnityEngine.Object.Instantiate(prefabDoor_Vorschau, new Vector3((int)9999f, (int)9999f, (int)9999f), Quaternion.identity);
+		door.transform.eulerAngles = new Vector3((int)-90f, (int)0f, (int)0f);
+	}
+	
+	public virtual void CreateWallEnd()
+	{
+		var GO_LIST = (GameObject[])null;
+		GO_LIST = GameObject.FindGameObjectsWithTag("WallShow");
+		var go = (GameObject)null;
+		for (int i = 0; i < GO_LIST.Length; i++)
+		{
+			var wall = GO_LIST[i];
+			go = (GameObject)UnityEngine.Object.Instantiate(prefabBuildRoomParticle, wall.transform.position, Quaternion.Euler(-90f, 0f, 0f));
+			var p = go.transform.position;
+			p.y = p.y + 1;
+			go.transform.position = p;
+			UnityEngine.Object.Destroy(wall, 0.01f);
+		}
+		myRoomScript.CreateRoom(true);
+		mS_.PlaySound("SoundBuild");
+		GO_LIST = GameObject.FindGameObjectsWithTag("Character");
+		var pfs = (pathfindScript)null;
+		for (int i = 0; i < GO_LIST.Length; i++)
+		{
+			pfs = (pathfindScript)GO_LIST[i].GetComponent(typeof(pathfindScript));
+			if (pfs.path != null)
+			{
+				pfs.RecalculatePath();
+			}
+		}
+	}
+	
+	public virtual void CreateWallShow()
+	{
+		if (menuState != 1)
+		{
+			return;
+		}
+		if (mS_.hover.Length > 0)
+		{
+			return;
+		}
+		if (!myRoom)
+		{
+			return;
+		}
+		if (startPosOLD != startPos || endPosOLD != endPos)
+		{
+			cantCreateRoom = myRoomScript.CreateRoomVorschau();
+		}
+	}
+	
+	public virtual void SelectWallSize()
+	{
+		if (menuState != 1)
+		{
+			return;
+		}
+		if (mS_.hover.Length > 0)
+		{
+			return;
+		}
+		if (!myRoom)
+		{
+			return;
+		}
+		startPosOLD = startPos;
+		endPosOLD = endPos;
+		var hit = default(RaycastHit);
+		var ray = default(Ray);
+		if (Input.GetMouseButtonDown(0))
+		{
+			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskGround.value))
+			{
+				startPos.x = hit.transform.position.x;
+				startPos.y = hit.transform.position.z;
+				myRoomScript.posX = (int)hit.transform.position.x;
+				myRoomScript.posZ = (int)hit.transform.position.z;
+			}
+		}
+		if (Input.GetMouseButton(0))
+		{
+			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskGround.value))
+			{
+				endPos.x = hit.transform.position.x;
+				endPos.y = hit.transform.position.z;
+				myRoomScript.sizeX = (int)(hit.transform.position.x - myRoomScript.posX);
+				myRoomScript.sizeZ = (int)(hit.transform.position.z - myRoomScript.posZ);
+			}
+		}
+	}
+	
+	public virtual IEnumerator SelectDoor()
+	{
+		if (menuState != 2)
+		{
+			yield break;
+		}
+		if (mS_.hover.Length > 0)
+		{
+			yield break;
+		}
+		if (!door)
+		{
+			yield break;
+		}
+		var hit = default(RaycastHit);
+		var ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
+		if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskSetDoor.value))
+		{
+			var pos = new Vector2();
+			pos.x = hit.transform.position.x;
+			pos.y = hit.transform.position.z;
+			if (mS_.mapArray[(int)(pos.x + 1), (int)pos.y] == 0 && mS_.mapArray[(int)(pos.x - 1), (int)pos.y] == 0 && mS_.mapArray[(int)pos.x, (int)(pos.y + 1)] == 0 && mS_.mapArray[(int)pos.x, (int)(pos.y - 1)] == 0)
+			{
+				door.transform.position = new Vector3(pos.x, (int)0f, pos.y);
+				door.transform.eulerAngles = hit.transform.eulerAngles;
+			}
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			if (!((door.transform.position.x >= 9999)))
+			{
+				if (!((door.transform.position.z >= 9999)))
+				{
+					myRoomScript.doorX = (int)door.transform.position.x;
+					myRoomScript.doorZ = (int)door.transform.position.z;
+					menuState = 0;
+					mS_.menuState = 0;
+					UnityEngine.Object.Destroy(door);
+					CreateWallEnd();
+					mS_.money = mS_.money - GetBuildCosts(myRoomScript.typ);
+					yield return null;
+					AstarPath.active.Scan();
+					mS_.ResetScale();
+					mS_.lS_.SetWallTransparent(mS_.invisWalls);
+				}
+			}
+		}
+		yield break;
+	}
+	
+	public virtual void SetGroundMaterial(Material mat)
+	{
+	}
+	
+	public virtual void SetWallShowMaterial(Material mat)
+	{
+	}
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+
+[System.Serializable]
+public class soundScript : MonoBehaviour {
+	
+	private GameObject camera_;
+	private Vector3 screenPos;
+	
+	private AudioSource audioSource;
+	public void Start () {
+	camera_ = GameObject.Find("Camera");
+	audioSource = GetComponent<AudioSource>();
+	}
+
+	public void Update () {
+	
+	if(!audioSource) return;
+	
+	Vector3 ws; ws=transform.position;
+	
+	screenPos = camera_.camera.WorldToScreenPoint(ws);
+	
+		if ( screenPos.x < 0 || screenPos.x > Screen.width )
+		 {
+		 StopSound();
+		 }
+		 else
+		 {	
+			if ( screenPos.y < 0 || screenPos.y > Screen.height )
+			 {
+			 StopSound();
+			 }
+			 else
+			 {
+				if ( screenPos.z < 0)
+				 {
+				 StopSound();
+				 }
+				 else
+				 {
+				 	if(audioSource.isPlaying==false)
+				 	{
+				 		audioSource.Play();
+				 	}
+				 }
+			 }
+		 }
+	
+	}
+	
+public void StopSound()
+{
+	if(audioSource.isPlaying==true)
+		 	{
+		 		audioSource.Stop();
+		 	}
+}	
+}
