@@ -1,0 +1,118 @@
+// Stand-in for the Unity engine (UnityEngine): the one entry that the host and the tests drive it by,
+// as the Unity player would: start a scene, run frames, feed mouse, keys and text, read the GUI.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace UnityEngine
+{
+	public static class UnityPlayer
+	{
+		// starts the scene of that name in a fresh world; the data folder keeps saves and PlayerPrefs
+		public static void Start(string scene, string dataFolder = null)
+		{
+			if (dataFolder != null) Application.persistentDataPath = dataFolder;
+			if (Application.sceneLoader == null)
+			{
+				Assembly game = Assembly.Load("Game");
+				RuntimeHelpers.RunModuleConstructor(game.ManifestModule.ModuleHandle);
+			}
+			Scene.Clear();
+			Time.Reset();
+			Input.Reset();
+			GUI.elements = new List<GuiElement>();
+			Debug.errors.Clear();
+			Application.quitRequested = false;
+			Application.levelRequested = null;
+			Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+			Application.loadedLevelName = scene;
+			Application.sceneLoader(scene);
+		}
+
+		public static string level { get { return Application.loadedLevelName; } }
+		public static List<GuiElement> elements { get { return GUI.elements; } }
+
+		public static void Frames(int n) { for (int i = 0; i < n; i++) Scene.Frame(); }
+		public static void Seconds(float s) { Frames((int)Math.Ceiling(s / Time.step)); }
+
+		// screen pixels from the top left, as the GUI counts
+		public static void Mouse(float x, float y) { Input.mousePosition = new Vector3(x, Screen.height - y, 0); }
+		public static void Down() { Input.SetButton(0, true); Frames(1); }
+		public static void Up() { Input.SetButton(0, false); Frames(1); }
+		public static void Click(float x, float y) { Mouse(x, y); Down(); Up(); }
+		public static void RightClick(float x, float y) { Mouse(x, y); Input.SetButton(1, true); Frames(1); Input.SetButton(1, false); Frames(1); }
+		public static void Wheel(float delta) { Input.wheel = delta; Frames(1); }
+		public static void Key(string name) { Key(name, 1); }
+		public static void Key(string name, int frames) { Input.SetKey(name, true); Frames(frames); Input.SetKey(name, false); Frames(1); }
+		public static void Type(string text) { GUI.typed = text; Frames(1); }
+
+		// the mouse onto the world point (x, 0, z), through the scene's camera
+		public static bool Point(float x, float z)
+		{
+			GameObject cam = GameObject.Find("Camera") ?? GameObject.Find("Main Camera");
+			if (!cam || !cam.camera) return false;
+			Vector3 s = cam.camera.WorldToScreenPoint(new Vector3(x, 0, z));
+			Input.mousePosition = new Vector3(s.x, s.y, 0);
+			return true;
+		}
+
+		public static GuiElement Find(string textOrTooltip, string kind = "button")
+		{
+			int n;
+			List<GuiElement> l = Clickable(kind);
+			if (int.TryParse(textOrTooltip, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n >= 0 && n < elements.Count ? elements[n] : null;
+			foreach (GuiElement e in l) if (e.text == textOrTooltip || e.tooltip == textOrTooltip) return e;
+			foreach (GuiElement e in l)
+				if ((e.text ?? "").IndexOf(textOrTooltip, StringComparison.OrdinalIgnoreCase) >= 0 || (e.tooltip ?? "").IndexOf(textOrTooltip, StringComparison.OrdinalIgnoreCase) >= 0) return e;
+			return null;
+		}
+
+		static List<GuiElement> Clickable(string kind)
+		{
+			List<GuiElement> l = new List<GuiElement>();
+			foreach (GuiElement e in elements) if (e.visible && (kind == null || e.kind == kind || (kind == "button" && e.kind == "toggle"))) l.Add(e);
+			return l;
+		}
+
+		// clicks the button (or toggle) whose text or tooltip holds the text, or element number n
+		public static bool ClickButton(string textOrTooltip)
+		{
+			GuiElement e = Find(textOrTooltip);
+			if (e == null) return false;
+			Click(e.rect.x + e.rect.width / 2, e.rect.y + e.rect.height / 2);
+			return true;
+		}
+
+		public static bool HasText(string text)
+		{
+			foreach (GuiElement e in elements) if (e.visible && ((e.text ?? "").Contains(text) || (e.tooltip ?? "").Contains(text))) return true;
+			return false;
+		}
+
+		// the last frame's elements as text, numbered; repeated outline labels shown once
+		public static string ScreenText()
+		{
+			StringBuilder sb = new StringBuilder();
+			sb.Append("scene ").Append(level).Append('\n');
+			string last = null;
+			for (int i = 0; i < elements.Count; i++)
+			{
+				GuiElement e = elements[i];
+				if (!e.visible) continue;
+				if (e.kind == "label" && e.text == last) continue;
+				last = e.kind == "label" ? e.text : null;
+				if (e.kind == "texture" && !e.rect.Contains(new Vector2(e.rect.x, e.rect.y))) continue;
+				sb.Append(i).Append(": ").Append(e).Append('\n');
+			}
+			return sb.ToString();
+		}
+
+		// the scene's templates: kept out of the scene, for Instantiate only (Unity's prefabs)
+		public static GameObject Prefab(string name) { return new GameObject(name, false); }
+
+		public static List<string> errors { get { return Debug.errors; } }
+	}
+}
