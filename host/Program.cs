@@ -57,6 +57,7 @@ static class Program
 			foreach (string err in UnityPlayer.errors) Console.WriteLine("script error: " + err.Split('\n')[0]);
 			UnityPlayer.errors.Clear();
 			if (UnityPlayer.level != before) Console.WriteLine("scene " + UnityPlayer.level);
+			if (Application.quitRequested) return 0;
 		}
 		return 0;
 	}

@@ -216,4 +216,22 @@ namespace UnityEngine
 		public void SetFloat(string n, float v) { floats[n] = v; }
 		public float GetFloat(string n) { return floats.TryGetValue(n, out float v) ? v : 0f; }
 	}
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Color color = Color.white;
+	}
+
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone = true;
+		public float progress = 1f;
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public class HideInInspector : Attribute { }
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public class SerializeField : Attribute { }
 }

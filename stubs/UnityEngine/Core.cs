@@ -96,6 +96,10 @@ namespace UnityEngine
 			foreach (Transform c in transform.children) c.gameObject.SetActiveRecursively(value);
 		}
 		public bool CompareTag(string t) { return tag == t; }
+		public void SendMessage(string method)
+		{
+			foreach (Component c in components.ToArray()) if (c is MonoBehaviour mb && Scene.Method(mb.GetType(), method) != null) Scene.Call(mb, method);
+		}
 
 		public Component AddComponent(Type t)
 		{

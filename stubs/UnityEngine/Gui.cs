@@ -20,6 +20,7 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; name = ""; }
 		public Texture2D(string name) { this.name = name; }
+		public static Texture2D whiteTexture { get; } = new Texture2D("white");
 	}
 
 	public class Font : Object { }

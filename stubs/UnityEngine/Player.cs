@@ -64,9 +64,30 @@ namespace UnityEngine
 			int n;
 			List<GuiElement> l = Clickable(kind);
 			if (int.TryParse(textOrTooltip, NumberStyles.Integer, CultureInfo.InvariantCulture, out n)) return n >= 0 && n < elements.Count ? elements[n] : null;
-			foreach (GuiElement e in l) if (e.text == textOrTooltip || e.tooltip == textOrTooltip) return e;
-			foreach (GuiElement e in l)
-				if ((e.text ?? "").IndexOf(textOrTooltip, StringComparison.OrdinalIgnoreCase) >= 0 || (e.tooltip ?? "").IndexOf(textOrTooltip, StringComparison.OrdinalIgnoreCase) >= 0) return e;
+			foreach (bool exact in new[] { true, false })
+			{
+				foreach (GuiElement e in l) if (Matches(e.text, textOrTooltip, exact) || Matches(e.tooltip, textOrTooltip, exact)) return e;
+				// the text is often a label drawn over a button that has only a tooltip
+				foreach (GuiElement t in elements)
+					if (t.visible && t.kind == "label" && Matches(t.text, textOrTooltip, exact))
+					{
+						GuiElement b = Under(t, l);
+						if (b != null) return b;
+					}
+			}
+			return null;
+		}
+
+		static bool Matches(string s, string text, bool exact)
+		{
+			if (string.IsNullOrEmpty(s)) return false;
+			return exact ? s == text : s.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
+		}
+
+		static GuiElement Under(GuiElement label, List<GuiElement> l)
+		{
+			Vector2 c = new Vector2(label.rect.x + label.rect.width / 2, label.rect.y + label.rect.height / 2);
+			for (int i = l.Count - 1; i >= 0; i--) if (l[i].rect.Contains(c)) return l[i];
 			return null;
 		}
 
@@ -105,7 +126,11 @@ namespace UnityEngine
 				if (e.kind == "label" && e.text == last) continue;
 				last = e.kind == "label" ? e.text : null;
 				if (e.kind == "texture" && !e.rect.Contains(new Vector2(e.rect.x, e.rect.y))) continue;
-				sb.Append(i).Append(": ").Append(e).Append('\n');
+				sb.Append(i).Append(": ").Append(e);
+				if (e.kind == "button" && string.IsNullOrEmpty(e.text))
+					foreach (GuiElement t in elements)
+						if (t.visible && t.kind == "label" && !string.IsNullOrEmpty(t.text) && Under(t, new List<GuiElement> { e }) != null) { sb.Append(" \"").Append(t.text.Replace("\n", " ")).Append('"'); break; }
+				sb.Append('\n');
 			}
 			return sb.ToString();
 		}

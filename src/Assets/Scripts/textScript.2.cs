@@ -4,10 +4,9 @@ using System.Linq;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
-[System.Serializable]
 public partial class textScript : MonoBehaviour
 {
-    public override void MussNichtUebersetztWerden()
+    public virtual void MussNichtUebersetztWerden()
     {
         int c = 0;
         this.credits[c] = "MAD GAMES TYCOON";

@@ -228,7 +228,7 @@ public class buildObjectScript : MonoBehaviour
         GameObject[] array = null;
         array = GameObject.FindGameObjectsWithTag("Object");
         GameObject[] array2 = array;
-        for (int i = 0; i < ((Array)array2).Length; i++)
+        for (int i = 0; i < array2.Length; i++)
         {
             objectScript objectScript = (objectScript) array2[i].GetComponent(typeof(objectScript));
             if (objectScript.typ == 59 || objectScript.typ == 60 || objectScript.typ == 61 || objectScript.typ == 62 ||
@@ -542,7 +542,7 @@ public class buildObjectScript : MonoBehaviour
                             array = GameObject.FindGameObjectsWithTag("Wall");
                             GameObject[] array2 = array;
                             int num = 0;
-                            while (num < ((Array)array2).Length)
+                            while (num < array2.Length)
                             {
                                 if (array2[num].transform.position.x == myObject.transform.position.x)
                                 {

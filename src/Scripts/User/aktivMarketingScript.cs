@@ -105,7 +105,7 @@ public class aktivMarketingScript : MonoBehaviour
 		}
 		roomScript room = (roomScript)roomObj.GetComponent(typeof(roomScript));
 		room.marketingID = -1;
-		room.marketing = (aktivMarketingScript)null;
+		room.marketing = null;
 		room.amS_ = (aktivMarketingScript)null;
 		return;
 	}

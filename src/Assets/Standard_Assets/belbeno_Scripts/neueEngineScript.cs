@@ -79,6 +79,71 @@ public partial class neueEngineScript : MonoBehaviour
 		}
 	}
 
+	public virtual void GUI_Seite1()
+	{
+		if (!this.eS_)
+		{
+			return;
+		}
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f - 230, (float)400, (float)460));
+		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)400, (float)460), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		if (this.mS_.sideScale >= 0.9f)
+		{
+			GUI.BeginGroup(new Rect((float)70, (float)80, (float)260, (float)200));
+			GUI.skin = this.mS_.guiSkins[0];
+			this.eS_.engineName = GUI.TextField(new Rect((float)0, (float)0, (float)258, (float)50), this.eS_.engineName, 25);
+			string genreName = this.tS_.text[116];
+			if (this.eS_.genre > -1)
+			{
+				genreName = this.tS_.genres[this.eS_.genre];
+			}
+			if (this.mS_.Button(new Rect((float)0, (float)60, (float)258, (float)50), genreName, this.tS_.text[118], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
+			{
+				this.menuState = 2;
+				this.mS_.ResetScale();
+			}
+			if (this.eS_.genre > -1 && this.mS_.bmpGenres[this.eS_.genre])
+			{
+				this.mS_.RenderPic(new Rect((float)9, (float)69, (float)32, (float)32), this.mS_.bmpGenres[this.eS_.genre]);
+			}
+			if (this.mS_.Button(new Rect((float)0, (float)120, (float)258, (float)50), this.tS_.text[117] + " (" + this.eS_.AmountFeatures() + ")", this.tS_.text[29], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
+			{
+				this.menuState = 3;
+				this.mS_.ResetScale();
+			}
+			GUI.EndGroup();
+			if (this.mS_.Button(new Rect((float)86, (float)300, (float)228, (float)40), this.tS_.text[32], this.tS_.hints[24], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			{
+				if (this.eS_.genre > -1)
+				{
+					this.eS_.StartDevelopment();
+					this.mS_.money = this.mS_.money - this.eS_.devKosten;
+					this.menuState = 0;
+					this.mS_.menuState = 0;
+				}
+				else
+				{
+					this.menuState = 2;
+				}
+				this.mS_.ResetScale();
+			}
+			if (this.mS_.Button(new Rect((float)86, (float)350, (float)228, (float)40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			{
+				UnityEngine.Object.Destroy(this.engine);
+				this.engine = null;
+				this.eS_ = null;
+				this.menuState = 0;
+				this.mS_.menuState = 0;
+				this.mS_.ResetScale();
+			}
+			GUI.EndGroup();
+		}
+		else
+		{
+			GUI.EndGroup();
+		}
+	}
+
 	public virtual void GUI_Genre()
 	{
 		if (!this.eS_)
