@@ -20,6 +20,7 @@ public static partial class szenenScript
 		{
 			case ersteSzene: SplashSzene(); break;
 			case "sceneDemo": DemoSzene(); break;
+			case "scenePathTest": PfadTestSzene(); break;
 			default: throw new ArgumentException("scene " + name + " has no setup yet");
 		}
 	}

@@ -14,7 +14,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static readonly HashSet<long> touching = new HashSet<long>();
 		internal static string levelToLoad;
 
@@ -75,7 +75,7 @@ namespace UnityEngine
 
 		internal static MethodInfo Method(Type t, string name, int args = 0)
 		{
-			string key = t.FullName + ":" + name;
+			var key = (t, name, args);
 			if (methods.TryGetValue(key, out MethodInfo m)) return m;
 			for (Type b = t; b != null && b.Assembly != typeof(Scene).Assembly && m == null; b = b.BaseType)
 				foreach (MethodInfo mi in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -329,40 +329,55 @@ namespace UnityEngine
 			foreach (Transform t in g.transform.children) AdoptChildren(t.gameObject);
 		}
 
-		// collision callbacks where active box colliders overlap
+		// collision callbacks where active box colliders overlap; only objects with a script that
+		// listens for them are tested against the others
 		static void Collisions()
 		{
-			List<Collider> cols = new List<Collider>();
-			foreach (Component c in AllComponents()) if (c is Collider col && col.enabled) cols.Add(col);
-			HashSet<long> now = new HashSet<long>();
-			for (int i = 0; i < cols.Count; i++)
-				for (int j = i + 1; j < cols.Count; j++)
+			List<Collider> cols = new List<Collider>(), listeners = new List<Collider>();
+			foreach (Component c in AllComponents())
+				if (c is Collider col && col.enabled)
 				{
-					Collider a = cols[i], b = cols[j];
-					if (a.gameObject == b.gameObject) continue;
-					if (!a.bounds.Intersects(b.bounds)) continue;
-					long key = Math.Min((long)a.id, b.id) << 32 | Math.Max((long)a.id, b.id);
-					now.Add(key);
-					string ev = touching.Contains(key) ? "OnCollisionStay" : "OnCollisionEnter";
-					Notify(a, b, ev);
-					Notify(b, a, ev);
+					cols.Add(col);
+					if (Listens(col.gameObject)) listeners.Add(col);
 				}
+			HashSet<long> now = new HashSet<long>();
+			Dictionary<Collider, Bounds> bounds = new Dictionary<Collider, Bounds>();
+			foreach (Collider a in listeners)
+			{
+				Bounds ba = a.bounds;
+				foreach (Collider b in cols)
+				{
+					if (a.gameObject == b.gameObject) continue;
+					if (!bounds.TryGetValue(b, out Bounds bb)) bounds[b] = bb = b.bounds;
+					if (!ba.Intersects(bb)) continue;
+					long key = (long)a.id << 32 | (uint)b.id;
+					now.Add(key);
+					Notify(a, b, touching.Contains(key) ? "OnCollisionStay" : "OnCollisionEnter");
+				}
+			}
 			foreach (long key in touching)
 				if (!now.Contains(key))
 				{
 					Collider a = null, b = null;
 					foreach (Collider c in cols) { if (c.id == (int)(key >> 32)) a = c; if (c.id == (int)(key & 0xffffffff)) b = c; }
-					if (a != null && b != null) { Notify(a, b, "OnCollisionExit"); Notify(b, a, "OnCollisionExit"); }
+					if (a != null) Notify(a, b, "OnCollisionExit");
 				}
 			touching.Clear();
 			touching.UnionWith(now);
+		}
+
+		static bool Listens(GameObject g)
+		{
+			foreach (Component c in g.components)
+				if (c is MonoBehaviour mb && (Method(mb.GetType(), "OnCollisionEnter", 1) != null || Method(mb.GetType(), "OnCollisionStay", 1) != null || Method(mb.GetType(), "OnCollisionExit", 1) != null)) return true;
+			return false;
 		}
 
 		static void Notify(Collider self, Collider other, string ev)
 		{
 			foreach (Component c in self.gameObject.components.ToArray())
 				if (c is MonoBehaviour mb && Runs(mb) && Method(mb.GetType(), ev, 1) != null)
-					Call(mb, ev, new Collision { gameObject = other.gameObject, collider = other });
+					Call(mb, ev, new Collision { gameObject = other != null ? other.gameObject : null, collider = other });
 		}
 	}
 }
