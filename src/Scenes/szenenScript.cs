@@ -20,6 +20,16 @@ public static partial class szenenScript
 		{
 			case ersteSzene: SplashSzene(); break;
 			case "sceneDemo": DemoSzene(); break;
+			case "sceneMain": MainSzene(); break;
+			case "scene001":
+			case "scene002":
+			case "scene003":
+			case "scene004":
+			case "scene005":
+			case "scene006":
+			case "scene007":
+			case "scene008":
+			case "scene009": BueroSzene(Array.IndexOf(inspektorDaten.bueros, name)); break;
 			case "scenePathTest": PfadTestSzene(); break;
 			default: throw new ArgumentException("scene " + name + " has no setup yet");
 		}

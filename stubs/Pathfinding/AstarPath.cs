@@ -137,10 +137,15 @@ namespace Pathfinding
 	{
 		const float Margin = 0.1f;      // a collider must reach this far into a cell to block it
 		const float Clearance = 2f;     // obstacles whose lowest point is higher above the floor don't block
+		const float TieBreak = 0.001f;  // h weighs a little more, so that ties go to the cell nearer the end
 		static readonly float Sqrt2 = (float)Math.Sqrt(2.0);
 
+		// the cells with a ground tile (and the tile's height), and the cells something stands on
 		readonly Dictionary<(int x, int z), float> ground = new Dictionary<(int x, int z), float>();
 		readonly HashSet<(int x, int z)> blocked = new HashSet<(int x, int z)>();
+		// the same as arrays over the rectangle round all ground cells, for the search
+		int minX, minZ, width, height;
+		bool[] walkable = new bool[0];
 
 		internal static (int x, int z) CellOf(Vector3 p)
 		{
@@ -167,6 +172,20 @@ namespace Pathfinding
 
 			foreach (GameObject o in GameObject.FindGameObjectsWithTag("Object"))
 				g.Mark(o, g.blocked, true);
+
+			if (g.ground.Count > 0)
+			{
+				int x0 = int.MaxValue, z0 = int.MaxValue, x1 = int.MinValue, z1 = int.MinValue;
+				foreach (var c in g.ground.Keys)
+				{
+					x0 = Math.Min(x0, c.x); x1 = Math.Max(x1, c.x);
+					z0 = Math.Min(z0, c.z); z1 = Math.Max(z1, c.z);
+				}
+				g.minX = x0; g.minZ = z0; g.width = x1 - x0 + 1; g.height = z1 - z0 + 1;
+				g.walkable = new bool[g.width * g.height];
+				foreach (var c in g.ground.Keys)
+					if (!g.blocked.Contains(c)) g.walkable[(c.z - z0) * g.width + (c.x - x0)] = true;
+			}
 			return g;
 		}
 
@@ -214,66 +233,79 @@ namespace Pathfinding
 			for (int i = 0; i < t.childCount; i++) Colliders(t.GetChild(i), into);
 		}
 
-		bool Walkable((int x, int z) c)
+		bool Walkable(int x, int z)
 		{
-			return ground.ContainsKey(c) && !blocked.Contains(c);
+			x -= minX; z -= minZ;
+			return x >= 0 && z >= 0 && x < width && z < height && walkable[z * width + x];
 		}
 
 		// the cell of p if walkable, else the walkable cell whose centre is nearest to p
 		bool Nearest(Vector3 p, out (int x, int z) cell)
 		{
 			cell = CellOf(p);
-			if (Walkable(cell)) return true;
+			if (Walkable(cell.x, cell.z)) return true;
 			float best = float.MaxValue;
 			bool found = false;
-			foreach (var c in ground.Keys)
-			{
-				if (blocked.Contains(c)) continue;
-				float dx = c.x - p.x, dz = c.z - p.z, d = dx * dx + dz * dz;
-				if (d < best) { best = d; cell = c; found = true; }
-			}
+			for (int z = 0; z < height; z++)
+				for (int x = 0; x < width; x++)
+				{
+					if (!walkable[z * width + x]) continue;
+					float dx = x + minX - p.x, dz = z + minZ - p.z, d = dx * dx + dz * dz;
+					if (d < best) { best = d; cell = (x + minX, z + minZ); found = true; }
+				}
 			return found;
 		}
 
-		static float Octile((int x, int z) a, (int x, int z) b)
+		static float Octile(int ax, int az, int bx, int bz)
 		{
-			int dx = Math.Abs(a.x - b.x), dz = Math.Abs(a.z - b.z);
+			int dx = Math.Abs(ax - bx), dz = Math.Abs(az - bz);
 			return Math.Max(dx, dz) + (Sqrt2 - 1f) * Math.Min(dx, dz);
 		}
 
+		// A* over the array cells; returns the cells from..to, or null when to can't be reached
 		List<(int x, int z)> Search((int x, int z) from, (int x, int z) to)
 		{
-			var cameFrom = new Dictionary<(int x, int z), (int x, int z)>();
-			var cost = new Dictionary<(int x, int z), float> { [from] = 0f };
-			var closed = new HashSet<(int x, int z)>();
-			var open = new PriorityQueue<(int x, int z), (float f, float h, int order)>();
-			int order = 0;
-			open.Enqueue(from, (Octile(from, to), Octile(from, to), order++));
+			int n = width * height;
+			float[] cost = new float[n];
+			int[] parent = new int[n];
+			bool[] closed = new bool[n];
+			for (int i = 0; i < n; i++) { cost[i] = float.PositiveInfinity; parent[i] = -1; }
+			int fx = from.x - minX, fz = from.z - minZ, tx = to.x - minX, tz = to.z - minZ;
+			int start = fz * width + fx, goal = tz * width + tx;
+			// ordered by f = g + h; on equal f the one nearer the goal first
+			var open = new PriorityQueue<int, float>();
+			cost[start] = 0f;
+			open.Enqueue(start, Octile(fx, fz, tx, tz) * (1f + TieBreak));
 			while (open.Count > 0)
 			{
-				var cur = open.Dequeue();
-				if (!closed.Add(cur)) continue;
-				if (cur == to)
+				int cur = open.Dequeue();
+				if (closed[cur]) continue;
+				closed[cur] = true;
+				if (cur == goal)
 				{
-					var cells = new List<(int x, int z)> { cur };
-					while (cameFrom.TryGetValue(cur, out var prev)) { cur = prev; cells.Add(cur); }
+					var cells = new List<(int x, int z)>();
+					for (int c = cur; c >= 0; c = parent[c]) cells.Add((c % width + minX, c / width + minZ));
 					cells.Reverse();
 					return cells;
 				}
+				int cx = cur % width, cz = cur / width;
 				float g = cost[cur];
 				for (int dx = -1; dx <= 1; dx++)
 					for (int dz = -1; dz <= 1; dz++)
 					{
 						if (dx == 0 && dz == 0) continue;
-						var next = (cur.x + dx, cur.z + dz);
-						if (closed.Contains(next) || !Walkable(next)) continue;
-						if (dx != 0 && dz != 0 && (!Walkable((cur.x + dx, cur.z)) || !Walkable((cur.x, cur.z + dz)))) continue;
-						float ng = g + (dx != 0 && dz != 0 ? Sqrt2 : 1f);
-						if (cost.TryGetValue(next, out float old) && old <= ng) continue;
+						int nx = cx + dx, nz = cz + dz;
+						if (nx < 0 || nz < 0 || nx >= width || nz >= height) continue;
+						int next = nz * width + nx;
+						if (closed[next] || !walkable[next]) continue;
+						bool diagonal = dx != 0 && dz != 0;
+						if (diagonal && (!walkable[cz * width + nx] || !walkable[nz * width + cx])) continue;
+						float ng = g + (diagonal ? Sqrt2 : 1f);
+						if (ng >= cost[next]) continue;
 						cost[next] = ng;
-						cameFrom[next] = cur;
-						float h = Octile(next, to);
-						open.Enqueue(next, (ng + h, h, order++));
+						parent[next] = cur;
+						float h = Octile(nx, nz, tx, tz);
+						open.Enqueue(next, ng + h * (1f + TieBreak));
 					}
 			}
 			return null;
@@ -295,9 +327,11 @@ namespace Pathfinding
 			}
 			float y = start.y;
 			List<Vector3> points = new List<Vector3> { start };
+			// the start's own cell is left out when the start lies in it; else it is walked to first
 			int first = CellOf(start) == from ? 1 : 0;
 			for (int i = first; i < cells.Count - 1; i++) points.Add(new Vector3(cells[i].x, y, cells[i].z));
 			if (first == 0 && cells.Count == 1) points.Add(new Vector3(from.x, y, from.z));
+			// the end: exact when inside the end cell, else the point of the end cell nearest to it
 			float ex = Mathf.Clamp(end.x, to.x - 0.5f, to.x + 0.5f);
 			float ez = Mathf.Clamp(end.z, to.z - 0.5f, to.z + 0.5f);
 			points.Add(new Vector3(ex, y, ez));

@@ -154,7 +154,26 @@ namespace UnityEngine
 		{
 			Time.Advance();
 			Input.BeginFrame();
-			// Start for every behaviour before its first Update, then Update for all
+			// Start for every behaviour before its first Update (and for those made during the frame,
+			// before they are used again), then Update for all
+			Starts();
+			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "Update");
+			StepCoroutines();
+			Starts();
+			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "FixedUpdate");
+			Collisions();
+			Starts();
+			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "LateUpdate");
+			Starts();
+			GUI.BeginFrame();
+			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "OnGUI");
+			GUI.EndFrame();
+			EndFrame();
+			Input.EndFrame();
+		}
+
+		static void Starts()
+		{
 			for (bool again = true; again;)
 			{
 				again = false;
@@ -166,16 +185,6 @@ namespace UnityEngine
 						Call(mb, "Start");
 					}
 			}
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "Update");
-			StepCoroutines();
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "FixedUpdate");
-			Collisions();
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "LateUpdate");
-			GUI.BeginFrame();
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "OnGUI");
-			GUI.EndFrame();
-			EndFrame();
-			Input.EndFrame();
 		}
 
 		static void EndFrame()
@@ -281,6 +290,14 @@ namespace UnityEngine
 			return g;
 		}
 
+		// what Unity's serializer keeps: plain values, its objects, arrays and lists of them, [Serializable] classes
+		static bool Serialized(Type t)
+		{
+			if (t.IsArray) return Serialized(t.GetElementType());
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialized(t.GetGenericArguments()[0]);
+			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.IsSerializable && !typeof(IEnumerable).IsAssignableFrom(t);
+		}
+
 		static object Remap(object v, Dictionary<Object, Object> map)
 		{
 			if (v is Object o && map.TryGetValue(o, out Object m)) return m;
@@ -309,7 +326,7 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized && !f.IsInitOnly) f.SetValue(to, Remap(f.GetValue(from), map));
+					if (!f.IsNotSerialized && !f.IsInitOnly && Serialized(f.FieldType)) f.SetValue(to, Remap(f.GetValue(from), map));
 			if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
 		}
 
