@@ -77,7 +77,7 @@ namespace UnityEngine
 		{
 			var key = (t, name, args);
 			if (methods.TryGetValue(key, out MethodInfo m)) return m;
-			for (Type b = t; b != null && b.Assembly != typeof(Scene).Assembly && m == null; b = b.BaseType)
+			for (Type b = t; b != null && b != typeof(MonoBehaviour) && b != typeof(Behaviour) && b != typeof(Component) && m == null; b = b.BaseType)
 				foreach (MethodInfo mi in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (mi.Name == name && mi.GetParameters().Length == args) { m = mi; break; }
 			methods[key] = m;
