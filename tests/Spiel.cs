@@ -18,6 +18,7 @@ public abstract class Spiel
 
 	protected static void Klick(string text)
 	{
+		for (int i = 0; i < 30 && UnityPlayer.Find(text) == null; i++) UnityPlayer.Frames(1);
 		Assert.True(UnityPlayer.ClickButton(text), "no button " + text + " in\n" + UnityPlayer.ScreenText());
 		UnityPlayer.Frames(15);
 	}

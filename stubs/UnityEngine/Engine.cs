@@ -46,7 +46,7 @@ namespace UnityEngine
 		}
 		internal static string Normalize(string name)
 		{
-			if (Enum.TryParse(name, true, out KeyCode k) && !(name.Length == 1 && char.IsLetter(name[0]))) return Name(k);
+			if (name.Length > 1 && !char.IsDigit(name[0]) && Enum.TryParse(name, true, out KeyCode k)) return Name(k);
 			return name.ToLowerInvariant();
 		}
 		internal static void SetKey(string name, bool pressed)
