@@ -414,7 +414,7 @@ public class pathfindScript : MonoBehaviour
 
 				for(int aggg =0; aggg < mS_.gameSpeed; aggg++)
 				{
-					
+					if (currentWaypoint >= path.vectorPath.Length) break;
 					float Rotationz = transform.localEulerAngles.y;
 					
 					transform.LookAt (path.vectorPath[currentWaypoint]);

@@ -12,7 +12,7 @@ public abstract class Spiel
 	protected static void Starte(string scene)
 	{
 		string data = Path.Combine(Path.GetTempPath(), "madgames-tests", Guid.NewGuid().ToString("N"));
-		UnityPlayer.Start(scene, data);
+		UnityPlayer.Start(scene, data, 1);
 		UnityPlayer.Frames(15);
 	}
 
@@ -43,5 +43,110 @@ public abstract class Spiel
 		Klick(schwierigkeit);
 		Klick("Neues Spiel beginnen");
 		return Main;
+	}
+
+	// moves the mouse onto the button (a few frames, so the game sees it hover, as a player's mouse does), then clicks it
+	protected static void KlickMaus(string text)
+	{
+		GuiElement b = UnityPlayer.Find(text);
+		Assert.True(b != null, "no button " + text + " in\n" + UnityPlayer.ScreenText());
+		UnityPlayer.Mouse(b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2);
+		UnityPlayer.Frames(3);
+		UnityPlayer.Down();
+		UnityPlayer.Up();
+		UnityPlayer.Frames(15);
+	}
+
+	// scrolls the open list (mouse wheel over the page's middle) until the button is on screen
+	protected static void ScrolleZu(string tooltip)
+	{
+		UnityPlayer.Mouse(Screen.width * 0.5f, Screen.height * 0.5f);
+		for (int i = 0; i < 30 && UnityPlayer.Find(tooltip) == null; i++) UnityPlayer.Wheel(-1);
+		for (int i = 0; i < 30 && UnityPlayer.Find(tooltip) == null; i++) UnityPlayer.Wheel(1);
+	}
+
+	// J14 as the player builds: F1, the room type (its button, by its hint), drag on the floor from (x0,z0) to
+	// (x1,z1) (the corners, the walls are on the border tiles), "Akzeptieren", then the door on a wall tile.
+	// Assumes an office's floor tiles at x 1..width, z 1..depth (scene002: 8x6); a room can't touch another room or
+	// the outer wall where its door is (the door's four neighbours must be free floor), e.g. BaueRaum(0, 1, 1, 4, 4, 2, 4).
+	// Returns the new room's roomScript (null if none was built).
+	protected static roomScript BaueRaum(int typ, int x0, int z0, int x1, int z1, int doorX, int doorZ)
+	{
+		mainScript mS_ = Main;
+		var vorher = GameObject.FindGameObjectsWithTag("Room").ToList();
+		UnityPlayer.Key("F1");
+		UnityPlayer.Frames(15);
+		string hint = mS_.tS_.roomHints[typ];
+		ScrolleZu(hint);
+		KlickMaus(hint);
+		UnityPlayer.Point(x0, z0);
+		UnityPlayer.Frames(3);
+		UnityPlayer.Down();
+		UnityPlayer.Point(x1, z1);
+		UnityPlayer.Frames(3);
+		UnityPlayer.Up();
+		UnityPlayer.Frames(3);
+		KlickMaus(mS_.tS_.text[9]);
+		UnityPlayer.Point(doorX, doorZ);
+		UnityPlayer.Frames(3);
+		UnityPlayer.Down();
+		UnityPlayer.Up();
+		UnityPlayer.Frames(15);
+		GameObject neu = GameObject.FindGameObjectsWithTag("Room").FirstOrDefault(r => !vorher.Contains(r) && r.GetComponent<roomScript>().placed);
+		return neu ? neu.GetComponent<roomScript>() : null;
+	}
+
+	// J15 as the player places: F2, the object (its button in the catalogue, by its hint), the mouse onto (x,z) in a
+	// room, wait until the ghost stands still, click; then closes the next ghost and the catalogue (escape, X).
+	// typ is the object's objectScript.typ (= its index in the catalogue + 1). Same scene sizes as BaueRaum.
+	// Returns the placed object (null if none was placed).
+	protected static objectScript StelleObjekt(int typ, int x, int z)
+	{
+		mainScript mS_ = Main;
+		var vorher = GameObject.FindGameObjectsWithTag("Object").ToList();
+		UnityPlayer.Key("F2");
+		UnityPlayer.Frames(15);
+		string hint = mS_.tS_.objectHints[typ - 1];
+		ScrolleZu(hint);
+		KlickMaus(hint);
+		UnityPlayer.Point(x, z);
+		UnityPlayer.Frames(10);
+		UnityPlayer.Down();
+		UnityPlayer.Up();
+		UnityPlayer.Frames(3);
+		GameObject neu = GameObject.FindGameObjectsWithTag("Object").FirstOrDefault(o => !vorher.Contains(o) && o.GetComponent<objectScript>().roomID != 0);
+		if (mS_.menuState == 2)
+		{
+			UnityPlayer.Key("escape");
+			UnityPlayer.Frames(15);
+			if (mS_.menuState == 2) KlickMaus("Abbrechen");
+		}
+		return neu ? neu.GetComponent<objectScript>() : null;
+	}
+
+	// J19 as the player hires: F3, "Personal einstellen", "Einstellen" on the first applicant; the worker hangs on
+	// the mouse and is dropped by a click on a free floor tile of the room (the first click after hiring only clears
+	// mainScript.mouseOff, as in the game: the second one drops). Returns the new worker (null if none was hired).
+	protected static characterScript StelleEin(roomScript raum)
+	{
+		mainScript mS_ = Main;
+		UnityPlayer.Key("F3");
+		UnityPlayer.Frames(15);
+		KlickMaus(mS_.tS_.text[138]);
+		KlickMaus(mS_.tS_.text[112]);
+		characterScript neu = GameObject.FindGameObjectsWithTag("Character").Select(c => c.GetComponent<characterScript>()).FirstOrDefault(c => c.grabbed);
+		if (!neu) return null;
+		var belegt = GameObject.FindGameObjectsWithTag("Object").Select(o => o.transform.position).ToList();
+		belegt.AddRange(raum.transform.Cast<Transform>().Where(t => t.name != "GROUND_" + raum.ID).Select(t => t.position));
+		Transform feld = raum.transform.Cast<Transform>().First(t => t.name == "GROUND_" + raum.ID && !belegt.Exists(p => Mathf.Abs(p.x - t.position.x) < 0.5f && Mathf.Abs(p.z - t.position.z) < 0.5f));
+		UnityPlayer.Point(feld.position.x, feld.position.z);
+		UnityPlayer.Frames(3);
+		for (int i = 0; i < 2 && neu.grabbed; i++)
+		{
+			UnityPlayer.Down();
+			UnityPlayer.Up();
+		}
+		UnityPlayer.Frames(15);
+		return neu;
 	}
 }

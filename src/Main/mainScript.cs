@@ -323,16 +323,21 @@ public class mainScript : MonoBehaviour {
 		case 62: GetComponent<statistikScript>().GUI_Statistik_Engine(); break;
 		case 63: GetComponent<statistikScript>().GUI_Statistik_DevKit(); break;
 		case 64: GetComponent<statistikScript>().GUI_Statistik_Publisher(); break;
-		case 65: markS_.GUI_Marketing_SelectGame(); break;
-		case 66: markS_.GUI_SelectMarketing(); break;
+		case 65: markS_.GUI_SelectMarketing(); break;
+		case 66: markS_.GUI_Marketing_SelectGame(); break;
 		case 67: UpdateGUI("Marketing"); break;
 		case 68: bueroS_.GUI_Engine_kaufen(); break;
+		case 69: GUI_Wirklich_Engine_kaufen(); break;
 		case 70: bueroS_.GUI_Bankrott(); break;
 		case 73: GetComponent<lagerraumScript>().GUI_Lagerraum_SelectGame(); break;
 		case 74: GetComponent<lagerraumScript>().GUI_Wirklich_Lagerbestand_verkaufen(); break;
+		case 75: pS_.GUI_Produktionsmenge(); break;
 		case 76: npS_.GUI_PersonalUebersichtInRoom(); break;
 		case 77: npS_.GUI_Personal_InformationInRoom(); break;
 		case 78: GetComponent<statistikScript>().GUI_Save_Game(); break;
+		case 79: bueroS_.GUI_Wirklich_Engine_loeschen(); break;
+		case 80: bueroS_.GUI_EngineInUse(); break;
+		case 81: GUI_Engine_Details(); break;
 		case 83: ngS_.GUI_Show_Strafzahlung(); break;
 		case 84: GetComponent<lagerraumScript>().GUI_Spiel_vom_Markt_nehmen(); break;
 		case 85: GetComponent<lagerraumScript>().GUI_Wirklich_Spiel_vom_Markt_nehmen(); break;
@@ -340,6 +345,7 @@ public class mainScript : MonoBehaviour {
 		case 88: GetComponent<statistikScript>().GUI_MeineGames_Konzepte(); break;
 		case 89: GetComponent<statistikScript>().GUI_Show_GameKonzepte(); break;
 		case 90: ngS_.GUI_NewGame_Typ(); break;
+		case 91: mmoS_.GUI_Spiel_hosten(); break;
 		case 92: mmoS_.GUI_AboPreis(); break;
 		case 93: ngS_.GUI_NewGame_Error(tS_.text[276], 3); break;
 		case 94: ngS_.GUI_NewGame_Error(tS_.text[277], 3); break;
@@ -347,8 +353,10 @@ public class mainScript : MonoBehaviour {
 		case 96: ngS_.GUI_NewGame_Error(tS_.text[279], 8); break;
 		case 97: ngS_.GUI_NewGame_Error(tS_.text[280], 13); break;
 		case 98: ngS_.GUI_NewGame_Error(tS_.text[281], 13); break;
+		case 99: mmoS_.GUI_AboPreis_Single(); break;
 		case 100: GetComponent<statistikScript>().GUI_Save_Game_Really(); break;
 		case 101: bueroS_.GUI_Wirklich_Gameprojekt_abbrechen(); break;
+		case 102: GUI_Firmenlogo(); break;
 		case 103: GUI_NeuesSpiel(); break;
 		case 104: GetComponent<statistikScript>().GUI_Load_Game(); break;
 		case 105: GUI_Credits(); break;
@@ -521,6 +529,98 @@ public class mainScript : MonoBehaviour {
 			TextCenter(new Rect(0, i * 22, 440, 22), tS_.credits[i], 15, false, Color.black, Color.black);
 		}
 		GUI.EndScrollView();
+		GUI.EndGroup();
+	}
+
+//-----STATISTIK-------------------
+	private Vector2 scrollFirmenLogo;
+
+	//Firmenlogo (aus der Statistik): das Logo, das die untere Leiste zeigt
+	public virtual void GUI_Firmenlogo () {
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 280, 600, 560));
+		RenderSeite(new Rect(0, 0, 600, 560), tS_.text[289], 45, -2, -2, bmpFirmenLogo[firmenLogo], string.Empty);
+		if (sideScale < 0.9f) {
+			GUI.EndGroup();
+			return;
+		}
+		GUI.BeginGroup(new Rect(25, 90, 560, 450));
+		GUI.skin = guiSkins[0];
+		scrollFirmenLogo = GUI.BeginScrollView(new Rect(0, 0, 560, 440), scrollFirmenLogo, new Rect(0, 0, 520, ((bmpFirmenLogo.Length + 3) / 4) * 132));
+		for (int i = 0; i < bmpFirmenLogo.Length; i++) {
+			if (ButtonQuadCB(new Rect((i % 4) * 132, (i / 4) * 132, 128, 128), string.Empty, tS_.hints[13], bmpTextures[22], null, 14, bmpFirmenLogo[i], firmenLogo == i)) {
+				firmenLogo = i;
+			}
+		}
+		GUI.EndScrollView();
+		GUI.EndGroup();
+		GUI.EndGroup();
+	}
+
+//-----ENGINES-------------------
+	//Engine kaufen (aus bueroS_.GUI_Engine_kaufen): Preis, Ja / Nein
+	public virtual void GUI_Wirklich_Engine_kaufen () {
+		engineScript e = bueroS_.selectedEngineScript;
+		if (!e) {
+			menuState = 68;
+			return;
+		}
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f - 150, 400, 300));
+		RenderSeite(new Rect(0, 0, 400, 300), tS_.text[69], -2, -2, -2, null, string.Empty);
+		if (sideScale < 0.9f) {
+			GUI.EndGroup();
+			return;
+		}
+		GUI.BeginGroup(new Rect(20, 90, 530, 460));
+		SetBold();
+		TextCenter(new Rect(0, 0, 360, 30), e.engineName, 18, false, Color.black, Color.black);
+		SetNormal();
+		TextCenter(new Rect(0, 40, 360, 30), tS_.text[54] + ": " + GetMoney(e.preis) + "$", 18, false, Color.black, Color.black);
+		if (Button(new Rect(0, 150, 150, 40), tS_.text[60], tS_.text[60], bmpTextures[28], bmpTextures[29], 20)) {
+			menuState = 68;
+			ResetScale();
+			bueroS_.selectedEngineScript = null;
+		}
+		if (Button(new Rect(200, 150, 150, 40), tS_.text[61], tS_.text[61], bmpTextures[28], bmpTextures[29], 20)) {
+			menuState = 68;
+			ResetScale();
+			if (!e.imBesitz) {
+				money -= e.preis;
+				e.imBesitz = true;
+			}
+			bueroS_.selectedEngineScript = null;
+		}
+		GUI.EndGroup();
+		GUI.EndGroup();
+	}
+
+	//Engine-Details (aus der Engine-Statistik): Verkauf an andere Firmen und ihr Preis, löschen
+	public virtual void GUI_Engine_Details () {
+		engineScript e = bueroS_.selectedEngineScript;
+		if (!e) {
+			menuState = 62;
+			return;
+		}
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 250, Screen.height * 0.5f - 200, 500, 400));
+		RenderSeite(new Rect(0, 0, 500, 400), e.engineName, 62, -2, -2, bmpTextures[19], string.Empty);
+		if (sideScale < 0.9f) {
+			GUI.EndGroup();
+			return;
+		}
+		Text(new Rect(30, 70, 440, 30), "Features: " + e.AmountFeatures(), 16, false, Color.black, Color.black);
+		if (e.genre > -1) Text(new Rect(30, 100, 440, 30), tS_.text[116] + " " + tS_.genres[e.genre], 16, false, Color.black, Color.black);
+		if (e.eigenproduktion) {
+			GUI.skin = guiSkinModular;
+			e.engineVerkaufen = GUI.Toggle(new Rect(30, 150, 440, 30), e.engineVerkaufen, tS_.text[249]);
+			Text(new Rect(30, 195, 220, 30), tS_.text[251], 16, false, Color.black, Color.black);
+			bueroS_.amountString = GUI.TextField(new Rect(250, 195, 200, 30), bueroS_.amountString, 9);
+			int preis;
+			if (int.TryParse(bueroS_.amountString, out preis) && preis >= 0) e.preis = preis;
+		}
+		if (Button(new Rect(125, 330, 250, 40), tS_.text[237], tS_.text[237], bmpTextures[28], bmpTextures[29], 20)) {
+			ResetScale();
+			if (lS_.CheckIsEngineInUse(e.ID)) menuState = 80;
+			else menuState = 79;
+		}
 		GUI.EndGroup();
 	}
 

@@ -21,6 +21,16 @@ public static partial class szenenScript
 	{
 		vorlagen v = new vorlagen();
 		int breite = D.bueroBreite[nr], tiefe = D.bueroTiefe[nr];
+		// die Kamera vor Main: grabScript greift vor buildObjectScript (sonst hebt derselbe Klick ein eben abgestelltes Objekt wieder auf)
+		Vector3 mitte = new Vector3((breite + 1) * 0.5f, 0, (tiefe + 1) * 0.5f);
+		GameObject kamera = Kamera(mitte, true);
+		cameraScript cs = kamera.GetComponent<cameraScript>();
+		float rand = Mathf.Max(breite, tiefe) * 0.5f + 2;
+		cs.limitX = new Vector2(kamera.transform.position.x - rand, kamera.transform.position.x + rand);
+		cs.limitY = new Vector2(kamera.transform.position.z - rand, kamera.transform.position.z + rand);
+		grabScript grab = kamera.AddComponent<grabScript>();
+		grab.layerMaskCharacters = 1 << D.layerCharacter;
+		grab.layerMaskObjects = 1 << D.layerObject;
 		GameObject bodenParent = new GameObject("MapGround");
 		mainScript mS_ = MainObjekt(v, bodenParent);
 		mS_.mapArray = new int[100, 100];
@@ -49,16 +59,6 @@ public static partial class szenenScript
 				w.transform.parent = gebaeude.transform;
 			}
 		new GameObject("SPAWNPOINT").transform.position = new Vector3(tuerX, 0, 1);
-
-		Vector3 mitte = new Vector3((breite + 1) * 0.5f, 0, (tiefe + 1) * 0.5f);
-		GameObject kamera = Kamera(mitte, true);
-		cameraScript cs = kamera.GetComponent<cameraScript>();
-		float rand = Mathf.Max(breite, tiefe) * 0.5f + 2;
-		cs.limitX = new Vector2(kamera.transform.position.x - rand, kamera.transform.position.x + rand);
-		cs.limitY = new Vector2(kamera.transform.position.z - rand, kamera.transform.position.z + rand);
-		grabScript grab = kamera.AddComponent<grabScript>();
-		grab.layerMaskCharacters = 1 << D.layerCharacter;
-		grab.layerMaskObjects = 1 << D.layerObject;
 
 		new GameObject("AstarPath").AddComponent<AstarPath>();
 		Gemeinsam();
@@ -122,7 +122,7 @@ public static partial class szenenScript
 		mS_.forschung_FeaturesExist = new bool[D.anzFeatures];
 		foreach (int i in D.startFeatures) { mS_.forschung_Features[i] = 1; mS_.forschung_FeaturesExist[i] = true; }
 		mS_.forschungsKosten_Features = D.Reihe(D.anzFeatures, 10000, 2000);
-		mS_.forschungsPoints_Features = D.Reihe(D.anzFeatures, 100, 40);
+		mS_.forschungsPoints_Features = D.Reihe(D.anzFeatures, 10, 1);
 		mS_.featuresCosts = D.Reihe(D.anzFeatures, 2000, 500);
 		mS_.devKostenTyp = (int[])D.devKostenTyp.Clone();
 

@@ -147,7 +147,8 @@ public static class inspektorDaten
 	public static readonly int[] training_typ = { 0, 0, 0, 1, 1, 1, 2, 2, 2, 3, 3, 3, 4, 4, 4 };
 	public static readonly int[] training_preis = { 5000, 10000, 20000, 5000, 10000, 20000, 5000, 10000, 20000, 5000, 10000, 20000, 5000, 10000, 20000 };
 	public static readonly int[] training_freischaltung_jahr = { 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3, 1, 2, 3 };
-	public static readonly int[] training_needpoints = { 100, 200, 300, 100, 200, 300, 100, 200, 300, 100, 200, 300, 100, 200, 300 };
+	// ein Punkt je Arbeitspunkt eines Mitarbeiters (aktivTrainingScript.Entwicklung(1)), etwa einer je Woche bei hoher Geschwindigkeit
+	public static readonly int[] training_needpoints = { 10, 20, 30, 10, 20, 30, 10, 20, 30, 10, 20, 30, 10, 20, 30 };
 
 	// Marketing (marketingScript, tS_.marketing)
 	public static readonly int[] marketing_preis = { 5000, 10000, 20000, 50000, 100000, 250000 };
@@ -155,7 +156,8 @@ public static class inspektorDaten
 	public static readonly int[] marketing_needpoints = { 50, 100, 150, 200, 300, 400 };
 
 	// Fan-Aktionen (supportScript, tS_.fanAktion)
-	public static readonly int[] fanaktion_auswirkung = { 10, 20, 35, 50, 70, 100 };
+	// die Aktion braucht auswirkung * 10 Punkte (supportScript.SetFanAktion), ein Mitarbeiter schafft etwa einen je Woche
+	public static readonly int[] fanaktion_auswirkung = { 2, 4, 6, 8, 10, 12 };
 	public static readonly int[] fanaktion_preis = { 2000, 5000, 10000, 20000, 50000, 100000 };
 
 	public const int anzMusik = 3;

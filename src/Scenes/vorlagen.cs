@@ -225,7 +225,7 @@ public class vorlagen
 			c.speed = 10 + ((i + 5) % 10) * 3 + c.quality;
 			c.ausdauer = 10 + ((i + 7) % 10) * 3 + c.quality;
 			c.gehalt = 1000 + (int)(c.gamedesign + c.programmierung + c.grafik + c.sound) * 10;
-			c.verlangt = -1;
+			c.verlangt = i % 4 == 2 ? 0 : -1;	// jeder vierte will einen Schreibtisch (tS_.objects[0]) im Büro
 			c.spezialgenre = i % D.anzGenres;
 			c.spezialfeature = i % D.anzFeatures;
 			g.AddComponent<pathfindScript>();

@@ -35,7 +35,8 @@
 // walkable cell at all, the Path has error == true and an empty vectorPath. Otherwise vectorPath is:
 // the start position, the centres of the cells passed on the way (the first cell's centre only when
 // the start had to be moved to it), and last the end position - exact when it lies in the end
-// cell, else the point of the end cell nearest to it; all at the start's height (y).
+// cell, else the point of the end cell nearest to it; the cells' centres lie on their floor tiles, as the
+// plugin's grid nodes lie on the ground.
 // Like the plugin, the answer comes later: the callback is called in the next frame, from a
 // coroutine of the Seeker (pathfindScript.OnPathComplete says "asynchron", waits on pathComplete,
 // and starts a new path from inside the callback through Teleport/RecalculatePath - answered at
@@ -325,16 +326,15 @@ namespace Pathfinding
 				p.error = true;
 				return p;
 			}
-			float y = start.y;
 			List<Vector3> points = new List<Vector3> { start };
 			// the start's own cell is left out when the start lies in it; else it is walked to first
 			int first = CellOf(start) == from ? 1 : 0;
-			for (int i = first; i < cells.Count - 1; i++) points.Add(new Vector3(cells[i].x, y, cells[i].z));
-			if (first == 0 && cells.Count == 1) points.Add(new Vector3(from.x, y, from.z));
+			for (int i = first; i < cells.Count - 1; i++) points.Add(new Vector3(cells[i].x, FloorAt(cells[i]), cells[i].z));
+			if (first == 0 && cells.Count == 1) points.Add(new Vector3(from.x, FloorAt(from), from.z));
 			// the end: exact when inside the end cell, else the point of the end cell nearest to it
 			float ex = Mathf.Clamp(end.x, to.x - 0.5f, to.x + 0.5f);
 			float ez = Mathf.Clamp(end.z, to.z - 0.5f, to.z + 0.5f);
-			points.Add(new Vector3(ex, y, ez));
+			points.Add(new Vector3(ex, end.y, ez));
 			p.vectorPath = points.ToArray();
 			return p;
 		}

@@ -11,9 +11,11 @@ namespace UnityEngine
 {
 	public static class UnityPlayer
 	{
-		// starts the scene of that name in a fresh world; the data folder keeps saves and PlayerPrefs
-		public static void Start(string scene, string dataFolder = null)
+		// starts the scene of that name in a fresh world; the data folder keeps saves and PlayerPrefs;
+		// a seed makes Random repeat itself
+		public static void Start(string scene, string dataFolder = null, int? seed = null)
 		{
+			Random.InitState(seed ?? Environment.TickCount);
 			if (dataFolder != null) Application.persistentDataPath = dataFolder;
 			if (Application.sceneLoader == null)
 			{

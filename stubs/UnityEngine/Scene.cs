@@ -155,13 +155,13 @@ namespace UnityEngine
 			Time.Advance();
 			Input.BeginFrame();
 			// Start for every behaviour before its first Update (and for those made during the frame,
-			// before they are used again), then Update for all
-			Starts();
-			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "Update");
-			StepCoroutines();
+			// before they are used again); as in Unity FixedUpdate and the collision callbacks come before Update
 			Starts();
 			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "FixedUpdate");
 			Collisions();
+			Starts();
+			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "Update");
+			StepCoroutines();
 			Starts();
 			foreach (MonoBehaviour mb in behaviours.ToArray()) if (mb.started && Runs(mb)) Call(mb, "LateUpdate");
 			Starts();

@@ -1893,6 +1893,25 @@ public class roomScript : MonoBehaviour
 	public virtual void GUI_Serverraum_Options()
 	{
 		Rect r2 = new Rect();
+		r2 = GetOptionRect(2);
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[66], buttonTexture, buttonTexturePressed, 16, Color.white))
+		{
+			mS_.ResetScale();
+			mS_.mmoS_.selectedRoomID = ID;
+			if (serverID == -1)
+			{
+				mS_.menuState = 91;
+			}
+			else
+			{
+				mS_.mmoS_.BeendeHosting();
+				showOptions = false;
+			}
+		}
+		if (!(optionsScale <= 0.5f))
+		{
+			mS_.TextCenter(r2, serverID == -1 ? mS_.tS_.text[246] : mS_.tS_.text[273], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+		}
 		if (serverID == -1)
 		{
 			r2 = GetOptionRect(0);

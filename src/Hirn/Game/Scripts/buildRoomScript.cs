@@ -215,6 +215,7 @@ public class buildRoomScript : MonoBehaviour
 					mS_.ResetScale();
 					myRoom = (GameObject)UnityEngine.Object.Instantiate(prefabRooms[i], new Vector3((int)0f, (int)0f, (int)0f), Quaternion.identity);
 					myRoomScript = ((roomScript)(myRoom.GetComponent(typeof(roomScript))));
+					myRoomScript.typ = i;
 					myRoomScript.CreateNewRoom();
 					menuState = 1;
 					SetGroundMaterial(groundMatieralBuild);

@@ -231,6 +231,33 @@ GUI.EndGroup();
 }
 //###################################
 
+//Menge für die Produktion (menuState 75)
+public virtual void GUI_Produktionsmenge()
+{
+GUI.BeginGroup (new Rect (Screen.width*0.5f-200, Screen.height*0.5f-150, 400, 300));
+mS_.RenderSeite(new Rect(0, 0, 400, 300), tS_.text[159], 0, 51, -2, mS_.bmpTextures[20], "");
+if(mS_.sideScale < 0.9f || !selectedGameScript)
+	{
+GUI.EndGroup();
+	return;
+	}
+mS_.TextCenter(new Rect(0, 60, 400, 30), selectedGameScript.gameName, 18, true, Color.white, Color.black);
+mS_.TextCenter(new Rect(0, 95, 400, 30), tS_.text[230], 15, false, Color.black, Color.black);
+GUI.skin = mS_.guiSkins[0];
+amountString = GUI.TextField(new Rect(125, 135, 150, 30), amountString, 7);
+if(!int.TryParse(amountString, out amount) || amount < 0) amount = 0;
+mS_.TextCenter(new Rect(0, 170, 400, 30), tS_.text[163]+" "+mS_.GetMoney((long)amount*selectedGameScript.produktionskosten)+"$", 15, false, Color.black, Color.black);
+if(mS_.Button(new Rect(125, 240, 150, 40), tS_.text[39], tS_.text[39], mS_.bmpTextures[28], mS_.bmpTextures[29], 20) && amount > 0)
+	{
+	SetProduktion(selectedGame, selectedGameScript);
+	mS_.menuState=0;
+	mS_.ResetScale();
+	}
+GUI.EndGroup();
+}
+
+//###################################
+
 public void SetProduktion(GameObject game, gameScript gS_)
 {
 if(selectedRoomID==-1) return;
