@@ -133,7 +133,7 @@ public class SpieleTests : Spiel
 		return GameObject.Find("AUFTRAG_" + raum.auftragID).GetComponent<auftragScript>();
 	}
 
-	[Fact(Skip = "being finished")]
+	[Fact]
 	public void J25_AcceptedContractIsWorkedOffAndPaid()
 	{
 		mainScript mS_ = NeuesSpiel();
@@ -147,7 +147,6 @@ public class SpieleTests : Spiel
 		}
 		// ein Team von drei schafft rund 40 Punkte die Woche: ein Angebot, das in seine Wochen passt
 		auftragScript a = NimmAuftrag(raum, x => x.auftragspunkteMax <= 30 * x.wochen);
-		aus.WriteLine(a.wochen + " weeks " + a.auftragspunkteMax + " at " + mS_.monat + "/" + mS_.woche);
 		// Nachrichten werden in der Pause geschlossen, so zählt vorher genau bis zur Bezahlung
 		long vorher = mS_.money;
 		UnityPlayer.Key("3");
@@ -169,6 +168,7 @@ public class SpieleTests : Spiel
 		Assert.True(a.fertig, "menuState " + mS_.menuState + " " + a.auftragspunkte + "/" + a.auftragspunkteMax + "\n" + UnityPlayer.ScreenText());
 		Assert.Equal(vorher + a.gehalt, mS_.money);
 		SpieleBis(() => mS_.menuState == 44, 500);
+		UnityPlayer.Frames(15);
 		Assert.True(UnityPlayer.HasText(mS_.tS_.text[148]));
 		Klick(mS_.tS_.text[39]);
 		Assert.Equal(-1, raum.auftragID);
@@ -198,5 +198,216 @@ public class SpieleTests : Spiel
 		Klick(mS_.tS_.text[39]);
 		Assert.Equal(vorher - a.strafe, mS_.money);
 		Assert.False(a);
+	}
+
+	// ein neues Spiel mit beschleunigtem Start: das erste Büro ist scene001 (14x10)
+	static mainScript NeuesSpielBeschleunigt()
+	{
+		Starte("sceneMain");
+		Klick("Neues Spiel beginnen");
+		Eingabe(0, "Anna");
+		Eingabe(1, "Pixel GmbH");
+		Klick("Normal");
+		Klick("Beschleunigter Start");
+		Klick("Neues Spiel beginnen");
+		Assert.Equal("scene001", UnityPlayer.level);
+		UnityPlayer.Frames(5);
+		if (Main.menuState == 28) Klick(Main.tS_.text[39]);
+		return Main;
+	}
+
+	// ein selbst vertriebenes Spiel auf dem Markt, aus dem Game-Prefab, wie der Release es hinterlässt
+	static gameScript SpielAufDemMarkt(mainScript mS_, int id, string name)
+	{
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabs[0]);
+		gameScript gS_ = go.GetComponent<gameScript>();
+		gS_.ID = id;
+		go.name = "GAME_" + id;
+		gS_.gameName = name;
+		gS_.playerGame = true;
+		gS_.fertig = gS_.veroeffentlicht = gS_.review = true;
+		gS_.jahr = mS_.jahr;
+		gS_.monat = mS_.monat;
+		gS_.woche = mS_.woche;
+		gS_.thema = gS_.maingenre = 0;
+		gS_.platform[0] = 17;
+		gS_.wertungGesamt = 60;
+		return gS_;
+	}
+
+	// die Produktion ist ab 1.000.000$ frei (freischaltungScript): ein Produktionsraum mit Druckpresse, ein Lagerraum mit Lagerplatz
+	static roomScript Produktion(mainScript mS_)
+	{
+		mS_.money = 1000000;
+		SpieleBis(() => mS_.freischaltungRoomProduktion && mS_.menuState == 0, 200);
+		UnityPlayer.Key("1");
+		roomScript prod = BaueRaum(3, 1, 1, 4, 4, 2, 4);
+		Assert.NotNull(prod);
+		Assert.NotNull(StelleObjekt(11, 2, 2));
+		roomScript lager = BaueRaum(11, 6, 1, 9, 4, 7, 4);
+		Assert.NotNull(lager);
+		Assert.NotNull(StelleObjekt(67, 7, 2));
+		UnityPlayer.Frames(5);
+		Assert.Equal(20000, mS_.lS_.GetRestlicherLagerplatz());
+		return prod;
+	}
+
+	[Fact]
+	public void J32_CopiesAreProducedIntoStockAndThePriceIsSet()
+	{
+		mainScript mS_ = NeuesSpielBeschleunigt();
+		gameScript g = SpielAufDemMarkt(mS_, 900, "Unser Hit");
+		g.produktionskosten = 3;
+		roomScript prod = Produktion(mS_);
+		RaumOption(prod, mS_.tS_.hints[51]);
+		Assert.Equal(51, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(75, mS_.menuState);
+		Assert.True(UnityPlayer.HasText(mS_.tS_.text[230]));
+		Eingabe(0, "2500");
+		Klick(mS_.tS_.text[39]);
+		Assert.Equal(0, mS_.menuState);
+		Assert.Equal(g.ID, prod.produktionID);
+		Assert.Equal(2500, prod.produktionsMenge);
+		// die Presse druckt je 1000 Stück ins Lager, dann ist der Raum wieder frei
+		SpieleBis(() => prod.produktionID == -1, 3000);
+		Assert.Equal(2500 * g.produktionskosten, g.ausgaben_produktion);
+		Assert.Equal(2500, g.lagerbestand + g.verkauftInsgesamt);
+		// Preis: 52 → das Spiel → seine Preisseite, Regler auf 24$, Ok zurück zu 52
+		UnityPlayer.Key("1");
+		RaumOption(prod, mS_.tS_.hints[53]);
+		Assert.Equal(52, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(29, mS_.menuState);
+		GuiElement r = UnityPlayer.elements.Last(e => e.visible && e.kind == "slider");
+		UnityPlayer.Click(r.rect.x + r.rect.width * (24 - 9 + 0.5f) / (29 - 9), r.rect.y + r.rect.height / 2);
+		UnityPlayer.Frames(2);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(52, mS_.menuState);
+		Assert.Equal(24, g.preis);
+	}
+
+	[Fact]
+	public void J33_StockIsSoldOffAndTheGameTakenOffTheMarket()
+	{
+		mainScript mS_ = NeuesSpielBeschleunigt();
+		gameScript g = SpielAufDemMarkt(mS_, 900, "Unser Hit");
+		g.lagerbestand = 3000;
+		mS_.money = 1000000;
+		SpieleBis(() => mS_.freischaltungRoomProduktion && mS_.menuState == 0, 200);
+		UnityPlayer.Key("1");
+		roomScript lager = BaueRaum(11, 6, 1, 9, 4, 7, 4);
+		Assert.NotNull(StelleObjekt(67, 7, 2));
+		// Restbestand verkaufen: 73 → das Spiel → 74, je Stück 1,5$
+		RaumOption(lager, mS_.tS_.hints[61]);
+		Assert.Equal(73, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(74, mS_.menuState);
+		Assert.True(UnityPlayer.HasText("4,500$"));
+		long vorher = mS_.money;
+		Klick(mS_.tS_.text[61]);
+		Assert.Equal(73, mS_.menuState);
+		Assert.Equal(vorher + 4500, mS_.money);
+		Assert.Equal(0, g.lagerbestand);
+		Assert.Null(UnityPlayer.Find(mS_.tS_.hints[13]));
+		Klick("Abbrechen");
+		// vom Markt nehmen: 84 → das Spiel → 85 Ja → das Verkaufsende des Spiels (29)
+		RaumOption(lager, mS_.tS_.hints[65]);
+		Assert.Equal(84, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(85, mS_.menuState);
+		Klick(mS_.tS_.text[61]);
+		Assert.Equal(29, mS_.menuState);
+		Assert.True(g.verkaufEnde);
+		Assert.True(UnityPlayer.HasText(mS_.tS_.text[128]));
+	}
+
+	[Fact]
+	public void J24_SequelTakesOverItsPredecessorAndGoesThroughTheWizard()
+	{
+		mainScript mS_ = NeuesSpiel();
+		gameScript alt = SpielAufDemMarkt(mS_, 900, "Unser Hit");
+		alt.thema = 1;
+		alt.maingenre = 0;
+		alt.wertungGesamt = 70;
+		alt.gewichtung_grafik = alt.gewichtung_sound = alt.gewichtung_technik = alt.gewichtung_gameplay = 5;
+		alt.sprache[0] = true;
+		// ein Spiel mit Wertung ab 70 schaltet Nachfolger frei (freischaltungScript)
+		SpieleBis(() => mS_.freischaltungNachfolger && mS_.menuState == 0, 200);
+		UnityPlayer.Key("1");
+		roomScript raum = BaueRaum(0, 1, 1, 4, 4, 2, 4);
+		RaumOption(raum, mS_.tS_.hints[38]);
+		Assert.Equal(41, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(3, mS_.menuState);
+		gameScript g = raum.game.GetComponent<gameScript>();
+		Assert.Equal(2, g.teil);
+		Assert.Equal(900, g.nachfolgerID);
+		Assert.Equal("Unser Hit", g.gameName);
+		Assert.Equal(1, g.thema);
+		Assert.Equal(0, g.maingenre);
+		// Thema und Genre stehen schon: weiter zu Plattform, Prioritäten und Start
+		Klick(mS_.tS_.text[21]);
+		Klick(mS_.tS_.text[10]);
+		Klick("PC");
+		Klick(mS_.tS_.text[21]);
+		Klick(mS_.tS_.text[21]);
+		Klick(mS_.tS_.text[21]);
+		Assert.Equal(34, mS_.menuState);
+		Klick(mS_.tS_.text[32]);
+		Assert.Equal(0, mS_.menuState);
+		Assert.True(g.startDevelopment);
+		Assert.Equal(g.ID, raum.workID);
+	}
+
+	[Fact]
+	public void J34_MmoGetsItsSubscriptionPriceIsHostedAndBillsItsSubscribers()
+	{
+		mainScript mS_ = NeuesSpielBeschleunigt();
+		// ein MMO, gerade erschienen (bei einem Publisher), noch ohne Review
+		gameScript g = SpielAufDemMarkt(mS_, 900, "Unsere Welt");
+		g.typ = 1;
+		g.review = false;
+		g.publisherID = 1;
+		g.pointsGameplay = g.pointsGrafik = g.pointsSound = g.pointsTechnik = 2000;
+		// nach dem Review: der Abopreis des Spiels (99)
+		SpieleBis(() => mS_.menuState == 29, 100);
+		for (int i = 0; i < 5 && mS_.menuState == 29; i++) Klick(mS_.tS_.text[39]);
+		Assert.Equal(99, mS_.menuState);
+		Assert.True(UnityPlayer.HasText("Unsere Welt"));
+		GuiElement r = UnityPlayer.elements.Last(e => e.visible && e.kind == "slider");
+		UnityPlayer.Click(r.rect.x + r.rect.width * (8 - 1 + 0.5f) / (10 - 1), r.rect.y + r.rect.height / 2);
+		UnityPlayer.Frames(2);
+		Klick(mS_.tS_.text[39]);
+		Assert.NotEqual(99, mS_.menuState);
+		Assert.Equal(8, g.abopreis);
+		// Feature 16 erforscht: der Serverraum ist frei (freischaltungScript); ein Raum mit einem Server (10000 Abos)
+		mS_.forschung_Features[16] = 1;
+		SpieleBis(() => mS_.freischaltungRoomServerRaum && mS_.menuState == 0, 200);
+		UnityPlayer.Key("1");
+		roomScript server = BaueRaum(9, 6, 1, 9, 4, 7, 4);
+		Assert.NotNull(server);
+		Assert.NotNull(StelleObjekt(71, 7, 2));
+		// der Abopreis aller MMOs (92) im Raummenü
+		RaumOption(server, mS_.tS_.hints[69]);
+		Assert.Equal(92, mS_.menuState);
+		Assert.True(UnityPlayer.HasText("8$"));
+		Klick("Abbrechen");
+		// hosten (91): das Spiel wählen
+		RaumOption(server, mS_.tS_.hints[66]);
+		Assert.Equal(91, mS_.menuState);
+		Klick(mS_.tS_.hints[13]);
+		Assert.Equal(0, mS_.menuState);
+		Assert.Equal(g.ID, server.serverID);
+		// in Woche 5 (Monatsende) werden die Abos abgerechnet
+		SpieleBis(() => g.income_abos > 0, 2000);
+		Assert.True(g.abos > 0 && g.abos <= 10000);
+		Assert.Equal(g.abos * 8, g.income_abos);
+		Assert.Equal(g.abos, server.serverVerbraucht);
+		// Hosting beenden
+		SpieleBis(() => mS_.menuState == 0, 200);
+		UnityPlayer.Key("1");
+		RaumOption(server, mS_.tS_.hints[66]);
+		Assert.Equal(-1, server.serverID);
 	}
 }
