@@ -66,7 +66,9 @@ public class PersonalTests : Spiel
 		mainScript mS_ = NeuesSpiel();
 		roomScript a = BaueRaum(0, 1, 1, 4, 4, 2, 4);
 		roomScript b = BaueRaum(0, 6, 1, 8, 4, 7, 4);
+		objectScript tisch = StelleObjekt(1, 2, 2);
 		characterScript cS_ = StelleEin(a);
+		Warte(() => tisch.workerID == cS_.ID, 300);
 		UnityPlayer.Frames(20);
 
 		UnityPlayer.Point(cS_.transform.position.x, cS_.transform.position.z);
@@ -76,6 +78,7 @@ public class PersonalTests : Spiel
 		Assert.Equal(23, mS_.menuState);
 		Assert.True(cS_.grabbed);
 		Assert.Equal(0, cS_.roomID);
+		Assert.Equal(-1, tisch.workerID);
 		Assert.True(UnityPlayer.HasText(cS_.characterName));
 		UnityPlayer.Point(7, 2);
 		UnityPlayer.Frames(3);
@@ -112,6 +115,35 @@ public class PersonalTests : Spiel
 		Assert.True(UnityPlayer.HasText("2 / 17"));	// the page is kept from the last visit
 		Assert.True(UnityPlayer.HasText("Tom Fischer"));
 		Assert.NotNull(UnityPlayer.Find(mS_.tS_.text[112]));
+		Assert.Empty(UnityPlayer.errors);
+	}
+
+	[Fact]
+	public void J22_WorkerWalksToTheDeskWorksOnTheRoomsGameAndIsPaidMonthly()
+	{
+		mainScript mS_ = NeuesSpiel();
+		roomScript raum = BaueRaum(0, 1, 1, 4, 4, 2, 4);
+		objectScript tisch = StelleObjekt(1, 2, 2);
+		characterScript cS_ = StelleEin(raum);
+		gameScript spiel = EntwickleSpiel(raum);
+		pathfindScript pfS_ = cS_.GetComponent<pathfindScript>();
+		Warte(() => cS_.isOnWork, 1500);
+		Assert.True(cS_.isOnWork);
+		Assert.Equal(tisch.ID, cS_.arbeitsplatzID);
+		Assert.Equal(cS_.ID, tisch.workerID);
+		Assert.True(pfS_.path.vectorPath.Length >= 2);
+		Assert.True(Vector3.Distance(cS_.transform.position, tisch.transform.Find("Waypoint").position) < 0.3f);
+
+		Warte(() => GameObject.FindGameObjectsWithTag("DevPoint").Length > 0, 1500);
+		Warte(() => spiel.pointsGameplay + spiel.pointsGrafik + spiel.pointsSound + spiel.pointsTechnik > 0, 1500);
+		Assert.True(spiel.pointsGameplay + spiel.pointsGrafik + spiel.pointsSound + spiel.pointsTechnik > 0);
+
+		long geld = mS_.money;
+		mS_.woche = 4;
+		mS_.dateTimer = 1.99f;
+		Warte(() => mS_.woche == 1, 100);
+		Assert.Equal(geld - cS_.gehalt, mS_.money);
+		Assert.True(GameObject.FindGameObjectsWithTag("FlyingMoney").Length > 0);
 		Assert.Empty(UnityPlayer.errors);
 	}
 }

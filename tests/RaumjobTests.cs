@@ -6,14 +6,6 @@ using Xunit;
 // J26-J31: the rooms' jobs (research, engines, licences, dev kits, copy protection, training, marketing, fan actions)
 public class RaumjobTests : Spiel
 {
-	// opens the room's menu (its icon, by the room type's hint) and clicks the option with this hint
-	static void RaumOption(roomScript raum, string hint)
-	{
-		UnityPlayer.Frames(5);
-		if (UnityPlayer.Find(hint) == null) KlickMaus(Main.tS_.roomHints[raum.typ]);
-		Klick(hint);
-	}
-
 	// runs the clock at high speed until bis() holds, closing news and unlock windows as a player does
 	static void SpieleBis(Func<bool> bis, int maxFrames = 6000)
 	{
@@ -30,23 +22,6 @@ public class RaumjobTests : Spiel
 		}
 		Assert.True(bis(), "not reached, menuState " + mS_.menuState + "\n" + UnityPlayer.ScreenText());
 		UnityPlayer.Frames(15);
-	}
-
-	// a new game with the accelerated start: the first office is scene001 (14x10), where the head office can be built
-	static mainScript NeuesSpielBeschleunigt(string schwierigkeit = "Normal")
-	{
-		Starte("sceneMain");
-		Klick("Neues Spiel beginnen");
-		Eingabe(0, "Anna");
-		Eingabe(1, "Pixel GmbH");
-		Klick(schwierigkeit);
-		Klick("Beschleunigter Start");
-		Klick("Neues Spiel beginnen");
-		Assert.Equal("scene001", UnityPlayer.level);
-		UnityPlayer.Frames(5);
-		Assert.Equal(28, Main.menuState);
-		Klick(Main.tS_.text[39]);
-		return Main;
 	}
 
 	// a room of this type with a desk and a worker at it (scene001, 14x10)
@@ -297,25 +272,7 @@ public class RaumjobTests : Spiel
 		Assert.NotNull(StelleObjekt(1, 7, 2));
 		Assert.NotNull(StelleEin(raum));
 		// a game of ours in development (the wizard as in J23), no staff on it
-		RaumOption(entwicklung, mS_.tS_.hints[5]);
-		Klick(mS_.tS_.text[5]);
-		Klick(mS_.tS_.themen[1]);
-		Klick(mS_.tS_.text[6]);
-		Klick(mS_.tS_.genres[0]);
-		Klick(mS_.tS_.text[21]);
-		Klick(mS_.tS_.text[10]);
-		Klick("PC");
-		Klick(mS_.tS_.text[21]);
-		Klick(mS_.tS_.text[21]);
-		for (int i = 0; i < 4; i++)
-		{
-			GuiElement r = UnityPlayer.elements.Where(e => e.visible && e.kind == "slider").ElementAt(i);
-			UnityPlayer.Click(r.rect.x + r.rect.width * 5.5f / 10, r.rect.y + r.rect.height / 2);
-			UnityPlayer.Frames(2);
-		}
-		Klick(mS_.tS_.text[21]);
-		Klick(mS_.tS_.text[32]);
-		gameScript spiel = entwicklung.game.GetComponent<gameScript>();
+		gameScript spiel = EntwickleSpiel(entwicklung);
 		long geld = mS_.money;
 
 		RaumOption(raum, mS_.tS_.hints[56]);

@@ -10,22 +10,6 @@ public class SpieleTests : Spiel
 	readonly ITestOutputHelper aus;
 	public SpieleTests(ITestOutputHelper o) { aus = o; }
 
-	// schiebt den n-ten Regler der Seite auf den Wert (Regler von 0 bis max)
-	static void Regler(int n, int wert, int max)
-	{
-		GuiElement r = UnityPlayer.elements.Where(e => e.visible && e.kind == "slider").ElementAt(n);
-		UnityPlayer.Click(r.rect.x + r.rect.width * (wert + 0.5f) / max, r.rect.y + r.rect.height / 2);
-		UnityPlayer.Frames(2);
-	}
-
-	// öffnet das Menü des Raums (sein Symbol) und klickt die Option mit diesem Hinweis
-	static void RaumOption(roomScript raum, string hint)
-	{
-		UnityPlayer.Frames(5);
-		if (UnityPlayer.Find(hint) == null) KlickMaus(Main.tS_.roomHints[raum.typ]);
-		Klick(hint);
-	}
-
 	// ein Entwicklungsraum mit Schreibtisch und einem Mitarbeiter daran
 	static roomScript Entwicklungsraum()
 	{
@@ -34,29 +18,6 @@ public class SpieleTests : Spiel
 		Assert.NotNull(StelleObjekt(1, 2, 2));
 		Assert.NotNull(StelleEin(raum));
 		return raum;
-	}
-
-	// der Assistent vom Raummenü bis "Entwicklung starten": Thema, Genre, Plattform, Prioritäten
-	static gameScript EntwickleSpiel(roomScript raum)
-	{
-		mainScript mS_ = Main;
-		RaumOption(raum, mS_.tS_.hints[5]);
-		Assert.Equal(3, mS_.menuState);
-		Klick(mS_.tS_.text[5]);
-		Klick(mS_.tS_.themen[1]);
-		Klick(mS_.tS_.text[6]);
-		Klick(mS_.tS_.genres[0]);
-		Klick(mS_.tS_.text[21]);
-		Klick(mS_.tS_.text[10]);
-		Klick("PC");
-		Klick(mS_.tS_.text[21]);
-		Klick(mS_.tS_.text[21]);
-		for (int i = 0; i < 4; i++) Regler(i, 5, 10);
-		Klick(mS_.tS_.text[21]);
-		Assert.Equal(34, mS_.menuState);
-		Klick(mS_.tS_.text[32]);
-		Assert.Equal(0, mS_.menuState);
-		return raum.game.GetComponent<gameScript>();
 	}
 
 	// schliesst Nachrichten, Freischaltungen und Preise (14, 28, 87), wie ein Spieler, bis bis() gilt
@@ -198,22 +159,6 @@ public class SpieleTests : Spiel
 		Klick(mS_.tS_.text[39]);
 		Assert.Equal(vorher - a.strafe, mS_.money);
 		Assert.False(a);
-	}
-
-	// ein neues Spiel mit beschleunigtem Start: das erste Büro ist scene001 (14x10)
-	static mainScript NeuesSpielBeschleunigt()
-	{
-		Starte("sceneMain");
-		Klick("Neues Spiel beginnen");
-		Eingabe(0, "Anna");
-		Eingabe(1, "Pixel GmbH");
-		Klick("Normal");
-		Klick("Beschleunigter Start");
-		Klick("Neues Spiel beginnen");
-		Assert.Equal("scene001", UnityPlayer.level);
-		UnityPlayer.Frames(5);
-		if (Main.menuState == 28) Klick(Main.tS_.text[39]);
-		return Main;
 	}
 
 	// ein selbst vertriebenes Spiel auf dem Markt, aus dem Game-Prefab, wie der Release es hinterlässt
