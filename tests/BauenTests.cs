@@ -80,6 +80,25 @@ public class BauenTests : Spiel
 	}
 
 	[Fact]
+	public void J17_ProjektDesRaumsAbbrechen()
+	{
+		mainScript mS_ = NeuesSpiel();
+		roomScript r = BaueRaum(0, 1, 1, 4, 4, 2, 4);
+		gameScript spiel = EntwickleSpiel(r);
+		RaumOption(r, mS_.tS_.hints[32]);
+		Assert.Equal(101, mS_.menuState);
+		Klick(mS_.tS_.text[60]);
+		Assert.Equal(0, mS_.menuState);
+		Assert.NotEqual(-1, r.workID);
+		RaumOption(r, mS_.tS_.hints[32]);
+		Klick(mS_.tS_.text[61]);
+		Assert.Equal(0, mS_.menuState);
+		Assert.Equal(-1, r.workID);
+		Assert.False(spiel);
+		Assert.Empty(UnityPlayer.errors);
+	}
+
+	[Fact]
 	public void Raumregeln_GesperrterTyp_ZuKlein_Ueberlappend_WerdenAbgelehnt()
 	{
 		mainScript mS_ = NeuesSpiel();
