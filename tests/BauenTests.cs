@@ -80,6 +80,22 @@ public class BauenTests : Spiel
 	}
 
 	[Fact]
+	public void J15_SpezialobjektNurEinmal()
+	{
+		mainScript mS_ = NeuesSpielBeschleunigt();
+		Assert.NotNull(BaueRaum(1, 1, 1, 4, 4, 2, 4));
+		mS_.freischaltungEngine = mS_.freischaltungDevKits = mS_.freischaltungLizenz = true;
+		Assert.NotNull(StelleObjekt(59, 3, 3));
+		UnityPlayer.Key("F2");
+		UnityPlayer.Frames(15);
+		ScrolleZu(mS_.tS_.objectHints[58]);
+		KlickMaus(mS_.tS_.objectHints[58]);
+		Assert.Equal(14, mS_.menuState);
+		Assert.Equal(mS_.tS_.text[216], mS_.eventString);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Object").Where(o => o.GetComponent<objectScript>().typ == 59));
+	}
+
+	[Fact]
 	public void J17_ProjektDesRaumsAbbrechen()
 	{
 		mainScript mS_ = NeuesSpiel();

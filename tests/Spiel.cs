@@ -50,7 +50,7 @@ public abstract class Spiel
 	{
 		GuiElement b = UnityPlayer.Find(text);
 		Assert.True(b != null, "no button " + text + " in\n" + UnityPlayer.ScreenText());
-		UnityPlayer.Mouse(b.rect.x + b.rect.width / 2, b.rect.y + b.rect.height / 2);
+		UnityPlayer.Mouse(b.center.x, b.center.y);
 		UnityPlayer.Frames(3);
 		UnityPlayer.Down();
 		UnityPlayer.Up();
@@ -96,7 +96,7 @@ public abstract class Spiel
 		return neu ? neu.GetComponent<roomScript>() : null;
 	}
 
-	// J15 as the player places: F2, the object (its button in the catalogue, by its hint), the mouse onto (x,z) in a
+	// J15 as the player places: F2, the object (its button in the catalogue, by its name), the mouse onto (x,z) in a
 	// room, wait until the ghost stands still, click; then closes the next ghost and the catalogue (escape, X).
 	// typ is the object's objectScript.typ (= its index in the catalogue + 1). Same scene sizes as BaueRaum.
 	// Returns the placed object (null if none was placed).
@@ -106,9 +106,9 @@ public abstract class Spiel
 		var vorher = GameObject.FindGameObjectsWithTag("Object").ToList();
 		UnityPlayer.Key("F2");
 		UnityPlayer.Frames(15);
-		string hint = mS_.tS_.objectHints[typ - 1];
-		ScrolleZu(hint);
-		KlickMaus(hint);
+		string name = mS_.tS_.objects[typ - 1];
+		ScrolleZu(name);
+		KlickMaus(name);
 		UnityPlayer.Point(x, z);
 		UnityPlayer.Frames(10);
 		UnityPlayer.Down();

@@ -83,8 +83,18 @@ namespace UnityEngine
 	public class GuiElement
 	{
 		public string kind, text, tooltip, texture;
-		public Rect rect;
+		public Rect rect, clip;
 		public bool visible, value;
+		// the middle of the part that can be seen (and clicked)
+		public Vector2 center
+		{
+			get
+			{
+				float x0 = Math.Max(rect.x, clip.x), y0 = Math.Max(rect.y, clip.y);
+				float x1 = Math.Min(rect.xMax, clip.xMax), y1 = Math.Min(rect.yMax, clip.yMax);
+				return new Vector2((x0 + x1) / 2, (y0 + y1) / 2);
+			}
+		}
 		public override string ToString()
 		{
 			string s = kind;
@@ -144,7 +154,7 @@ namespace UnityEngine
 		static GuiElement Record(string kind, Rect r, string text, string tip, Texture tex)
 		{
 			Rect s = Screenrect(r);
-			GuiElement e = new GuiElement { kind = kind, rect = s, text = text ?? "", tooltip = tip ?? "", texture = tex != null ? tex.name : null, visible = Overlaps(s, clip) };
+			GuiElement e = new GuiElement { kind = kind, rect = s, text = text ?? "", tooltip = tip ?? "", texture = tex != null ? tex.name : null, visible = Overlaps(s, clip), clip = clip };
 			current.Add(e);
 			if (e.visible && s.Contains(Mouse) && clip.Contains(Mouse) && !string.IsNullOrEmpty(tip)) tooltip = tip;
 			return e;

@@ -105,7 +105,7 @@ namespace UnityEngine
 		{
 			GuiElement e = Find(textOrTooltip);
 			if (e == null) return false;
-			Click(e.rect.x + e.rect.width / 2, e.rect.y + e.rect.height / 2);
+			Click(e.center.x, e.center.y);
 			return true;
 		}
 
