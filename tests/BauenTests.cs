@@ -92,7 +92,7 @@ public class BauenTests : Spiel
 		KlickMaus(mS_.tS_.objectHints[58]);
 		Assert.Equal(14, mS_.menuState);
 		Assert.Equal(mS_.tS_.text[216], mS_.eventString);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Object").Where(o => o.GetComponent<objectScript>().typ == 59));
+		Assert.Single(GameObject.FindGameObjectsWithTag("Object"), o => o.GetComponent<objectScript>().typ == 59);
 	}
 
 	[Fact]
