@@ -48,4 +48,34 @@ public class FrontEndTests : Spiel
 		Assert.True(UnityPlayer.HasText(anzeige));
 		Assert.Empty(UnityPlayer.errors);
 	}
+
+	[Fact]
+	public void J5_LoadingScreenShowsWhileTheSceneChanges()
+	{
+		Starte("sceneMain");
+		Klick("Neues Spiel beginnen");
+		Assert.True(UnityPlayer.ClickButton("Neues Spiel beginnen"));
+		Assert.Equal(57, Main.menuState);
+		UnityPlayer.Frames(1);
+		Assert.True(UnityPlayer.HasText("Loading..."));
+		Assert.Equal("scene002", UnityPlayer.level);
+	}
+
+	[Fact]
+	public void J37_OfficeSceneryPlaysMusicShowsTheCompanySignAndMoves()
+	{
+		mainScript mS_ = NeuesSpiel();
+		UnityPlayer.Frames(5);
+		AudioSource musik = GameObject.Find("Music").GetComponent<AudioSource>();
+		Assert.True(musik.isPlaying);
+		Assert.Contains(musik.clip, GameObject.Find("Music").GetComponent<musicScript>().musicList);
+		Assert.Equal("Pixel GmbH", GameObject.Find("CompanyName").GetComponent<TextMesh>().text);
+		Assert.True(GameObject.Find("Umgebung").GetComponent<MeshRenderer>().enabled);
+		float drehung = GameObject.Find("Ventilator").transform.eulerAngles.y;
+		Vector2 wolken = GameObject.Find("Wolken").renderer.material.mainTextureOffset;
+		UnityPlayer.Frames(10);
+		Assert.NotEqual(drehung, GameObject.Find("Ventilator").transform.eulerAngles.y);
+		Assert.NotEqual(wolken, GameObject.Find("Wolken").renderer.material.mainTextureOffset);
+		Assert.NotEqual(Color.white, GameObject.Find("Sonne").GetComponent<dayNightScript>().skyMaterial.color);
+	}
 }

@@ -196,7 +196,6 @@ namespace UnityEngine
 				string level = levelToLoad;
 				levelToLoad = null;
 				Clear();
-				GUI.elements = new List<GuiElement>();
 				Application.loadedLevelName = level;
 				if (Application.sceneLoader == null) throw new InvalidOperationException("no scene loader registered");
 				Application.sceneLoader(level);
