@@ -34,7 +34,10 @@ static class Program
 					case "frames": UnityPlayer.Frames(Int(arg, 1)); break;
 					case "seconds": UnityPlayer.Seconds(Float(arg, 0, 1)); break;
 					case "click":
+						// as a player waits for a page to open, and for the game to answer the click
+						for (int i = 0; i < 30 && UnityPlayer.Find(arg) == null; i++) UnityPlayer.Frames(1);
 						if (!UnityPlayer.ClickButton(arg)) Console.WriteLine("no button " + arg);
+						else UnityPlayer.Frames(15);
 						break;
 					case "type": UnityPlayer.Type(arg); break;
 					case "key":
@@ -66,7 +69,8 @@ static class Program
 	static float Float(string s, int _, float def) { return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : def; }
 
 	const string Help = @"screen              the last frame's GUI elements, numbered
-click N|TEXT        click element N, or the button whose text or tooltip holds TEXT
+click N|TEXT        click element N, or the button whose text or tooltip holds TEXT (or that a
+                    label with TEXT is drawn on); waits for it to appear, then 15 frames
 type TEXT           type TEXT into the text field under the mouse
 key NAME [FRAMES]   press a key (F1, 1, a, escape, up ...) for one frame or FRAMES
 mouse X Y           move the mouse to screen pixel X, Y (from the top left)
