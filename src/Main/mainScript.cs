@@ -179,7 +179,7 @@ public class mainScript : MonoBehaviour {
 		supS_ = (supportScript)GetComponent(typeof(supportScript));
 		tS_ = (textScript)GetComponent(typeof(textScript));
 		trainS_ = (trainingScript)GetComponent(typeof(trainingScript));
-	
+
 		hover = "";
 		if (PlayerPrefs.GetInt("Sprache") == 1) tS_.LoadTextEnglisch();
 		else tS_.LoadText();
@@ -234,7 +234,7 @@ public class mainScript : MonoBehaviour {
 			if (woche >= 5) {
 				woche = 1;
 				monat++;
-				monatsS_().MonatsUpdate();
+				GetComponent<monatsScript>().MonatsUpdate();
 				if (monat > 12) {
 					monat = 1;
 					jahr++;
@@ -246,10 +246,6 @@ public class mainScript : MonoBehaviour {
 		if (menuState == 0) fsS_.CheckFreischaltung();
 		lS_.CheckBankrott();
 		lS_.SetGamesToLager();
-	}
-
-	private monatsScript monatsS_ () {
-		return (monatsScript)GetComponent(typeof(monatsScript));
 	}
 
 	public virtual void OnGUI () {
