@@ -16,7 +16,6 @@ public class BauenTests : Spiel
 		Assert.True(r != null, UnityPlayer.ScreenText());
 		Assert.Equal(0, r.typ);
 		Assert.Equal(0, mS_.menuState);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -56,7 +55,6 @@ public class BauenTests : Spiel
 		Assert.Equal(geld + mS_.boS_.preisObjects[0] / 2, mS_.money);
 		UnityPlayer.Frames(5);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Object"));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -76,7 +74,6 @@ public class BauenTests : Spiel
 		Assert.Equal(geld + mS_.boS_.preisObjects[0] / 2, mS_.money);
 		Assert.False(Gibt(name));
 		Assert.Equal(0, mS_.mapArray[2, 2]);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -125,7 +122,6 @@ public class BauenTests : Spiel
 		Assert.Equal(0, mS_.menuState);
 		Assert.Equal(-1, r.workID);
 		Assert.False(spiel);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -149,7 +145,6 @@ public class BauenTests : Spiel
 		Assert.NotNull(BaueRaum(6, 1, 1, 4, 4, 2, 4));
 		Assert.Null(BaueRaum(6, 4, 1, 7, 4, 5, 4));
 		Assert.Equal(geld - mS_.brS_.preisRooms[6] - 9 * 500, mS_.money);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -180,7 +175,6 @@ public class BauenTests : Spiel
 		UnityPlayer.Key("F12");
 		UnityPlayer.Frames(3);
 		Assert.True(mS_.invisInfos);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -202,6 +196,5 @@ public class BauenTests : Spiel
 		Assert.Equal("scene004", UnityPlayer.level);
 		Assert.Equal(geld - 100000 + mS_.boS_.preisObjects[0] / 2, Main.money);
 		Assert.Equal("Pixel GmbH", Main.companyName);
-		Assert.Empty(UnityPlayer.errors);
 	}
 }

@@ -46,7 +46,6 @@ public class FrontEndTests : Spiel
 		Assert.True(UnityPlayer.HasText("Anna"));
 		Assert.True(UnityPlayer.HasText("Pixel GmbH"));
 		Assert.True(UnityPlayer.HasText(anzeige));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]

@@ -49,7 +49,6 @@ public class MenueTests : Spiel
 		Assert.Equal(43210, mS_.money);
 		Assert.Equal("Pixel GmbH", mS_.companyName);
 		Assert.Equal(2, mS_.schwierigkeit);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]

@@ -31,7 +31,6 @@ public class PersonalTests : Spiel
 		Assert.Equal(0, mS_.menuState);
 		Assert.Equal(raum.ID, cS_.roomID);
 		Assert.Same(cS_.gameObject, GameObject.Find("CHAR_" + cS_.ID));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -57,7 +56,6 @@ public class PersonalTests : Spiel
 		Assert.Equal(40, mS_.menuState);
 		Assert.Null(UnityPlayer.Find(mS_.tS_.text[140]));
 		Assert.True(GameObject.Find("CHAR_1"));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -87,7 +85,6 @@ public class PersonalTests : Spiel
 		Assert.Equal(0, mS_.menuState);
 		Assert.False(cS_.grabbed);
 		Assert.Equal(b.ID, cS_.roomID);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -115,7 +112,6 @@ public class PersonalTests : Spiel
 		Assert.True(UnityPlayer.HasText("2 / 17"));	// the page is kept from the last visit
 		Assert.True(UnityPlayer.HasText("Tom Fischer"));
 		Assert.NotNull(UnityPlayer.Find(mS_.tS_.text[112]));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -144,6 +140,5 @@ public class PersonalTests : Spiel
 		Warte(() => mS_.woche == 1, 100);
 		Assert.Equal(geld - cS_.gehalt, mS_.money);
 		Assert.True(GameObject.FindGameObjectsWithTag("FlyingMoney").Length > 0);
-		Assert.Empty(UnityPlayer.errors);
 	}
 }

@@ -43,6 +43,5 @@ public class PfadTests : Spiel
 		Assert.True(Vector3.Distance(weg[weg.Count - 1], new Vector3(8, 0, 5)) < 0.2f);
 		Assert.False(Beruehrt(weg, 3, 5));
 		Assert.False(Beruehrt(weg, 5, 5));
-		Assert.Empty(UnityPlayer.errors);
 	}
 }

@@ -80,7 +80,6 @@ public class RaumjobTests : Spiel
 		Assert.Equal(1, mS_.kopierschutz[0]);
 		Assert.Equal(geld - mS_.kopierschutz_preis[0], mS_.money);
 		Assert.False(UnityPlayer.HasText(mS_.tS_.kopierschutz[0]));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	// what is owned already is not sold again, "Nein" charges nothing, locked options don't open
@@ -143,7 +142,6 @@ public class RaumjobTests : Spiel
 		Assert.Equal(62, mS_.menuState);
 		UnityPlayer.Frames(2);
 		Assert.Null(GameObject.Find("ENGINE_1"));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]

@@ -7,8 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // drives the game as the host does, each test with its own data folder
-public abstract class Spiel
+public abstract class Spiel : IDisposable
 {
+	// no script may have thrown while the test played
+	public void Dispose()
+	{
+		Assert.Empty(UnityPlayer.errors);
+	}
+
 	protected static void Starte(string scene)
 	{
 		string data = Path.Combine(Path.GetTempPath(), "madgames-tests", Guid.NewGuid().ToString("N"));

@@ -87,7 +87,6 @@ public class StatistikTests : Spiel
 		Klick("X");
 		Assert.Equal(0, mS_.menuState);
 		Assert.True(HudLogo("bmpFirmenLogo_5"));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	// the rows of the open list that show the name (a name drawn with its outline is one row)
@@ -135,7 +134,6 @@ public class StatistikTests : Spiel
 		Assert.Equal(new[] { "Gleichstand", "Eigenes" }, Liste("Fremdes", "Eigenes", "Gleichstand", "Unfertig"));
 		Klick("X");
 		Assert.Equal(45, mS_.menuState);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -169,7 +167,6 @@ public class StatistikTests : Spiel
 		Assert.Equal(88, mS_.menuState);
 		Klick("X");
 		Assert.Equal(45, mS_.menuState);
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -216,6 +213,5 @@ public class StatistikTests : Spiel
 		Assert.True(UnityPlayer.HasText(publisher[publisher.Length - 1]));
 		Klick("X");
 		Assert.Equal(45, mS_.menuState);
-		Assert.Empty(UnityPlayer.errors);
 	}
 }

@@ -43,7 +43,6 @@ public class ZeitTests : Spiel
 		Assert.Equal(49, daten.Count);
 		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "savegame6.txt")));
 		Assert.True(UnityPlayer.HasText("Y2 M1 W1"));
-		Assert.Empty(UnityPlayer.errors);
 	}
 
 	[Fact]
@@ -118,8 +117,10 @@ public class ZeitTests : Spiel
 		spiel.name = "GAME_900";
 		gS_.gameName = "Unser Hit";
 		gS_.playerGame = true;
-		gS_.veroeffentlicht = true;
+		gS_.fertig = gS_.veroeffentlicht = gS_.review = true;
 		gS_.jahr = mS_.jahr;
+		gS_.thema = gS_.maingenre = 0;
+		gS_.platform[0] = 17;
 		gS_.wertungSound = gS_.wertungGrafik = gS_.wertungGesamt = 100;
 		gS_.pointsGameplay = 100000;
 		mS_.monat = 12;
