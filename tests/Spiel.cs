@@ -210,4 +210,23 @@ public abstract class Spiel : IDisposable
 		if (Main.menuState == 28) Klick(Main.tS_.text[39]);
 		return Main;
 	}
+
+	// ein selbst vertriebenes Spiel auf dem Markt, aus dem Game-Prefab, wie der Release es hinterlässt
+	protected static gameScript SpielAufDemMarkt(mainScript mS_, int id, string name)
+	{
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabs[0]);
+		gameScript gS_ = go.GetComponent<gameScript>();
+		gS_.ID = id;
+		go.name = "GAME_" + id;
+		gS_.gameName = name;
+		gS_.playerGame = true;
+		gS_.fertig = gS_.veroeffentlicht = gS_.review = true;
+		gS_.jahr = mS_.jahr;
+		gS_.monat = mS_.monat;
+		gS_.woche = mS_.woche;
+		gS_.thema = gS_.maingenre = 0;
+		gS_.platform[0] = 17;
+		gS_.wertungGesamt = 60;
+		return gS_;
+	}
 }

@@ -8,18 +8,8 @@ public class StatistikTests : Spiel
 	// a released game as the release flow leaves it, made from the game's own Game prefab (as gameScript/newGameScript do)
 	static gameScript Veroeffentlicht(mainScript mS_, int id, string name, bool playerGame, int income, int verkauft)
 	{
-		GameObject go = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabs[0]);
-		gameScript gS_ = go.GetComponent<gameScript>();
-		gS_.ID = id;
-		go.name = "GAME_" + id;
-		gS_.gameName = name;
+		gameScript gS_ = SpielAufDemMarkt(mS_, id, name);
 		gS_.playerGame = playerGame;
-		gS_.fertig = gS_.veroeffentlicht = gS_.review = true;
-		gS_.thema = 0;
-		gS_.maingenre = 0;
-		gS_.jahr = mS_.jahr;
-		gS_.monat = mS_.monat;
-		gS_.woche = mS_.woche;
 		gS_.income = income;
 		gS_.verkauftInsgesamt = verkauft;
 		gS_.wertungGesamt = 70;

@@ -111,16 +111,7 @@ public class ZeitTests : Spiel
 	public void J36_AwardsInDecemberGiveFansForTheBestPlayerGame()
 	{
 		mainScript mS_ = NeuesSpiel();
-		GameObject spiel = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabs[0]);
-		gameScript gS_ = spiel.GetComponent<gameScript>();
-		gS_.ID = 900;
-		spiel.name = "GAME_900";
-		gS_.gameName = "Unser Hit";
-		gS_.playerGame = true;
-		gS_.fertig = gS_.veroeffentlicht = gS_.review = true;
-		gS_.jahr = mS_.jahr;
-		gS_.thema = gS_.maingenre = 0;
-		gS_.platform[0] = 17;
+		gameScript gS_ = SpielAufDemMarkt(mS_, 900, "Unser Hit");
 		gS_.wertungSound = gS_.wertungGrafik = gS_.wertungGesamt = 100;
 		gS_.pointsGameplay = 100000;
 		mS_.monat = 12;

@@ -90,9 +90,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				float x0 = Math.Max(rect.x, clip.x), y0 = Math.Max(rect.y, clip.y);
-				float x1 = Math.Min(rect.xMax, clip.xMax), y1 = Math.Min(rect.yMax, clip.yMax);
-				return new Vector2((x0 + x1) / 2, (y0 + y1) / 2);
+				Rect v = GUI.Intersect(rect, clip);
+				return new Vector2(v.x + v.width / 2, v.y + v.height / 2);
 			}
 		}
 		public override string ToString()
@@ -268,7 +267,7 @@ namespace UnityEngine
 		public static void EndScrollView() { EndGroup(); }
 		public static void EndScrollView(bool handleScrollWheel) { EndGroup(); }
 
-		static Rect Intersect(Rect a, Rect b)
+		internal static Rect Intersect(Rect a, Rect b)
 		{
 			float x = Math.Max(a.x, b.x), y = Math.Max(a.y, b.y);
 			return new Rect(x, y, Math.Max(0, Math.Min(a.xMax, b.xMax) - x), Math.Max(0, Math.Min(a.yMax, b.yMax) - y));

@@ -332,9 +332,7 @@ namespace UnityEngine
 		// puts a new tree into the scene and wakes its behaviours
 		internal static void Adopt(GameObject g)
 		{
-			Add(g);
-			foreach (Component c in g.components) if (c is MonoBehaviour mb) behaviours.Add(mb);
-			foreach (Transform t in g.transform.children) AdoptChildren(t.gameObject);
+			AdoptChildren(g);
 			AwakeTree(g);
 		}
 
