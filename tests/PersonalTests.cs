@@ -121,8 +121,11 @@ public class PersonalTests : Spiel
 		roomScript raum = BaueRaum(0, 1, 1, 4, 4, 2, 4);
 		objectScript tisch = StelleObjekt(1, 2, 2);
 		characterScript cS_ = StelleEin(raum);
-		gameScript spiel = EntwickleSpiel(raum);
 		pathfindScript pfS_ = cS_.GetComponent<pathfindScript>();
+		Assert.NotNull(pfS_.path);
+		// a room built while the worker walks: its path is recalculated while it is held out of sight
+		Assert.NotNull(BaueRaum(6, 6, 1, 8, 4, 7, 4));
+		gameScript spiel = EntwickleSpiel(raum);
 		Warte(() => cS_.isOnWork, 1500);
 		Assert.True(cS_.isOnWork);
 		Assert.Equal(tisch.ID, cS_.arbeitsplatzID);

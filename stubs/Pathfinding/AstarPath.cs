@@ -326,7 +326,7 @@ namespace Pathfinding
 				p.error = true;
 				return p;
 			}
-			List<Vector3> points = new List<Vector3> { start };
+			List<Vector3> points = new List<Vector3> { new Vector3(start.x, FloorAt(from), start.z) }; // on the floor, as the nodes are
 			// the start's own cell is left out when the start lies in it; else it is walked to first
 			int first = CellOf(start) == from ? 1 : 0;
 			for (int i = first; i < cells.Count - 1; i++) points.Add(new Vector3(cells[i].x, FloorAt(cells[i]), cells[i].z));
