@@ -59,6 +59,25 @@ public class PersonalTests : Spiel
 	}
 
 	[Fact]
+	public void AFiredWorkersDeskIsFreeForTheNextHire()
+	{
+		mainScript mS_ = NeuesSpiel();
+		roomScript raum = BaueRaum(0, 1, 1, 4, 4, 2, 4);
+		objectScript tisch = StelleObjekt(1, 2, 2);
+		characterScript alt = StelleEin(raum);
+		Warte(() => tisch.workerID == alt.ID, 300);
+		KlickMaus(mS_.tS_.roomHints[0]);
+		KlickMaus(mS_.tS_.hints[62]);
+		KlickeZeile(alt.characterName);
+		KlickMaus(mS_.tS_.text[140]);
+		Assert.Equal(-1, tisch.workerID);
+		KlickMaus("Abbrechen");
+		characterScript neu = StelleEin(raum);
+		Warte(() => neu.isOnWork, 1500);
+		Assert.Equal(neu.ID, tisch.workerID);
+	}
+
+	[Fact]
 	public void J21_WorkerPickedUpIsDroppedIntoAnotherRoom()
 	{
 		mainScript mS_ = NeuesSpiel();

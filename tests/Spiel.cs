@@ -131,8 +131,7 @@ public abstract class Spiel : IDisposable
 	}
 
 	// J19 as the player hires: F3, "Personal einstellen", "Einstellen" on the first applicant; the worker hangs on
-	// the mouse and is dropped by a click on a free floor tile of the room (the first click after hiring only clears
-	// mainScript.mouseOff, as in the game: the second one drops). Returns the new worker (null if none was hired).
+	// the mouse and is dropped by one click on a free floor tile of the room. Returns the new worker (null if none was hired).
 	protected static characterScript StelleEin(roomScript raum)
 	{
 		mainScript mS_ = Main;
@@ -147,11 +146,8 @@ public abstract class Spiel : IDisposable
 		Transform feld = raum.transform.Cast<Transform>().First(t => t.name == "GROUND_" + raum.ID && !belegt.Exists(p => Mathf.Abs(p.x - t.position.x) < 0.5f && Mathf.Abs(p.z - t.position.z) < 0.5f));
 		UnityPlayer.Point(feld.position.x, feld.position.z);
 		UnityPlayer.Frames(3);
-		for (int i = 0; i < 2 && neu.grabbed; i++)
-		{
-			UnityPlayer.Down();
-			UnityPlayer.Up();
-		}
+		UnityPlayer.Down();
+		UnityPlayer.Up();
 		UnityPlayer.Frames(15);
 		return neu;
 	}

@@ -212,7 +212,7 @@ public class mainScript : MonoBehaviour {
 		timerSec += Time.deltaTime;
 		if (timerSec > 1f) timerSec = 0;
 		moneyShow = Mathf.Lerp(moneyShow, money, 0.1f);
-		if (Input.GetMouseButtonUp(0)) mouseOff = false;
+		if (!Input.GetMouseButton(0)) mouseOff = false;
 		if (Application.loadedLevelName == "sceneMain") return;
 
 		ifS_.showMitarbeiterHinweisTimer -= Time.deltaTime;
@@ -281,7 +281,7 @@ public class mainScript : MonoBehaviour {
 		case 20: bueroS_.GUI_Wirklich_DevKit_erwerben(); break;
 		case 21: bueroS_.GUI_Kopierschutz_erwerben(); break;
 		case 22: bueroS_.GUI_Wirklich_Kopierschutz_erwerben(); break;
-		case 23: lS_.RenderCharacterStatsGUI(); break;
+		case 0: case 23: lS_.RenderCharacterStatsGUI(); break;
 		case 25: forschungS_.GUI_ForschungGenres(); break;
 		case 26: forschungS_.GUI_ForschungThemen(); break;
 		case 27: forschungS_.GUI_ForschungFeatures(); break;

@@ -235,6 +235,7 @@ public class neuesPersonalScript : MonoBehaviour
       {
         mS_.ResetScale();
         mS_.menuState = 39;
+        if (cS_.oS_) cS_.oS_.workerID = -1;
         UnityEngine.Object.Destroy((cS_.myObject));
       }
 
@@ -267,6 +268,7 @@ public class neuesPersonalScript : MonoBehaviour
       {
         mS_.ResetScale();
         mS_.menuState = 39;
+        if (cS_.oS_) cS_.oS_.workerID = -1;
         UnityEngine.Object.Destroy((cS_.myObject));
       }
 
