@@ -148,6 +148,21 @@ public class BauenTests : Spiel
 	}
 
 	[Fact]
+	public void EscapeSchliesstDieSeiteUndVerfaelltSonst()
+	{
+		mainScript mS_ = NeuesSpiel();
+		UnityPlayer.Key("F1");
+		UnityPlayer.Frames(15);
+		UnityPlayer.Key("escape");
+		Assert.Equal(0, mS_.menuState);
+		UnityPlayer.Key("escape");
+		UnityPlayer.Key("F1");
+		UnityPlayer.Frames(15);
+		KlickMaus(mS_.tS_.roomHints[0]);
+		Assert.True(UnityPlayer.HasText(mS_.tS_.text[48]));
+	}
+
+	[Fact]
 	public void J13_KameraUndAnsichten()
 	{
 		mainScript mS_ = NeuesSpiel();

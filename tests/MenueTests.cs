@@ -94,7 +94,7 @@ public class MenueTests : Spiel
 	}
 
 	[Fact]
-	public void J3_OptionsSetLanguageKeptOverARestartResolutionAndMusic()
+	public void J3_OptionsSetResolutionLanguageAndMusicKeptOverARestart()
 	{
 		Starte("sceneMain");
 		Klick("Optionen");
@@ -118,6 +118,10 @@ public class MenueTests : Spiel
 		Klick(Main.tS_.sprache[1]);
 		Klick("X");
 		Assert.True(UnityPlayer.HasText("Neues Spiel beginnen"));
+		UnityPlayer.Start("sceneMain");
+		UnityPlayer.Frames(15);
+		Assert.True(Main.musicDisabled);
+		Assert.False(GameObject.Find("Music").GetComponent<AudioSource>().isPlaying);
 		Screen.SetResolution(1024, 768, false);
 	}
 }

@@ -181,6 +181,7 @@ public class mainScript : MonoBehaviour {
 		trainS_ = (trainingScript)GetComponent(typeof(trainingScript));
 
 		hover = "";
+		musicDisabled = PlayerPrefs.GetInt("musicDisabled") == 1;
 		if (PlayerPrefs.GetInt("Sprache") == 1) tS_.LoadTextEnglisch();
 		else tS_.LoadText();
 		if (mapArray == null) mapArray = new int[100, 100];
@@ -359,6 +360,7 @@ public class mainScript : MonoBehaviour {
 		case 106: GUI_Optionen(); break;
 		case 107: GetComponent<statistikScript>().GUI_Wirklich_Spiel_beenden(); break;
 		}
+		ifS_.key_esc = false; //ein Escape, das kein Fenster genutzt hat, verfällt
 		hover = GUI.tooltip;
 	}
 
@@ -493,7 +495,10 @@ public class mainScript : MonoBehaviour {
 		Text(new Rect(30, 290, 440, 30), tS_.text[186], 16, false, Color.black, Color.black);
 		SetNormal();
 		GUI.skin = guiSkinModular;
-		musicDisabled = GUI.Toggle(new Rect(30, 325, 440, 30), musicDisabled, tS_.text[284]);
+		if (GUI.Toggle(new Rect(30, 325, 440, 30), musicDisabled, tS_.text[284]) != musicDisabled) {
+			musicDisabled = !musicDisabled;
+			PlayerPrefs.SetInt("musicDisabled", musicDisabled ? 1 : 0);
+		}
 		SetBold();
 		Text(new Rect(30, 380, 440, 30), tS_.text[187], 16, false, Color.black, Color.black);
 		SetNormal();
@@ -791,7 +796,8 @@ public class mainScript : MonoBehaviour {
 		SetNormal();
 		if (!string.IsNullOrEmpty(footer)) Text(new Rect(r.x + 15, r.y + r.height - 30, r.width - 30, 25), footer, 14, false, Color.black, Color.black);
 
-		if (a > -1 && Button(new Rect(r.x + r.width - 45, r.y + 5, 40, 40), "X", tS_.hints[8], bmpTextures[28], bmpTextures[29], 20)) {
+		if (a > -1 && (Button(new Rect(r.x + r.width - 45, r.y + 5, 40, 40), "X", tS_.hints[8], bmpTextures[28], bmpTextures[29], 20) || ifS_.key_esc)) {
+			ifS_.key_esc = false;
 			menuState = a;
 			ResetScale();
 		}
