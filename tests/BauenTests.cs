@@ -80,12 +80,14 @@ public class BauenTests : Spiel
 	public void J15_Platzregeln_Ueberlappend_UndNurAnDerWand()
 	{
 		mainScript mS_ = NeuesSpiel();
-		BaueRaum(0, 1, 1, 4, 4, 2, 4);
+		roomScript r = BaueRaum(0, 1, 1, 4, 4, 2, 4);
 		long geld = mS_.money;
 		Assert.NotNull(StelleObjekt(1, 2, 2));
 		Assert.Null(StelleObjekt(1, 2, 2));
 		Assert.Equal(geld - mS_.boS_.preisObjects[0], mS_.money);
 		Assert.Null(StelleObjekt(29, 3, 3));
+		Assert.True(GameObject.Find("WALL_" + r.ID).transform.position.y < 0);
+		Assert.Null(StelleObjekt(1, 4, 3));	// a desk on the lowered wall
 		Assert.NotNull(StelleObjekt(29, 4, 2));
 		Assert.Equal(geld - mS_.boS_.preisObjects[0] - mS_.boS_.preisObjects[28], mS_.money);
 	}

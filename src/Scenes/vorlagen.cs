@@ -132,9 +132,9 @@ public class vorlagen
 		GameObject boden = Vorlage("RaumBoden", "Ground", D.layerRaumBoden);
 		Box(boden, Vector3.zero, new Vector3(1, 0.2f, 1));
 		GameObject wand = Vorlage("Wand", "Wall", 0);
-		Box(wand, new Vector3(0, 0, 0.5f), Vector3.one);
+		Box(wand, new Vector3(0, 0, 1), new Vector3(1, 1, 2));	// zwei hoch (lokal z ist oben), abgesenkt noch 0.2 über dem Boden
 		GameObject ecke = Vorlage("WandEcke", "Wall", 0);
-		Box(ecke, new Vector3(0, 0, 0.5f), Vector3.one);
+		Box(ecke, new Vector3(0, 0, 1), new Vector3(1, 1, 2));
 		GameObject tuer = Vorlage("Tuer", "Door", 0);
 		Box(tuer, new Vector3(0, 0, 0.5f), Vector3.one);
 		GameObject bodenVorschau = Vorlage("BodenVorschau", "WallShow", 0);
@@ -173,7 +173,7 @@ public class vorlagen
 		{
 			bool wand = D.Enthaelt(D.nurAnWand, i);
 			GameObject g = Vorlage("Objekt_" + (i + 1), "Object", D.layerObject);
-			if (wand) Box(g, new Vector3(0, 1.5f, 0), new Vector3(0.8f, 0.6f, 0.8f));
+			if (wand) Box(g, new Vector3(0, 2.3f, 0), new Vector3(0.8f, 0.4f, 0.8f));	// über der Wand
 			else Box(g, new Vector3(0, 0.5f, 0), new Vector3(0.8f, 0.8f, 0.8f));
 			objectScript o = g.AddComponent<objectScript>();
 			o.typ = i + 1;
