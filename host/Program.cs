@@ -70,7 +70,8 @@ static class Program
 
 	const string Help = @"screen              the last frame's GUI elements, numbered
 click N|TEXT        click element N, or the button whose text or tooltip holds TEXT (or that a
-                    label with TEXT is drawn on); waits for it to appear, then 15 frames
+                    label with TEXT is drawn on); waits for it to appear, rests the mouse on it
+                    3 frames, clicks, then 15 frames
 type TEXT           type TEXT into the text field under the mouse
 key NAME [FRAMES]   press a key (F1, 1, a, escape, up ...) for one frame or FRAMES
 mouse X Y           move the mouse to screen pixel X, Y (from the top left)

@@ -100,11 +100,14 @@ namespace UnityEngine
 			return l;
 		}
 
-		// clicks the button (or toggle) whose text or tooltip holds the text, or element number n
+		// clicks the button (or toggle) whose text or tooltip holds the text, or element number n; the mouse
+		// rests on it a few frames first, so that the game sees it hover, as a player's mouse does
 		public static bool ClickButton(string textOrTooltip)
 		{
 			GuiElement e = Find(textOrTooltip);
 			if (e == null) return false;
+			Mouse(e.center.x, e.center.y);
+			Frames(3);
 			Click(e.center.x, e.center.y);
 			return true;
 		}
