@@ -31,6 +31,7 @@ static class Program
 					case "quit": return 0;
 					case "help": Console.WriteLine(Help); break;
 					case "screen": Console.Write(UnityPlayer.ScreenText()); break;
+					case "objects": Console.Write(UnityPlayer.ObjectsText(arg)); break;
 					case "frames": UnityPlayer.Frames(Int(arg, 1)); break;
 					case "seconds": UnityPlayer.Seconds(Float(arg, 0, 1)); break;
 					case "click":
@@ -69,6 +70,8 @@ static class Program
 	static float Float(string s, int _, float def) { return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : def; }
 
 	const string Help = @"screen              the last frame's GUI elements, numbered
+objects [TEXT]      the scene's active objects whose name holds TEXT (all without): position,
+                    turn, and their text, light and whether their sound plays
 click N|TEXT        click element N, or the button whose text or tooltip holds TEXT (or that a
                     label with TEXT is drawn on); waits for it to appear, rests the mouse on it
                     3 frames, clicks, then 15 frames

@@ -140,6 +140,24 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
+		// the active scene objects whose name holds the text (all for ""): position, turn, and the text,
+		// light and sound they carry
+		public static string ObjectsText(string name)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (GameObject g in Scene.Objects())
+			{
+				if (!g.activeInHierarchy || g.name.IndexOf(name, StringComparison.OrdinalIgnoreCase) < 0) continue;
+				sb.Append(g.name).Append(" @").Append(g.transform.position).Append(" turned ").Append(g.transform.eulerAngles);
+				TextMesh t = g.GetComponent<TextMesh>();
+				if (t) sb.Append(" text \"").Append(t.text).Append('"');
+				if (g.light) sb.Append(" light ").Append(g.light.color);
+				if (g.audio) sb.Append(g.audio.isPlaying ? " playing " + g.audio.clip?.name : " silent");
+				sb.Append('\n');
+			}
+			return sb.ToString();
+		}
+
 		// the scene's templates: kept out of the scene, for Instantiate only (Unity's prefabs)
 		public static GameObject Prefab(string name) { return new GameObject(name, false); }
 
