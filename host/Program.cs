@@ -49,8 +49,8 @@ static class Program
 						}
 					case "mouse": { string[] m = arg.Split(' '); UnityPlayer.Mouse(Float(m[0], 0, 0), Float(m.Length > 1 ? m[1] : "0", 0, 0)); UnityPlayer.Frames(1); break; }
 					case "point": { string[] m = arg.Split(' '); if (!UnityPlayer.Point(Float(m[0], 0, 0), Float(m.Length > 1 ? m[1] : "0", 0, 0))) Console.WriteLine("no camera"); UnityPlayer.Frames(1); break; }
-					case "down": UnityPlayer.Down(); break;
-					case "up": UnityPlayer.Up(); break;
+					case "down": UnityPlayer.Down(arg == "right" ? 1 : 0); break;
+					case "up": UnityPlayer.Up(arg == "right" ? 1 : 0); break;
 					case "rightclick": UnityPlayer.RightClick(Input.mousePosition.x, Screen.height - Input.mousePosition.y); break;
 					case "wheel": UnityPlayer.Wheel(Float(arg, 0, 1)); break;
 					case "scene": Console.WriteLine("scene " + UnityPlayer.level); break;
@@ -79,7 +79,7 @@ type TEXT           type TEXT into the text field under the mouse
 key NAME [FRAMES]   press a key (F1, 1, a, escape, up ...) for one frame or FRAMES
 mouse X Y           move the mouse to screen pixel X, Y (from the top left)
 point X Z           move the mouse onto the world point (X, 0, Z)
-down / up           press / release the left mouse button where the mouse is
+down / up [right]   press / release the left (or right) mouse button where the mouse is
 rightclick          click the right mouse button where the mouse is
 wheel D             turn the mouse wheel by D
 frames N            run N frames (50 frames a second)

@@ -42,10 +42,10 @@ namespace UnityEngine
 
 		// screen pixels from the top left, as the GUI counts
 		public static void Mouse(float x, float y) { Input.mousePosition = new Vector3(x, Screen.height - y, 0); }
-		public static void Down() { Input.SetButton(0, true); Frames(1); }
-		public static void Up() { Input.SetButton(0, false); Frames(1); }
+		public static void Down(int button = 0) { Input.SetButton(button, true); Frames(1); }
+		public static void Up(int button = 0) { Input.SetButton(button, false); Frames(1); }
 		public static void Click(float x, float y) { Mouse(x, y); Down(); Up(); }
-		public static void RightClick(float x, float y) { Mouse(x, y); Input.SetButton(1, true); Frames(1); Input.SetButton(1, false); Frames(1); }
+		public static void RightClick(float x, float y) { Mouse(x, y); Down(1); Up(1); }
 		public static void Wheel(float delta) { Input.wheel = delta; Frames(1); }
 		public static void Key(string name) { Key(name, 1); }
 		public static void Key(string name, int frames) { Input.SetKey(name, true); Frames(frames); Input.SetKey(name, false); Frames(1); }
