@@ -223,7 +223,7 @@ namespace UnityEngine
 			GuiElement e = Record("slider", r, value.ToString("0.##"), null, null);
 			if (Input.GetMouseButton(0) && Hit(e) && r.width > 0)
 			{
-				value = min + (Mouse.x - e.rect.x) / e.rect.width * (max - min);
+				value = min + (Mouse.x - e.rect.x) / Math.Max(1, e.rect.width - 1) * (max - min);	// first pixel min, last max
 				value = Mathf.Clamp(value, Math.Min(min, max), Math.Max(min, max));
 				e.text = value.ToString("0.##");
 			}
