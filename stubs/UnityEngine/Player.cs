@@ -42,10 +42,10 @@ namespace UnityEngine
 
 		// screen pixels from the top left, as the GUI counts
 		public static void Mouse(float x, float y) { Input.mousePosition = new Vector3(x, Screen.height - y, 0); }
-		public static void Down() { Input.SetButton(0, true); Frames(1); }
-		public static void Up() { Input.SetButton(0, false); Frames(1); }
+		public static void Down(int button = 0) { Input.SetButton(button, true); Frames(1); }
+		public static void Up(int button = 0) { Input.SetButton(button, false); Frames(1); }
 		public static void Click(float x, float y) { Mouse(x, y); Down(); Up(); }
-		public static void RightClick(float x, float y) { Mouse(x, y); Input.SetButton(1, true); Frames(1); Input.SetButton(1, false); Frames(1); }
+		public static void RightClick(float x, float y) { Mouse(x, y); Down(1); Up(1); }
 		public static void Wheel(float delta) { Input.wheel = delta; Frames(1); }
 		public static void Key(string name) { Key(name, 1); }
 		public static void Key(string name, int frames) { Input.SetKey(name, true); Frames(frames); Input.SetKey(name, false); Frames(1); }
@@ -100,11 +100,14 @@ namespace UnityEngine
 			return l;
 		}
 
-		// clicks the button (or toggle) whose text or tooltip holds the text, or element number n
+		// clicks the button (or toggle) whose text or tooltip holds the text, or element number n; the mouse
+		// rests on it a few frames first, so that the game sees it hover, as a player's mouse does
 		public static bool ClickButton(string textOrTooltip)
 		{
 			GuiElement e = Find(textOrTooltip);
 			if (e == null) return false;
+			Mouse(e.center.x, e.center.y);
+			Frames(3);
 			Click(e.center.x, e.center.y);
 			return true;
 		}
@@ -132,6 +135,24 @@ namespace UnityEngine
 				if (e.kind == "button" && string.IsNullOrEmpty(e.text))
 					foreach (GuiElement t in elements)
 						if (t.visible && t.kind == "label" && !string.IsNullOrEmpty(t.text) && Under(t, new List<GuiElement> { e }) != null) { sb.Append(" \"").Append(t.text.Replace("\n", " ")).Append('"'); break; }
+				sb.Append('\n');
+			}
+			return sb.ToString();
+		}
+
+		// the active scene objects whose name holds the text (all for ""): position, turn, and the text,
+		// light and sound they carry
+		public static string ObjectsText(string name)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (GameObject g in Scene.Objects())
+			{
+				if (!g.activeInHierarchy || g.name.IndexOf(name, StringComparison.OrdinalIgnoreCase) < 0) continue;
+				sb.Append(g.name).Append(" @").Append(g.transform.position).Append(" turned ").Append(g.transform.eulerAngles);
+				TextMesh t = g.GetComponent<TextMesh>();
+				if (t) sb.Append(" text \"").Append(t.text).Append('"');
+				if (g.light) sb.Append(" light ").Append(g.light.color);
+				if (g.audio) sb.Append(g.audio.isPlaying ? " playing " + g.audio.clip?.name : " silent");
 				sb.Append('\n');
 			}
 			return sb.ToString();
