@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using D = inspektorDaten;
 
@@ -122,7 +123,8 @@ public static partial class szenenScript
 		mS_.forschung_FeaturesExist = new bool[D.anzFeatures];
 		foreach (int i in D.startFeatures) { mS_.forschung_Features[i] = 1; mS_.forschung_FeaturesExist[i] = true; }
 		mS_.forschungsKosten_Features = D.Reihe(D.anzFeatures, 10000, 2000);
-		mS_.forschungsPoints_Features = D.Reihe(D.anzFeatures, 10, 1);
+		// je Reihe der Feature-Seite (Technik 0-19, Grafik 20-29, Sound 30-40) von 100 bis 2000, dem Mass der Forschungsseite
+		mS_.forschungsPoints_Features = D.Reihe(20, 100, 95).Concat(D.Reihe(10, 100, 200)).Concat(D.Reihe(11, 100, 190)).ToArray();
 		mS_.featuresCosts = D.Reihe(D.anzFeatures, 2000, 500);
 		mS_.devKostenTyp = (int[])D.devKostenTyp.Clone();
 
