@@ -51,15 +51,10 @@ public abstract class Spiel : IDisposable
 		return Main;
 	}
 
-	// moves the mouse onto the button (a few frames, so the game sees it hover, as a player's mouse does), then clicks it
+	// clicks the button that is on screen now (ClickButton lets the mouse rest on it first, as a player's mouse does)
 	protected static void KlickMaus(string text)
 	{
-		GuiElement b = UnityPlayer.Find(text);
-		Assert.True(b != null, "no button " + text + " in\n" + UnityPlayer.ScreenText());
-		UnityPlayer.Mouse(b.center.x, b.center.y);
-		UnityPlayer.Frames(3);
-		UnityPlayer.Down();
-		UnityPlayer.Up();
+		Assert.True(UnityPlayer.ClickButton(text), "no button " + text + " in\n" + UnityPlayer.ScreenText());
 		UnityPlayer.Frames(15);
 	}
 
