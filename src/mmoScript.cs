@@ -61,12 +61,15 @@ public class mmoScript : MonoBehaviour
 		mS_.TextCenter(new Rect(0f, 0f, 460f, 70f), tS_.text[283], 18f, false, Color.black, Color.black);
 		GUI.BeginGroup(new Rect(0f, 80f, 1000f, 1000f));
 		mS_.Box(new Rect(0f, 0f, 450f, 60f), mS_.bmpTextures[78]);
-		mS_.SetBold();
-		mS_.Text(new Rect(5f, 0f, 328f, 30f), game.gameName, 18, true, Color.white, Color.black);
-		mS_.Text(new Rect(5f, 22f, 328f, 30f), tS_.text[274], 14, false, Color.white, Color.black);
-		mS_.Text(new Rect(205f, 22f, 328f, 30f), RuntimeServices.op_Addition(mS_.GetMoney(game.abopreis), "$"), 14, false, mS_.colors[0], Color.black);
-		game.abopreis = mS_.Slider(new Rect(250f, 27f, 180f, 30f), game.abopreis, 1, 10);
-		mS_.SetNormal();
+		if ((bool)game)
+		{
+			mS_.SetBold();
+			mS_.Text(new Rect(5f, 0f, 328f, 30f), game.gameName, 18, true, Color.white, Color.black);
+			mS_.Text(new Rect(5f, 22f, 328f, 30f), tS_.text[274], 14, false, Color.white, Color.black);
+			mS_.Text(new Rect(205f, 22f, 328f, 30f), RuntimeServices.op_Addition(mS_.GetMoney(game.abopreis), "$"), 14, false, mS_.colors[0], Color.black);
+			game.abopreis = mS_.Slider(new Rect(250f, 27f, 180f, 30f), game.abopreis, 1, 10);
+			mS_.SetNormal();
+		}
 		GUI.EndGroup();
 		if (mS_.Button(new Rect(130f, 190f, 200f, 40f), tS_.text[39], tS_.text[13], mS_.bmpTextures[28], mS_.bmpTextures[29], 20))
 		{

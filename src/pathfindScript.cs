@@ -509,7 +509,7 @@ public class pathfindScript : MonoBehaviour
 			
 			currentWaypoint = 0;
 		}else{
-			print( p.error);
+			print( p.errorLog);
 		}
 
 		// kein Weg => Teleport!

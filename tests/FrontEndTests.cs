@@ -72,9 +72,12 @@ public class FrontEndTests : Spiel
 		Assert.True(GameObject.Find("Umgebung").GetComponent<MeshRenderer>().enabled);
 		float drehung = GameObject.Find("Ventilator").transform.eulerAngles.y;
 		Vector2 wolken = GameObject.Find("Wolken").renderer.material.mainTextureOffset;
+		dayNightScript tag = GameObject.Find("Sonne").GetComponent<dayNightScript>();
+		tag.skyMaterial.color = Color.black;
 		UnityPlayer.Frames(10);
 		Assert.NotEqual(drehung, GameObject.Find("Ventilator").transform.eulerAngles.y);
 		Assert.NotEqual(wolken, GameObject.Find("Wolken").renderer.material.mainTextureOffset);
-		Assert.NotEqual(Color.white, GameObject.Find("Sonne").GetComponent<dayNightScript>().skyMaterial.color);
+		Assert.True(tag.day);
+		Assert.Equal(tag.color0, tag.skyMaterial.color);
 	}
 }

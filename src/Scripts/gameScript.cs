@@ -646,7 +646,7 @@ public class gameScript : MonoBehaviour
 				pS_ = ((publisherScript)(go.GetComponent(typeof(publisherScript))));
 				if(pS_)
 				{
-					punkte = (int)(punkte*1.0f+(pS_.marktDominanz*0.1f));
+					punkte = (int)(punkte*(1.0f+(pS_.marktDominanz*0.1f)));
 					if(maingenre != pS_.genre)punkte = (int)(punkte*0.7f);
 					if(subgenre == pS_.genre)punkte = (int)(punkte*1.1f);
 				}
@@ -1590,8 +1590,8 @@ public class gameScript : MonoBehaviour
 		GUI.BeginGroup(new Rect(150, 160, 500,500));
 		mS_.TextCenter(new Rect(0, 40, 70, 50),Mathf.RoundToInt(pointsGameplay)+"",24,false,Color.black,Color.black);
 		mS_.TextCenter(new Rect(80, 40, 70, 50),Mathf.RoundToInt(pointsGrafik)+"",24,false,Color.blue,Color.black);
-		mS_.TextCenter(new Rect(160, 40, 70, 50),Mathf.RoundToInt(pointsTechnik)+"",24,false,Color.red,Color.black);
-		mS_.TextCenter(new Rect(240, 40, 70, 50),Mathf.RoundToInt(pointsSound)+"",24,false,mS_.colors[2],Color.black);
+		mS_.TextCenter(new Rect(160, 40, 70, 50),Mathf.RoundToInt(pointsSound)+"",24,false,Color.red,Color.black);
+		mS_.TextCenter(new Rect(240, 40, 70, 50),Mathf.RoundToInt(pointsTechnik)+"",24,false,mS_.colors[2],Color.black);
 		
 		mS_.RenderPic(new Rect(10, 0, 48,48),mS_.bmpTextures[43]);
 		mS_.RenderPic(new Rect(90, 0, 48,48),mS_.bmpTextures[44]);
@@ -1601,8 +1601,8 @@ public class gameScript : MonoBehaviour
 		{
 			if(mS_.rekord_pointsGameplay < pointsGameplay)mS_.RenderPic(new Rect(10, 0, 20,20),mS_.bmpTextures[53]);
 			if(mS_.rekord_pointsGrafik < pointsGrafik)mS_.RenderPic(new Rect(90, 0, 20,20),mS_.bmpTextures[53]);
-			if(mS_.rekord_pointsTechnik < pointsTechnik)mS_.RenderPic(new Rect(170, 0, 20,20),mS_.bmpTextures[53]);
-			if(mS_.rekord_pointsSound < pointsSound)mS_.RenderPic(new Rect(250, 0, 20,20),mS_.bmpTextures[53]);
+			if(mS_.rekord_pointsTechnik < pointsTechnik)mS_.RenderPic(new Rect(250, 0, 20,20),mS_.bmpTextures[53]);
+			if(mS_.rekord_pointsSound < pointsSound)mS_.RenderPic(new Rect(170, 0, 20,20),mS_.bmpTextures[53]);
 		}
 		GUI.EndGroup();
 		

@@ -32,7 +32,7 @@ public class dayNightScript : MonoBehaviour
 		else
 		{ 
 			this.sunlight.color = Color.Lerp(this.sunlight.color, this.color0, 0.01f);
-			skyMaterial.color = Color.Lerp((this.sunlight.color),color1,0.01f);
+			skyMaterial.color = Color.Lerp((this.sunlight.color),color0,0.01f);
 			day = true;
 		}
        

@@ -32,7 +32,7 @@
 // Seeker.StartPath(start, end, callback): start and end are taken to their own cell when it is
 // walkable, otherwise to the nearest walkable cell (a worker sitting at a desk stands on a blocked
 // cell; a target object's cell is blocked). If the two cells are not connected, or there is no
-// walkable cell at all, the Path has error == true and an empty vectorPath. Otherwise vectorPath is:
+// walkable cell at all, the Path has error == true, errorLog says why, and an empty vectorPath. Otherwise vectorPath is:
 // the start position, the centres of the cells passed on the way (the first cell's centre only when
 // the start had to be moved to it), and last the end position - exact when it lies in the end
 // cell, else the point of the end cell nearest to it; the cells' centres lie on their floor tiles, as the
@@ -101,6 +101,7 @@ namespace Pathfinding
 	{
 		public Vector3[] vectorPath = new Vector3[0];
 		public bool error;
+		public string errorLog = "";
 	}
 
 	/// <summary>Asks for paths on the walk grid of AstarPath.active.</summary>
@@ -117,7 +118,7 @@ namespace Pathfinding
 			if (astar == null)
 			{
 				Debug.Log("Seeker.StartPath: no AstarPath object in the scene");
-				p = new Path { error = true };
+				p = new Path { error = true, errorLog = "no AstarPath object in the scene" };
 			}
 			else p = astar.Grid.FindPath(start, end);
 			int id = ++requests;
@@ -318,12 +319,14 @@ namespace Pathfinding
 			if (!Nearest(start, out var from) || !Nearest(end, out var to))
 			{
 				p.error = true;
+				p.errorLog = "start or end not near a walkable cell";
 				return p;
 			}
 			List<(int x, int z)> cells = Search(from, to);
 			if (cells == null)
 			{
 				p.error = true;
+				p.errorLog = "no path from " + start + " to " + end;
 				return p;
 			}
 			List<Vector3> points = new List<Vector3> { new Vector3(start.x, FloorAt(from), start.z) }; // on the floor, as the nodes are

@@ -355,7 +355,7 @@ public class bueroScript : MonoBehaviour
 			GUI.BeginGroup (new Rect (35,90,530,500));
 			
 			GUI.skin = mS_.guiSkins[0];
-			scrollLizenz = GUI.BeginScrollView (new Rect (0, 0, 530, 330),scrollLizenz, new Rect (0, 0, 250, buffer_scroll1));
+			scrollKopierschutz = GUI.BeginScrollView (new Rect (0, 0, 530, 330),scrollKopierschutz, new Rect (0, 0, 250, buffer_scroll1));
 
 			int j = 0;
 			int xKorrektur = 0;

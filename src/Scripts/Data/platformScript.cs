@@ -85,7 +85,7 @@ public class platformScript : MonoBehaviour {
 		
 		marketshare_tmp = alleHardwares/100f;
 		
-		marketshare_tmp = verkauftInsgesamt/marketshare_tmp;
+		if(marketshare_tmp > 0) marketshare_tmp = verkauftInsgesamt/marketshare_tmp;
 		
 		this.marketshare = marketshare_tmp;
 	}

@@ -78,20 +78,26 @@ public class saveScript : MonoBehaviour
 	{
 		string filename = new StringBuilder("savegame").Append(i).Append(".txt").ToString();
 		reader = ES2Reader.Create(filename);
-		LoadGlobals(reader, filename);
-		LoadPublisher(reader, filename);
-		LoadPlatforms(reader, filename);
-		LoadGames(reader, filename);
-		LoadEngines(reader, filename);
-		LoadAuftraege(reader, filename);
-		LoadForschung(reader, filename);
-		LoadFanaktion(reader, filename);
-		LoadTraining(reader, filename);
-		LoadMarketing(reader, filename);
-		LoadRooms(reader, filename);
-		LoadObjects(reader, filename);
-		LoadCharacters(reader, filename);
-		reader.Dispose();
+		try
+		{
+			LoadGlobals(reader, filename);
+			LoadPublisher(reader, filename);
+			LoadPlatforms(reader, filename);
+			LoadGames(reader, filename);
+			LoadEngines(reader, filename);
+			LoadAuftraege(reader, filename);
+			LoadForschung(reader, filename);
+			LoadFanaktion(reader, filename);
+			LoadTraining(reader, filename);
+			LoadMarketing(reader, filename);
+			LoadRooms(reader, filename);
+			LoadObjects(reader, filename);
+			LoadCharacters(reader, filename);
+		}
+		finally
+		{
+			reader.Dispose();
+		}
 		Debug.Log("Load Complete");
 		GameObject[] platforms = GameObject.FindGameObjectsWithTag("Platform");
 		foreach (GameObject platform in platforms)

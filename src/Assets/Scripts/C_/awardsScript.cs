@@ -91,7 +91,7 @@ public class awardsScript : MonoBehaviour {
 		offset += 70;
 		
 		mS_.TextCenter(new Rect(0,200+offset,400,30),tS_.text[261],16,true,Color.white, Color.black);
-		if(nr > 2){
+		if(nr > 2 && (pS_ || bestStudio == -1)){
 			if(pS_) { mS_.TextCenter(new Rect(0,220+offset,400,30),pS_.publisherName,18,true,mS_.colors[0], Color.black); }
 			else { mS_.TextCenter(new Rect(0,220+offset,400,30),mS_.companyName,18,true,mS_.colors[0], Color.black); }
 			if(!pS_){
@@ -125,7 +125,7 @@ public class awardsScript : MonoBehaviour {
 			
 			if (gS_ && gS_.playerGame == t){ mS_.fans += 1000; }
 			if (gWS_ && gWS_.playerGame == t){ mS_.fans += 1500; }
-			if (!pS_){ mS_.fans += 3500; }
+			if (bestStudio == -1){ mS_.fans += 3500; }
 			if (gGS_ && gGS_.playerGame == t){ mS_.fans += 5000; }
         }
         
@@ -147,6 +147,7 @@ public class awardsScript : MonoBehaviour {
 	
 	public virtual void FindBestGames () {
 		bool t = true;
+		bestSound = 0; bestGrafik = 0; bestGame = 0; bestStudio = 0;
 		
 		int bestVal=0;
 		int bestGrVal=0;

@@ -49,6 +49,7 @@ public partial class neueEngineScript : MonoBehaviour
 	public virtual int CreateEngine(int roomID)
 	{
 		this.menuState = 1;
+		this.enableAllFeatures = false;
 		this.mS_.menuState = 32;
 		this.mS_.engineNummer = this.mS_.engineNummer + 1;
 		this.engine = (GameObject)UnityEngine.Object.Instantiate(this.mS_.prefabs[1], new Vector3((float)9999, (float)9999, (float)9999), Quaternion.identity);

@@ -1498,6 +1498,7 @@ public class newGameScript : MonoBehaviour{
 				break;
 			}
 		}
+		if(i == engine.Length) engineBuf = null;
 		
 		
 		
@@ -1515,7 +1516,7 @@ public class newGameScript : MonoBehaviour{
 		for(x=0; x<mS_.anzFeatures; x++) 
 		{
 			//Falls Engine das Feature hat:
-			if(engineBuf.features[x]==boolTrue){
+			if(engineBuf && engineBuf.features[x]==boolTrue){
 				mS_.SetBold();
 				mS_.Text( new Rect (36, 0+(buffer*34), 300, 30), tS_.features[x], 14, false, Color.black, Color.black);
 				mS_.SetNormal();

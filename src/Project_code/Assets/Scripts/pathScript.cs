@@ -42,13 +42,16 @@ public class pathScript : MonoBehaviour {
 		}
 		else
 		{
- 		Debug.Log(p.error);
+ 		Debug.Log(p.errorLog);
 		}
 	}
  
-	public void FixedUpdate () {
+	public void Update () {
 
 SetObject();
+	}
+
+	public void FixedUpdate () {
 
  		if(path == null) 
  		{

@@ -281,7 +281,7 @@ public class objectScript : MonoBehaviour
 				Paket8.active = false;
 				Paket9.active = false;
 				Paket10.active = false;
-			}else if(diff >= 1)
+			}else if(diff > 0)
 			{
 				Paket1.active = true;
 				Paket2.active = false;
@@ -396,7 +396,7 @@ public class objectScript : MonoBehaviour
 				return;
 			}
 			
-			if(typ == 11 || typ == 68 || typ == 69 || typ == 71 || typ == 72 || typ == 73)
+			if(typ == 11 || typ == 68 || typ == 69 || ((typ == 71 || typ == 72 || typ == 73) && !rS_.serverOffline))
 			{
 				//floty scorekosten
 				GameObject flyobj  = (GameObject)Instantiate(mS_.prefabs[4], transform.position, Quaternion.identity);
