@@ -117,8 +117,8 @@ namespace Pathfinding
 			AstarPath astar = AstarPath.active;
 			if (astar == null)
 			{
-				Debug.Log("Seeker.StartPath: no AstarPath object in the scene");
 				p = new Path { error = true, errorLog = "no AstarPath object in the scene" };
+				Debug.Log("Seeker.StartPath: " + p.errorLog);
 			}
 			else p = astar.Grid.FindPath(start, end);
 			int id = ++requests;
