@@ -1,5 +1,5 @@
 // Stand-in for Easy Save 2 (ES2, ES2Writer, ES2Reader), the Unity save-game plugin, which can't be
-// had here. Written from the game's calls in src/Scripts/System/saveScript.cs only: it really saves.
+// had here. Written from the game's calls in src/saveScript.cs only: it really saves.
 //
 // A save file is a small JSON document under UnityEngine.Application.persistentDataPath:
 //   { "tag": { "type": "int", "array": false, "value": "42" }, "tag2": { ..., "array": true, "value": ["1","2"] } }

@@ -1,6 +1,6 @@
 // Stand-in for the A* Pathfinding Project (AstarPath, Pathfinding.Seeker, Pathfinding.Path,
 // Pathfinding.OnPathDelegate), the Unity path-finding plugin, which can't be had here. Written from
-// the game's calls only (src/pathfindScript.cs, src/Project_code/Assets/Scripts/pathScript.cs and the
+// the game's calls only (src/pathfindScript.cs, src/pathScript.cs and the
 // AstarPath.active.Scan() callers): a real grid search on a walk grid built from the scene.
 //
 // The walk grid (built by AstarPath.active.Scan(), or on the first path request if nobody scanned):
