@@ -91,28 +91,28 @@ public class buildRoomScript : MonoBehaviour
 	public virtual void GUI_BuildRoom(int i)
 	{
 		var isTrue = true;
-		GUI.BeginGroup(new Rect((float)-200 + 200 * mS_.sideScale + 5, Screen.height - 455, (int)200f, (int)300f));
-		mS_.Box(new Rect((int)0f, (int)0f, (int)200f, (int)300f), mS_.bmpTextures[74]);
+		GUI.BeginGroup(new Rect(-200f + 200 * mS_.sideScale + 5, Screen.height - 455, 200, 300));
+		mS_.Box(new Rect(0, 0, 200, 300), mS_.bmpTextures[74]);
 		if (i == 0)
 		{
-			mS_.Text(new Rect((int)20f, (int)3f, (int)200f, (int)30f), mS_.tS_.text[48], 18, false, Color.black, Color.black);
+			mS_.Text(new Rect(20, 3, 200, 30), mS_.tS_.text[48], 18, false, Color.black, Color.black);
 		}
 		if (i == 1)
 		{
-			mS_.Text(new Rect((int)20f, (int)3f, (int)200f, (int)30f), mS_.tS_.text[49], 18, false, Color.black, Color.black);
+			mS_.Text(new Rect(20, 3, 200, 30), mS_.tS_.text[49], 18, false, Color.black, Color.black);
 		}
 		mS_.SetBold();
-		mS_.Text(new Rect((int)20f, (int)20f, (int)200f, (int)30f), mS_.tS_.rooms[myRoomScript.typ], 15, false, Color.black, Color.black);
-		mS_.Text(new Rect((int)20f, (int)48f, (int)200f, (int)30f), mS_.tS_.text[46], 14, false, Color.black, Color.black);
-		mS_.TextRight(new Rect((int)0f, (int)48f, (int)180f, (int)30f), mS_.GetMoney((long)GetBuildCosts(myRoomScript.typ)) + "$", 14, false, mS_.colors[3], Color.black);
+		mS_.Text(new Rect(20, 20, 200, 30), mS_.tS_.rooms[myRoomScript.typ], 15, false, Color.black, Color.black);
+		mS_.Text(new Rect(20, 48, 200, 30), mS_.tS_.text[46], 14, false, Color.black, Color.black);
+		mS_.TextRight(new Rect(0, 48, 180, 30), mS_.GetMoney((long)GetBuildCosts(myRoomScript.typ)) + "$", 14, false, mS_.colors[3], Color.black);
 		mS_.SetNormal();
 		if (i == 0)
 		{
-			mS_.RenderPic(new Rect((int)65f, (int)93f, (int)70f, (int)70f), bmpRooms[myRoomScript.typ]);
+			mS_.RenderPic(new Rect(65, 93, 70, 70), bmpRooms[myRoomScript.typ]);
 		}
 		if (i == 1)
 		{
-			mS_.RenderPic(new Rect((int)65f, (int)93f, (int)70f, (int)70f), mS_.bmpTextures[119]);
+			mS_.RenderPic(new Rect(65, 93, 70, 70), mS_.bmpTextures[119]);
 		}
 		if (i == 0)
 		{
@@ -124,7 +124,7 @@ public class buildRoomScript : MonoBehaviour
 			{
 				mS_.SetColor(Color.white);
 			}
-			if (mS_.ButtonColor(new Rect((int)20f, (int)200f, (int)160f, (int)40f), mS_.tS_.text[9], mS_.tS_.hints[29], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) && !cantCreateRoom)
+			if (mS_.ButtonColor(new Rect(20, 200, 160, 40), mS_.tS_.text[9], mS_.tS_.hints[29], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) && !cantCreateRoom)
 			{
 				menuState = 2;
 				CreateDoor();
@@ -134,7 +134,7 @@ public class buildRoomScript : MonoBehaviour
 			}
 			mS_.SetColor(Color.white);
 		}
-		if (mS_.ButtonColor(new Rect((int)20f, (int)245f, (int)160f, (int)40f), mS_.tS_.text[47], mS_.tS_.hints[8], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == isTrue)
+		if (mS_.ButtonColor(new Rect(20, 245, 160, 40), mS_.tS_.text[47], mS_.tS_.hints[8], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == isTrue)
 		{
 			mS_.ifS_.key_esc = false;
 			if (i == 0)
@@ -170,16 +170,16 @@ public class buildRoomScript : MonoBehaviour
 		var count = 0;
 		var y = 0;
 		var x = 0;
-		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 260f, (int)600f, (int)520f));
-		mS_.RenderSeite(new Rect((int)0f, (int)0f, (int)600f, (int)520f), mS_.tS_.text[44], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 260f, 600, 520));
+		mS_.RenderSeite(new Rect(0, 0, 600, 520), mS_.tS_.text[44], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (!(mS_.sideScale >= 0.9f))
 		{
 			GUI.EndGroup();
 			return;
 		}
-		GUI.BeginGroup(new Rect((int)25f, (int)80f, (int)600f, (int)600f));
+		GUI.BeginGroup(new Rect(25, 80, 600, 600));
 		GUI.skin = mS_.guiSkins[0];
-		scroll = GUI.BeginScrollView(new Rect((int)0f, (int)0f, (int)550f, (int)400f), scroll, new Rect((int)0f, (int)0f, (int)500f, (float)buffer_scroll1));
+		scroll = GUI.BeginScrollView(new Rect(0, 0, 550, 400), scroll, new Rect(0, 0, 500, (float)buffer_scroll1));
 		i = 0;
 		while (i < prefabRooms.Length)
 		{
@@ -206,14 +206,14 @@ public class buildRoomScript : MonoBehaviour
 	public virtual void RenderRoomButton(int i, int px, int py)
 	{
 		var isTrue = true;
-		if (mS_.ButtonQuad(new Rect((int)px, (int)py, (int)250f, (int)96f), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
+		if (mS_.ButtonQuad(new Rect((int)px, (int)py, 250, 96), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
 		{
 			if (i == 0 || i == 1 || i == 2 && mS_.freischaltungRoomForschung == isTrue || i == 3 && mS_.freischaltungRoomProduktion == isTrue || i == 4 && mS_.freischaltungRoomMarketing == isTrue || i == 5 && mS_.freischaltungRoomSupport == isTrue || i == 6 || i == 7 && mS_.freischaltungRoomAufenthaltsraum == isTrue || i == 8 && mS_.freischaltungRoomMotionCapturing == isTrue || i == 9 && mS_.freischaltungRoomServerRaum == isTrue || i == 10 && mS_.freischaltungRoomAlphaTesting == isTrue || i == 11 && mS_.freischaltungRoomProduktion == isTrue || i == 12 && mS_.freischaltungRoomTraining == isTrue || i == 13 && mS_.freischaltungRoomSound == isTrue || i == 14 && mS_.freischaltungRoomGrafik == isTrue)
 			{
 				if (!(Application.loadedLevelName == "scene002" && i == 1))
 				{
 					mS_.ResetScale();
-					myRoom = (GameObject)UnityEngine.Object.Instantiate(prefabRooms[i], new Vector3((int)0f, (int)0f, (int)0f), Quaternion.identity);
+					myRoom = (GameObject)UnityEngine.Object.Instantiate(prefabRooms[i], new Vector3(0, 0, 0), Quaternion.identity);
 					myRoomScript = ((roomScript)(myRoom.GetComponent(typeof(roomScript))));
 					myRoomScript.typ = i;
 					myRoomScript.CreateNewRoom();
@@ -223,70 +223,70 @@ public class buildRoomScript : MonoBehaviour
 				}
 			}
 		}
-		mS_.RenderPic(new Rect((int)(px + 14), (int)(py + 14), (int)64f, (int)64f), bmpRooms[i]);
+		mS_.RenderPic(new Rect((int)(px + 14), (int)(py + 14), 64, 64), bmpRooms[i]);
 		mS_.SetBold();
-		mS_.TextShadow(new Rect((int)(px + 100), (int)(py + 10), (int)228f, (int)30f), mS_.tS_.rooms[i], 16, Color.white);
-		mS_.TextShadow(new Rect((int)(px + 100 + 30), (int)(py + 33), (int)228f, (int)30f), mS_.GetMoney((long)preisRooms[i]) + "$", 20, Color.white);
+		mS_.TextShadow(new Rect((int)(px + 100), (int)(py + 10), 228, 30), mS_.tS_.rooms[i], 16, Color.white);
+		mS_.TextShadow(new Rect((int)(px + 100 + 30), (int)(py + 33), 228, 30), mS_.GetMoney((long)preisRooms[i]) + "$", 20, Color.white);
 		mS_.SetNormal();
-		mS_.RenderPic(new Rect((int)(px + 100), (int)(py + 33 + 3), (int)25f, (int)25f), mS_.bmpTextures[88]);
+		mS_.RenderPic(new Rect((int)(px + 100), (int)(py + 33 + 3), 25, 25), mS_.bmpTextures[88]);
 		if (Application.loadedLevelName == "scene002" && i == 1)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 2 && !mS_.freischaltungRoomForschung)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 3 && !mS_.freischaltungRoomProduktion)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 4 && !mS_.freischaltungRoomMarketing)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 5 && !mS_.freischaltungRoomSupport)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 7 && !mS_.freischaltungRoomAufenthaltsraum)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 8 && !mS_.freischaltungRoomMotionCapturing)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 9 && !mS_.freischaltungRoomServerRaum)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 10 && !mS_.freischaltungRoomAlphaTesting)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 11 && !mS_.freischaltungRoomProduktion)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 12 && !mS_.freischaltungRoomTraining)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 13 && !mS_.freischaltungRoomSound)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 14 && !mS_.freischaltungRoomGrafik)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), (int)48f, (int)48f), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
 		}
 	}
 	
 	public virtual void CreateDoor()
 	{
-		door = (GameObject)UnityEngine.Object.Instantiate(prefabDoor_Vorschau, new Vector3((int)9999f, (int)9999f, (int)9999f), Quaternion.identity);
-		door.transform.eulerAngles = new Vector3((int)-90f, (int)0f, (int)0f);
+		door = (GameObject)UnityEngine.Object.Instantiate(prefabDoor_Vorschau, new Vector3(9999, 9999, 9999), Quaternion.identity);
+		door.transform.eulerAngles = new Vector3(-90, 0, 0);
 	}
 	
 	public virtual void CreateWallEnd()
@@ -358,7 +358,7 @@ public class buildRoomScript : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskGround.value))
+			if (Physics.Raycast(ray, out hit, 500, (int)layerMaskGround.value))
 			{
 				startPos.x = hit.transform.position.x;
 				startPos.y = hit.transform.position.z;
@@ -369,7 +369,7 @@ public class buildRoomScript : MonoBehaviour
 		if (Input.GetMouseButton(0))
 		{
 			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskGround.value))
+			if (Physics.Raycast(ray, out hit, 500, (int)layerMaskGround.value))
 			{
 				endPos.x = hit.transform.position.x;
 				endPos.y = hit.transform.position.z;
@@ -395,14 +395,14 @@ public class buildRoomScript : MonoBehaviour
 		}
 		var hit = default(RaycastHit);
 		var ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-		if (Physics.Raycast(ray, out hit, (int)500f, (int)layerMaskSetDoor.value))
+		if (Physics.Raycast(ray, out hit, 500, (int)layerMaskSetDoor.value))
 		{
 			var pos = new Vector2();
 			pos.x = hit.transform.position.x;
 			pos.y = hit.transform.position.z;
 			if (mS_.mapArray[(int)(pos.x + 1), (int)pos.y] == 0 && mS_.mapArray[(int)(pos.x - 1), (int)pos.y] == 0 && mS_.mapArray[(int)pos.x, (int)(pos.y + 1)] == 0 && mS_.mapArray[(int)pos.x, (int)(pos.y - 1)] == 0)
 			{
-				door.transform.position = new Vector3(pos.x, (int)0f, pos.y);
+				door.transform.position = new Vector3(pos.x, 0, pos.y);
 				door.transform.eulerAngles = hit.transform.eulerAngles;
 			}
 		}

@@ -870,7 +870,7 @@ public class gameScript : MonoBehaviour
 			}
 			else
 			{
-				mS_.fans = (int)(mS_.fans-UnityEngine.Random.Range((float)0,40-wertungGesamt));
+				mS_.fans = (int)(mS_.fans-UnityEngine.Random.Range(0f,40-wertungGesamt));
 			}
 			if(mS_.fans < 0)mS_.fans = 0;
 			float tempfloat = 0.0f;

@@ -52,7 +52,7 @@ public partial class neueEngineScript : MonoBehaviour
 		this.enableAllFeatures = false;
 		this.mS_.menuState = 32;
 		this.mS_.engineNummer = this.mS_.engineNummer + 1;
-		this.engine = (GameObject)UnityEngine.Object.Instantiate(this.mS_.prefabs[1], new Vector3((float)9999, (float)9999, (float)9999), Quaternion.identity);
+		this.engine = (GameObject)UnityEngine.Object.Instantiate(this.mS_.prefabs[1], new Vector3(9999, 9999, 9999), Quaternion.identity);
 		this.eS_ = (engineScript)this.engine.GetComponent(typeof(engineScript));
 		this.eS_.InitNewEngine(roomID);
 		this.eS_.eigenproduktion = true;
@@ -86,34 +86,34 @@ public partial class neueEngineScript : MonoBehaviour
 		{
 			return;
 		}
-		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f - 230, (float)400, (float)460));
-		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)400, (float)460), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f - 230, 400, 460));
+		this.mS_.RenderSeite(new Rect(0, 0, 400, 460), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
-			GUI.BeginGroup(new Rect((float)70, (float)80, (float)260, (float)200));
+			GUI.BeginGroup(new Rect(70, 80, 260, 200));
 			GUI.skin = this.mS_.guiSkins[0];
-			this.eS_.engineName = GUI.TextField(new Rect((float)0, (float)0, (float)258, (float)50), this.eS_.engineName, 25);
+			this.eS_.engineName = GUI.TextField(new Rect(0, 0, 258, 50), this.eS_.engineName, 25);
 			string genreName = this.tS_.text[116];
 			if (this.eS_.genre > -1)
 			{
 				genreName = this.tS_.genres[this.eS_.genre];
 			}
-			if (this.mS_.Button(new Rect((float)0, (float)60, (float)258, (float)50), genreName, this.tS_.text[118], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
+			if (this.mS_.Button(new Rect(0, 60, 258, 50), genreName, this.tS_.text[118], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
 			{
 				this.menuState = 2;
 				this.mS_.ResetScale();
 			}
 			if (this.eS_.genre > -1 && this.mS_.bmpGenres[this.eS_.genre])
 			{
-				this.mS_.RenderPic(new Rect((float)9, (float)69, (float)32, (float)32), this.mS_.bmpGenres[this.eS_.genre]);
+				this.mS_.RenderPic(new Rect(9, 69, 32, 32), this.mS_.bmpGenres[this.eS_.genre]);
 			}
-			if (this.mS_.Button(new Rect((float)0, (float)120, (float)258, (float)50), this.tS_.text[117] + " (" + this.eS_.AmountFeatures() + ")", this.tS_.text[29], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
+			if (this.mS_.Button(new Rect(0, 120, 258, 50), this.tS_.text[117] + " (" + this.eS_.AmountFeatures() + ")", this.tS_.text[29], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 16))
 			{
 				this.menuState = 3;
 				this.mS_.ResetScale();
 			}
 			GUI.EndGroup();
-			if (this.mS_.Button(new Rect((float)86, (float)300, (float)228, (float)40), this.tS_.text[32], this.tS_.hints[24], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			if (this.mS_.Button(new Rect(86, 300, 228, 40), this.tS_.text[32], this.tS_.hints[24], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
 			{
 				if (this.eS_.genre > -1)
 				{
@@ -128,7 +128,7 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				this.mS_.ResetScale();
 			}
-			if (this.mS_.Button(new Rect((float)86, (float)350, (float)228, (float)40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			if (this.mS_.Button(new Rect(86, 350, 228, 40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
 			{
 				UnityEngine.Object.Destroy(this.engine);
 				this.engine = null;
@@ -151,11 +151,11 @@ public partial class neueEngineScript : MonoBehaviour
 		{
 			return;
 		}
-		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 280, (float)600, (float)560));
-		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)600, (float)560), this.tS_.text[1], -1, -2, -2, this.mS_.bmpTextures[20], this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 280, 600, 560));
+		this.mS_.RenderSeite(new Rect(0, 0, 600, 560), this.tS_.text[1], -1, -2, -2, this.mS_.bmpTextures[20], this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
-			GUI.BeginGroup(new Rect((float)50, (float)150, (float)500, (float)560));
+			GUI.BeginGroup(new Rect(50, 150, 500, 560));
 			int i = 0;
 			int count = 0;
 			int xPos = 0;
@@ -166,7 +166,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					continue;
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), this.tS_.genres[i], this.tS_.hints_genres[i], this.mS_.bmpTextures[24], this.mS_.bmpTextures[22], 18, Color.white))
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), this.tS_.genres[i], this.tS_.hints_genres[i], this.mS_.bmpTextures[24], this.mS_.bmpTextures[22], 18, Color.white))
 				{
 					this.eS_.genre = i;
 					this.menuState = 1;
@@ -174,32 +174,32 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpGenres[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(4 + xPos), (float)(4 + yPos), (float)32, (float)32), this.mS_.bmpGenres[i]);
+					this.mS_.RenderPic(new Rect((float)(4 + xPos), (float)(4 + yPos), 32, 32), this.mS_.bmpGenres[i]);
 				}
-				GUI.BeginGroup(new Rect((float)(214 + xPos), (float)(4 + yPos), (float)100, (float)100));
+				GUI.BeginGroup(new Rect((float)(214 + xPos), (float)(4 + yPos), 100, 100));
 				if (this.mS_.stars_Genre[i] < 1)
 				{
-					this.mS_.RenderPic(new Rect((float)8, (float)0, (float)16, (float)16), this.mS_.bmpTextures[52]);
+					this.mS_.RenderPic(new Rect(8, 0, 16, 16), this.mS_.bmpTextures[52]);
 				}
 				if (this.mS_.stars_Genre[i] < 2)
 				{
-					this.mS_.RenderPic(new Rect((float)0, (float)16, (float)16, (float)16), this.mS_.bmpTextures[52]);
+					this.mS_.RenderPic(new Rect(0, 16, 16, 16), this.mS_.bmpTextures[52]);
 				}
 				if (this.mS_.stars_Genre[i] < 3)
 				{
-					this.mS_.RenderPic(new Rect((float)16, (float)16, (float)16, (float)16), this.mS_.bmpTextures[52]);
+					this.mS_.RenderPic(new Rect(16, 16, 16, 16), this.mS_.bmpTextures[52]);
 				}
 				if (this.mS_.stars_Genre[i] > 0)
 				{
-					this.mS_.RenderPic(new Rect((float)8, (float)0, (float)16, (float)16), this.mS_.bmpTextures[53]);
+					this.mS_.RenderPic(new Rect(8, 0, 16, 16), this.mS_.bmpTextures[53]);
 				}
 				if (this.mS_.stars_Genre[i] > 1)
 				{
-					this.mS_.RenderPic(new Rect((float)0, (float)16, (float)16, (float)16), this.mS_.bmpTextures[53]);
+					this.mS_.RenderPic(new Rect(0, 16, 16, 16), this.mS_.bmpTextures[53]);
 				}
 				if (this.mS_.stars_Genre[i] > 2)
 				{
-					this.mS_.RenderPic(new Rect((float)16, (float)16, (float)16, (float)16), this.mS_.bmpTextures[53]);
+					this.mS_.RenderPic(new Rect(16, 16, 16, 16), this.mS_.bmpTextures[53]);
 				}
 				GUI.EndGroup();
 				count += 1;
@@ -213,8 +213,8 @@ public partial class neueEngineScript : MonoBehaviour
 				xPos = 0;
 			}
 			GUI.EndGroup();
-			this.mS_.TextCenter(new Rect((float)0, (float)100, (float)600, (float)30), this.tS_.text[118], (float)17, false, Color.black, Color.black);
-			if (this.mS_.Button(new Rect((float)190, (float)490, (float)228, (float)40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			this.mS_.TextCenter(new Rect(0, 100, 600, 30), this.tS_.text[118], 17f, false, Color.black, Color.black);
+			if (this.mS_.Button(new Rect(190, 490, 228, 40), this.tS_.text[47], this.tS_.hints[8], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
 			{
 				this.menuState = 1;
 				this.mS_.ResetScale();
@@ -233,23 +233,23 @@ public partial class neueEngineScript : MonoBehaviour
 		{
 			return;
 		}
-		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 260, (float)600, (float)520));
-		this.mS_.RenderSeite(new Rect((float)0, (float)0, (float)600, (float)520), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 260, 600, 520));
+		this.mS_.RenderSeite(new Rect(0, 0, 600, 520), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
-			this.mS_.TextCenter(new Rect((float)0, (float)70, (float)600, (float)30), this.tS_.text[29], (float)18, false, Color.black, Color.black);
-			GUI.BeginGroup(new Rect((float)35, (float)100, (float)530, (float)500));
+			this.mS_.TextCenter(new Rect(0, 70, 600, 30), this.tS_.text[29], 18f, false, Color.black, Color.black);
+			GUI.BeginGroup(new Rect(35, 100, 530, 500));
 			GUI.skin = this.mS_.guiSkins[0];
-			this.scrollFeatures = GUI.BeginScrollView(new Rect((float)0, (float)0, (float)530, (float)310), this.scrollFeatures, new Rect((float)0, (float)0, (float)250, (float)this.buffer_scroll1));
+			this.scrollFeatures = GUI.BeginScrollView(new Rect(0, 0, 530, 310), this.scrollFeatures, new Rect(0, 0, 250, (float)this.buffer_scroll1));
 			int i = 0;
 			int count = 0;
 			int yPos = 0;
 			int xPos = 0;
 			int scrollY = 0;
 			Texture2D farbe = null;
-			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[33], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[33], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -273,7 +273,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -289,20 +289,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
@@ -312,9 +312,9 @@ public partial class neueEngineScript : MonoBehaviour
 			xPos = 0;
 			yPos += 60;
 			scrollY += 60;
-			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[34], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[34], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -338,7 +338,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -354,20 +354,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
@@ -377,9 +377,9 @@ public partial class neueEngineScript : MonoBehaviour
 			xPos = 0;
 			yPos += 60;
 			scrollY += 60;
-			this.mS_.Box(new Rect((float)0, (float)yPos, (float)505, (float)20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect((float)5, (float)yPos, (float)505, (float)20), this.tS_.text[35], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[35], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -403,7 +403,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, (float)250, (float)40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -419,20 +419,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), (float)34, (float)34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), (float)20, (float)20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), (float)250, (float)40), this.tS_.features[i], (float)13, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), (float)250, (float)40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", (float)15, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
@@ -441,7 +441,7 @@ public partial class neueEngineScript : MonoBehaviour
 			GUI.EndScrollView();
 			GUI.EndGroup();
 			this.buffer_scroll1 = scrollY + 23;
-			if (this.mS_.Button(new Rect((float)190, (float)420, (float)228, (float)35), this.tS_.text[291], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 13))
+			if (this.mS_.Button(new Rect(190, 420, 228, 35), this.tS_.text[291], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 13))
 			{
 				if (!this.enableAllFeatures)
 				{
@@ -470,7 +470,7 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				this.eS_.CalculateDevCosts();
 			}
-			if (this.mS_.Button(new Rect((float)190, (float)460, (float)228, (float)40), this.tS_.text[39], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
+			if (this.mS_.Button(new Rect(190, 460, 228, 40), this.tS_.text[39], this.tS_.hints[13], this.mS_.bmpTextures[28], this.mS_.bmpTextures[29], 20))
 			{
 				this.menuState = 1;
 				this.mS_.ResetScale();

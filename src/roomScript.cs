@@ -432,13 +432,13 @@ public class roomScript : MonoBehaviour
 			showOptions = false;
 			return;
 		}
-		GUI.BeginGroup(new Rect(screenPos.x - 300, Screen.height - screenPos.y - 250, (float)600, (float)400));
+		GUI.BeginGroup(new Rect(screenPos.x - 300, Screen.height - screenPos.y - 250, 600, 400));
 		RenderArbeitsplaetze();
 		RenderMaschinen();
 		switch (typ)
 		{
 			case 0:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkGame();
@@ -451,8 +451,8 @@ public class roomScript : MonoBehaviour
 				{
 					GUI_WorkAuftrag();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[0], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[0], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -466,9 +466,9 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 1:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[1], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[1], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -482,13 +482,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 2:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkForschung();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[2], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[2], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -502,13 +502,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 3:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkProduktion();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[3], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[3], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -522,13 +522,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 4:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkMarketing();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[4], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[4], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -542,13 +542,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 5:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkFanAktion();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[5], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[5], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -562,9 +562,9 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 6:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[6], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[6], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -578,9 +578,9 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 7:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[7], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[7], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -594,13 +594,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 9:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkServerraum();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[9], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[9], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -614,13 +614,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 11:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkLagerraum();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[11], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[11], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -634,13 +634,13 @@ public class roomScript : MonoBehaviour
 				}
 				break;
 			case 12:
-				mS_.RenderPic(new Rect((float)300, (float)130, (float)2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
+				mS_.RenderPic(new Rect(300, 130, 2, 110 * mS_.sideScale), mS_.bmpTextures[4]);
 				if (!mS_.invisInfos)
 				{
 					GUI_WorkTraining();
 				}
-				mS_.SetColor(new Color((float)1, (float)1, (float)1, mS_.sideScale));
-				if (mS_.ButtonBorder(new Rect((float)268, (float)75, (float)64, (float)64), string.Empty, mS_.tS_.roomHints[12], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
+				mS_.SetColor(new Color(1, 1, 1, mS_.sideScale));
+				if (mS_.ButtonBorder(new Rect(268, 75, 64, 64), string.Empty, mS_.tS_.roomHints[12], mS_.bmpTextures[2], mS_.bmpTextures[3], 20, 0) && mS_.menuState == 0)
 				{
 					if (!showOptions)
 					{
@@ -655,7 +655,7 @@ public class roomScript : MonoBehaviour
 				break;
 		}
 		mS_.SetColor(Color.white);
-		mS_.RenderPic(new Rect((float)278, (float)87, (float)40, (float)40), brS_.bmpRooms[typ]);
+		mS_.RenderPic(new Rect(278, 87, 40, 40), brS_.bmpRooms[typ]);
 		if (mS_.menuState == 0)
 		{
 			if (showOptions == doIt)
@@ -735,10 +735,10 @@ public class roomScript : MonoBehaviour
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), (float)20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
+					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
 					if (amount3 < amountWorkers)
 					{
-						mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), (float)20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+						mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					}
 					x++;
 					amount3++;
@@ -779,7 +779,7 @@ public class roomScript : MonoBehaviour
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), (float)20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					x++;
 					if (x >= 8)
 					{
@@ -813,32 +813,32 @@ public class roomScript : MonoBehaviour
 	{
 		if (workID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (game && gS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)103), buttonTexture);
+				mS_.Box(new Rect(200, 0, 200, 103), buttonTexture);
 				mS_.SetBold();
-				mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), gS_.gameName, (float)14, true, mS_.colors[0], Color.black);
-				mS_.TextCenter(new Rect((float)0, (float)100, (float)600, (float)30), gS_.GetFortschritt().ToString() + "%", 24, true, Color.white, Color.black);
+				mS_.TextCenter(new Rect(0, 0, 600, 30), gS_.gameName, 14f, true, mS_.colors[0], Color.black);
+				mS_.TextCenter(new Rect(0, 100, 600, 30), gS_.GetFortschritt().ToString() + "%", 24, true, Color.white, Color.black);
 				float proz = gS_.needPoints / 100f;
 				proz = gS_.aktFortschritt / proz;
-				mS_.RenderBalkenClean(new Rect((float)205, (float)30, (float)190, (float)20), proz);
-				mS_.TextCenter(new Rect((float)0, (float)24, (float)600, (float)30), mS_.tS_.features[gS_.aktFeature], (float)13, true, Color.white, Color.black);
+				mS_.RenderBalkenClean(new Rect(205, 30, 190, 20), proz);
+				mS_.TextCenter(new Rect(0, 24, 600, 30), mS_.tS_.features[gS_.aktFeature], 13f, true, Color.white, Color.black);
 				mS_.SetNormal();
 				showGameplay = Mathf.Lerp(showGameplay, (float)gS_.pointsGameplay, 0.1f);
 				showGrafik = Mathf.Lerp(showGrafik, (float)gS_.pointsGrafik, 0.1f);
 				showSound = Mathf.Lerp(showSound, (float)gS_.pointsSound, 0.1f);
 				showTechnik = Mathf.Lerp(showTechnik, (float)gS_.pointsTechnik, 0.1f);
-				GUI.BeginGroup(new Rect((float)5, (float)0, (float)500, (float)500));
-				mS_.RenderPic(new Rect((float)205, (float)54, (float)32, (float)32), mS_.bmpTextures[43]);
-				mS_.RenderPic(new Rect((float)255, (float)54, (float)32, (float)32), mS_.bmpTextures[44]);
-				mS_.RenderPic(new Rect((float)305, (float)54, (float)32, (float)32), mS_.bmpTextures[45]);
-				mS_.RenderPic(new Rect((float)355, (float)54, (float)32, (float)32), mS_.bmpTextures[54]);
+				GUI.BeginGroup(new Rect(5, 0, 500, 500));
+				mS_.RenderPic(new Rect(205, 54, 32, 32), mS_.bmpTextures[43]);
+				mS_.RenderPic(new Rect(255, 54, 32, 32), mS_.bmpTextures[44]);
+				mS_.RenderPic(new Rect(305, 54, 32, 32), mS_.bmpTextures[45]);
+				mS_.RenderPic(new Rect(355, 54, 32, 32), mS_.bmpTextures[54]);
 				mS_.SetBold();
-				mS_.TextCenter(new Rect((float)170, (float)77, (float)100, (float)30), Mathf.RoundToInt(showGameplay).ToString(), (float)14, true, Color.green, Color.black);
-				mS_.TextCenter(new Rect((float)220, (float)77, (float)100, (float)30), Mathf.RoundToInt(showGrafik).ToString(), (float)14, true, Color.green, Color.black);
-				mS_.TextCenter(new Rect((float)270, (float)77, (float)100, (float)30), Mathf.RoundToInt(showSound).ToString(), (float)14, true, Color.green, Color.black);
-				mS_.TextCenter(new Rect((float)320, (float)77, (float)100, (float)30), Mathf.RoundToInt(showTechnik).ToString(), (float)14, true, Color.green, Color.black);
+				mS_.TextCenter(new Rect(170, 77, 100, 30), Mathf.RoundToInt(showGameplay).ToString(), 14f, true, Color.green, Color.black);
+				mS_.TextCenter(new Rect(220, 77, 100, 30), Mathf.RoundToInt(showGrafik).ToString(), 14f, true, Color.green, Color.black);
+				mS_.TextCenter(new Rect(270, 77, 100, 30), Mathf.RoundToInt(showSound).ToString(), 14f, true, Color.green, Color.black);
+				mS_.TextCenter(new Rect(320, 77, 100, 30), Mathf.RoundToInt(showTechnik).ToString(), 14f, true, Color.green, Color.black);
 				mS_.SetNormal();
 				GUI.EndGroup();
 			}
@@ -855,18 +855,18 @@ public class roomScript : MonoBehaviour
 		if (produktionID > -1 && pgS_ && produktion_game)
 		{
 			showLagerbestand = Mathf.Lerp(showLagerbestand, (float)pgS_.lagerbestand, 0.1f);
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (produktion_game && pgS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)85), buttonTexture);
-				mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), pgS_.gameName, (float)16, true, mS_.colors[0], Color.black);
-				mS_.TextCenter(new Rect((float)0, (float)20, (float)600, (float)30), mS_.GetMoney(Mathf.RoundToInt(showLagerbestand)), (float)18, false, Color.white, Color.black);
-				mS_.RenderPic(new Rect((float)205, (float)20, (float)32, (float)32), mS_.bmpTextures[153]);
+				mS_.Box(new Rect(200, 0, 200, 85), buttonTexture);
+				mS_.TextCenter(new Rect(0, 0, 600, 30), pgS_.gameName, 16f, true, mS_.colors[0], Color.black);
+				mS_.TextCenter(new Rect(0, 20, 600, 30), mS_.GetMoney(Mathf.RoundToInt(showLagerbestand)), 18f, false, Color.white, Color.black);
+				mS_.RenderPic(new Rect(205, 20, 32, 32), mS_.bmpTextures[153]);
 				float proz = produktionsMenge / 100f;
 				proz = produziert / proz;
-				mS_.RenderBalkenClean(new Rect((float)205, (float)56, (float)190, (float)20), proz);
+				mS_.RenderBalkenClean(new Rect(205, 56, 190, 20), proz);
 				mS_.SetBold();
-				mS_.TextCenter(new Rect((float)0, (float)51, (float)600, (float)30), produziert.ToString() + " / " + produktionsMenge.ToString(), (float)14, true, Color.white, Color.black);
+				mS_.TextCenter(new Rect(0, 51, 600, 30), produziert.ToString() + " / " + produktionsMenge.ToString(), 14f, true, Color.white, Color.black);
 				mS_.SetNormal();
 			}
 			GUI.EndGroup();
@@ -875,9 +875,9 @@ public class roomScript : MonoBehaviour
 
 	public virtual void GUI_WorkLagerraum()
 	{
-		GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
-		mS_.Box(new Rect((float)200, (float)0, (float)200, (float)35), buttonTexture);
-		mS_.TextCenter(new Rect((float)0, (float)5, (float)600, (float)30), mS_.GetMoney(lagerplatzVerbraucht) + " / " + mS_.GetMoney(lagerplatz), (float)16, false, Color.white, Color.black);
+		GUI.BeginGroup(new Rect(0, 130, 500, 500));
+		mS_.Box(new Rect(200, 0, 200, 35), buttonTexture);
+		mS_.TextCenter(new Rect(0, 5, 600, 30), mS_.GetMoney(lagerplatzVerbraucht) + " / " + mS_.GetMoney(lagerplatz), 16f, false, Color.white, Color.black);
 		GUI.EndGroup();
 	}
 
@@ -885,35 +885,35 @@ public class roomScript : MonoBehaviour
 	{
 		if (forschenID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (forschung && afS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)60), buttonTexture);
+				mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
 				mS_.SetBold();
 				switch (afS_.typ)
 				{
 					case 0:
-						mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), tS_.features[afS_.slot], (float)14, true, mS_.colors[0], Color.black);
+						mS_.TextCenter(new Rect(0, 0, 600, 30), tS_.features[afS_.slot], 14f, true, mS_.colors[0], Color.black);
 						break;
 					case 1:
-						mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), tS_.genres[afS_.slot], (float)14, true, mS_.colors[0], Color.black);
+						mS_.TextCenter(new Rect(0, 0, 600, 30), tS_.genres[afS_.slot], 14f, true, mS_.colors[0], Color.black);
 						break;
 					case 2:
-						mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), tS_.themen[afS_.slot], (float)14, true, mS_.colors[0], Color.black);
+						mS_.TextCenter(new Rect(0, 0, 600, 30), tS_.themen[afS_.slot], 14f, true, mS_.colors[0], Color.black);
 						break;
 				}
 				mS_.SetNormal();
-				mS_.RenderBalkenProzent(new Rect((float)241, (float)30, (float)154, (float)20), afS_.GetFortschritt());
+				mS_.RenderBalkenProzent(new Rect(241, 30, 154, 20), afS_.GetFortschritt());
 				switch (afS_.typ)
 				{
 					case 0:
-						mS_.RenderPic(new Rect((float)205, (float)26, (float)32, (float)32), mS_.bmpFeatures[afS_.slot]);
+						mS_.RenderPic(new Rect(205, 26, 32, 32), mS_.bmpFeatures[afS_.slot]);
 						break;
 					case 1:
-						mS_.RenderPic(new Rect((float)205, (float)26, (float)32, (float)32), mS_.bmpGenres[afS_.slot]);
+						mS_.RenderPic(new Rect(205, 26, 32, 32), mS_.bmpGenres[afS_.slot]);
 						break;
 					case 2:
-						mS_.RenderPic(new Rect((float)205, (float)26, (float)32, (float)32), mS_.bmpTextures[18]);
+						mS_.RenderPic(new Rect(205, 26, 32, 32), mS_.bmpTextures[18]);
 						break;
 				}
 			}
@@ -926,8 +926,8 @@ public class roomScript : MonoBehaviour
 		int y = 0;
 		float proz = 0;
 		int kapazitaet = 0;
-		GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
-		mS_.Box(new Rect((float)200, (float)0, (float)200, (float)60), buttonTexture);
+		GUI.BeginGroup(new Rect(0, 130, 500, 500));
+		mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
 		kapazitaet = serverVerbraucht;
 		if (!serverOffline)
 		{
@@ -940,18 +940,18 @@ public class roomScript : MonoBehaviour
 			{
 				proz = 100;
 			}
-			mS_.RenderBalkenClean(new Rect((float)208, (float)(30 + y), (float)187, (float)20), proz);
+			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), proz);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect((float)0, (float)(0 + y), (float)600, (float)30), tS_.text[271], (float)14, true, mS_.colors[0], Color.black);
-			mS_.TextCenter(new Rect((float)0, (float)(24 + y), (float)600, (float)30), mS_.GetMoney(kapazitaet) + " / " + mS_.GetMoney(serverkapazitaet), (float)12, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
+			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(kapazitaet) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		else
 		{
-			mS_.RenderBalkenClean(new Rect((float)208, (float)(30 + y), (float)187, (float)20), (float)0);
+			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), 0f);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect((float)0, (float)(0 + y), (float)600, (float)30), tS_.text[294], (float)14, true, Color.red, Color.black);
-			mS_.TextCenter(new Rect((float)0, (float)(24 + y), (float)600, (float)30), mS_.GetMoney(serverkapazitaet), (float)12, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[294], 14f, true, Color.red, Color.black);
+			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		GUI.EndGroup();
@@ -961,15 +961,15 @@ public class roomScript : MonoBehaviour
 	{
 		if (fanaktionID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (fanaktion && faS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)60), buttonTexture);
+				mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
 				mS_.SetBold();
-				mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), tS_.fanAktion[faS_.typ], (float)14, true, mS_.colors[0], Color.black);
+				mS_.TextCenter(new Rect(0, 0, 600, 30), tS_.fanAktion[faS_.typ], 14f, true, mS_.colors[0], Color.black);
 				mS_.SetNormal();
-				mS_.RenderBalkenProzent(new Rect((float)241, (float)30, (float)154, (float)20), faS_.GetFortschritt());
-				mS_.RenderPic(new Rect((float)205, (float)24, (float)32, (float)32), mS_.bmpTextures[101]);
+				mS_.RenderBalkenProzent(new Rect(241, 30, 154, 20), faS_.GetFortschritt());
+				mS_.RenderPic(new Rect(205, 24, 32, 32), mS_.bmpTextures[101]);
 			}
 			GUI.EndGroup();
 		}
@@ -979,38 +979,38 @@ public class roomScript : MonoBehaviour
 	{
 		if (marketingID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (marketing && amS_)
 			{
 				GameObject tGame = GameObject.Find("GAME_" + amS_.gameID.ToString());
 				if (tGame)
 				{
 					gameScript tGS_ = (gameScript)tGame.GetComponent( typeof( gameScript ) );
-					mS_.Box(new Rect((float)200, (float)0, (float)200, (float)75), buttonTexture);
+					mS_.Box(new Rect(200, 0, 200, 75), buttonTexture);
 					mS_.SetBold();
-					mS_.TextCenter(new Rect((float)200, (float)0, (float)200, (float)38), tGS_.gameName, (float)14, true, mS_.colors[0], Color.black);
-					mS_.TextCenter(new Rect((float)200, (float)15, (float)200, (float)38), tS_.marketing[amS_.typ], (float)14, true, Color.white, Color.black);
+					mS_.TextCenter(new Rect(200, 0, 200, 38), tGS_.gameName, 14f, true, mS_.colors[0], Color.black);
+					mS_.TextCenter(new Rect(200, 15, 200, 38), tS_.marketing[amS_.typ], 14f, true, Color.white, Color.black);
 					mS_.SetNormal();
-					mS_.RenderBalkenProzent(new Rect((float)241, (float)46, (float)154, (float)20), amS_.GetFortschritt());
+					mS_.RenderBalkenProzent(new Rect(241, 46, 154, 20), amS_.GetFortschritt());
 					switch (amS_.typ)
 					{
 						case 0:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[132]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[132]);
 							break;
 						case 1:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[133]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[133]);
 							break;
 						case 2:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[134]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[134]);
 							break;
 						case 3:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[135]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[135]);
 							break;
 						case 4:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[136]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[136]);
 							break;
 						case 5:
-							mS_.RenderPic(new Rect((float)205, (float)40, (float)32, (float)32), mS_.bmpTextures[137]);
+							mS_.RenderPic(new Rect(205, 40, 32, 32), mS_.bmpTextures[137]);
 							break;
 					}
 				}
@@ -1023,28 +1023,28 @@ public class roomScript : MonoBehaviour
 	{
 		if (trainingID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (training && atS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)65), buttonTexture);
-				mS_.TextCenter(new Rect((float)200, (float)0, (float)200, (float)38), tS_.training[atS_.slot], (float)14, true, mS_.colors[0], Color.black);
-				mS_.RenderBalkenProzent(new Rect((float)241, (float)36, (float)154, (float)20), atS_.GetFortschritt());
+				mS_.Box(new Rect(200, 0, 200, 65), buttonTexture);
+				mS_.TextCenter(new Rect(200, 0, 200, 38), tS_.training[atS_.slot], 14f, true, mS_.colors[0], Color.black);
+				mS_.RenderBalkenProzent(new Rect(241, 36, 154, 20), atS_.GetFortschritt());
 				switch (atS_.typ)
 				{
 					case 0:
-						mS_.RenderPic(new Rect((float)205, (float)30, (float)32, (float)32), mS_.brS_.bmpRooms[0]);
+						mS_.RenderPic(new Rect(205, 30, 32, 32), mS_.brS_.bmpRooms[0]);
 						break;
 					case 1:
-						mS_.RenderPic(new Rect((float)205, (float)30, (float)32, (float)32), mS_.brS_.bmpRooms[10]);
+						mS_.RenderPic(new Rect(205, 30, 32, 32), mS_.brS_.bmpRooms[10]);
 						break;
 					case 2:
-						mS_.RenderPic(new Rect((float)205, (float)30, (float)32, (float)32), mS_.brS_.bmpRooms[13]);
+						mS_.RenderPic(new Rect(205, 30, 32, 32), mS_.brS_.bmpRooms[13]);
 						break;
 					case 3:
-						mS_.RenderPic(new Rect((float)205, (float)30, (float)32, (float)32), mS_.brS_.bmpRooms[14]);
+						mS_.RenderPic(new Rect(205, 30, 32, 32), mS_.brS_.bmpRooms[14]);
 						break;
 					case 4:
-						mS_.RenderPic(new Rect((float)205, (float)30, (float)32, (float)32), mS_.brS_.bmpRooms[5]);
+						mS_.RenderPic(new Rect(205, 30, 32, 32), mS_.brS_.bmpRooms[5]);
 						break;
 				}
 			}
@@ -1056,13 +1056,13 @@ public class roomScript : MonoBehaviour
 	{
 		if (engineID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (engine && eS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)60), buttonTexture);
-				mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), eS_.engineName, (float)16, true, mS_.colors[0], Color.black);
-				mS_.RenderBalkenProzent(new Rect((float)241, (float)30, (float)154, (float)20), eS_.GetFortschritt());
-				mS_.RenderPic(new Rect((float)205, (float)26, (float)32, (float)32), mS_.bmpTextures[19]);
+				mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
+				mS_.TextCenter(new Rect(0, 0, 600, 30), eS_.engineName, 16f, true, mS_.colors[0], Color.black);
+				mS_.RenderBalkenProzent(new Rect(241, 30, 154, 20), eS_.GetFortschritt());
+				mS_.RenderPic(new Rect(205, 26, 32, 32), mS_.bmpTextures[19]);
 			}
 			GUI.EndGroup();
 		}
@@ -1072,16 +1072,16 @@ public class roomScript : MonoBehaviour
 	{
 		if (auftragID > -1)
 		{
-			GUI.BeginGroup(new Rect((float)0, (float)130, (float)500, (float)500));
+			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (auftrag && aS_)
 			{
-				mS_.Box(new Rect((float)200, (float)0, (float)200, (float)100), buttonTexture);
-				mS_.TextCenter(new Rect((float)0, (float)0, (float)600, (float)30), tS_.auftragsarbeit[aS_.typ], (float)14, true, mS_.colors[0], Color.black);
-				mS_.RenderBalkenProzent(new Rect((float)241, (float)30, (float)154, (float)20), aS_.GetFortschritt());
-				mS_.RenderPic(new Rect((float)205, (float)26, (float)32, (float)32), mS_.bmpTextures[80]);
-				mS_.RenderPic(new Rect((float)205, (float)60, (float)32, (float)32), mS_.bmpTextures[100]);
+				mS_.Box(new Rect(200, 0, 200, 100), buttonTexture);
+				mS_.TextCenter(new Rect(0, 0, 600, 30), tS_.auftragsarbeit[aS_.typ], 14f, true, mS_.colors[0], Color.black);
+				mS_.RenderBalkenProzent(new Rect(241, 30, 154, 20), aS_.GetFortschritt());
+				mS_.RenderPic(new Rect(205, 26, 32, 32), mS_.bmpTextures[80]);
+				mS_.RenderPic(new Rect(205, 60, 32, 32), mS_.bmpTextures[100]);
 				mS_.SetBold();
-				mS_.Text(new Rect((float)241, (float)60, (float)328, (float)30), tS_.text[227] + ": " + aS_.wochen.ToString() + " " + tS_.text[228], 14, true, Color.white, Color.black);
+				mS_.Text(new Rect(241, 60, 328, 30), tS_.text[227] + ": " + aS_.wochen.ToString() + " " + tS_.text[228], 14, true, Color.white, Color.black);
 				mS_.SetNormal();
 			}
 			GUI.EndGroup();
@@ -1094,31 +1094,31 @@ public class roomScript : MonoBehaviour
 		switch (i)
 		{
 			case 0:
-				r = new Rect((float)65, (float)87, (float)200, (float)40);
+				r = new Rect(65, 87, 200, 40);
 				break;
 			case 1:
-				r = new Rect((float)335, (float)87, (float)200, (float)40);
+				r = new Rect(335, 87, 200, 40);
 				break;
 			case 2:
-				r = new Rect((float)315, (float)145, (float)200, (float)40);
+				r = new Rect(315, 145, 200, 40);
 				break;
 			case 3:
-				r = new Rect((float)85, (float)145, (float)200, (float)40);
+				r = new Rect(85, 145, 200, 40);
 				break;
 			case 4:
-				r = new Rect((float)200, (float)195, (float)200, (float)40);
+				r = new Rect(200, 195, 200, 40);
 				break;
 			case 5:
-				r = new Rect((float)200, (float)245, (float)200, (float)40);
+				r = new Rect(200, 245, 200, 40);
 				break;
 			case 6:
-				r = new Rect((float)200, (float)260, (float)200, (float)40);
+				r = new Rect(200, 260, 200, 40);
 				break;
 			case 7:
-				r = new Rect((float)200, (float)145, (float)200, (float)40);
+				r = new Rect(200, 145, 200, 40);
 				break;
 			case 8:
-				r = new Rect((float)200, (float)175, (float)200, (float)40);
+				r = new Rect(200, 175, 200, 40);
 				break;
 		}
 		return r;
@@ -1140,7 +1140,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[0], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[0], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[6], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungEngine == doIt)
@@ -1151,11 +1151,11 @@ public class roomScript : MonoBehaviour
 			if (!mS_.freischaltungEngine)
 			{
 				iconColor = new Color(0.5f, 0.5f, 0.5f, optionsScale);
-				mS_.RenderPic(new Rect((float)510, (float)82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
+				mS_.RenderPic(new Rect(510, 82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
 			}
 			else
 			{
-				iconColor = new Color((float)1, (float)1, (float)1, optionsScale);
+				iconColor = new Color(1, 1, 1, optionsScale);
 			}
 			if (!(optionsScale <= 0.5f))
 			{
@@ -1170,7 +1170,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[2], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[2], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(3);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[38], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungNachfolger == doIt)
@@ -1182,11 +1182,11 @@ public class roomScript : MonoBehaviour
 			if (!mS_.freischaltungNachfolger)
 			{
 				iconColor = new Color(0.5f, 0.5f, 0.5f, optionsScale);
-				mS_.RenderPic(new Rect((float)55, (float)140, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
+				mS_.RenderPic(new Rect(55, 140, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
 			}
 			else
 			{
-				iconColor = new Color((float)1, (float)1, (float)1, optionsScale);
+				iconColor = new Color(1, 1, 1, optionsScale);
 			}
 			if (!(optionsScale <= 0.5f))
 			{
@@ -1201,7 +1201,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(5);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1212,7 +1212,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
@@ -1229,7 +1229,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 				r2 = GetOptionRect(1);
 				if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[33], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1243,7 +1243,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[53], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[53], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 				r2 = GetOptionRect(0);
 				if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1254,7 +1254,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 			}
 			if (engineID != -1)
@@ -1269,7 +1269,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 				r2 = GetOptionRect(1);
 				if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1280,7 +1280,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 			}
 			if (auftragID != -1)
@@ -1302,7 +1302,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[52], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 				r2 = GetOptionRect(1);
 				if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1313,11 +1313,11 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[0], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1343,7 +1343,7 @@ public class roomScript : MonoBehaviour
 	{
 		bool doIt = true;
 		Color iconColor = new Color();
-		Rect r2 = new Rect((float)65, (float)87, (float)200, (float)40);
+		Rect r2 = new Rect(65, 87, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[30], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungLizenz == doIt)
 		{
 			mS_.ResetScale();
@@ -1352,17 +1352,17 @@ public class roomScript : MonoBehaviour
 		if (!mS_.freischaltungLizenz)
 		{
 			iconColor = new Color(0.5f, 0.5f, 0.5f, optionsScale);
-			mS_.RenderPic(new Rect((float)40, (float)82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(40, 82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
 		}
 		else
 		{
-			iconColor = new Color((float)1, (float)1, (float)1, optionsScale);
+			iconColor = new Color(1, 1, 1, optionsScale);
 		}
 		if (!(optionsScale <= 0.5f))
 		{
 			mS_.TextCenter(r2, mS_.tS_.text[50], optionsScale * 16f, true, iconColor, Color.black);
 		}
-		r2 = new Rect((float)335, (float)87, (float)200, (float)40);
+		r2 = new Rect(335, 87, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[31], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungDevKits == doIt)
 		{
 			mS_.ResetScale();
@@ -1371,17 +1371,17 @@ public class roomScript : MonoBehaviour
 		if (!mS_.freischaltungDevKits)
 		{
 			iconColor = new Color(0.5f, 0.5f, 0.5f, optionsScale);
-			mS_.RenderPic(new Rect((float)510, (float)82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(510, 82, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
 		}
 		else
 		{
-			iconColor = new Color((float)1, (float)1, (float)1, optionsScale);
+			iconColor = new Color(1, 1, 1, optionsScale);
 		}
 		if (!(optionsScale <= 0.5f))
 		{
 			mS_.TextCenter(r2, mS_.tS_.text[51], optionsScale * 16f, true, iconColor, Color.black);
 		}
-		r2 = new Rect((float)85, (float)145, (float)200, (float)40);
+		r2 = new Rect(85, 145, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[35], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungKopierschutz == doIt)
 		{
 			mS_.ResetScale();
@@ -1390,17 +1390,17 @@ public class roomScript : MonoBehaviour
 		if (!mS_.freischaltungKopierschutz)
 		{
 			iconColor = new Color(0.5f, 0.5f, 0.5f, optionsScale);
-			mS_.RenderPic(new Rect((float)55, (float)140, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(55, 140, 48 * optionsScale, 48 * optionsScale), mS_.bmpTextures[55]);
 		}
 		else
 		{
-			iconColor = new Color((float)1, (float)1, (float)1, optionsScale);
+			iconColor = new Color(1, 1, 1, optionsScale);
 		}
 		if (!(optionsScale <= 0.5f))
 		{
 			mS_.TextCenter(r2, mS_.tS_.text[57], optionsScale * 16f, true, iconColor, Color.black);
 		}
-		r2 = new Rect((float)315, (float)145, (float)200, (float)40);
+		r2 = new Rect(315, 145, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[37], buttonTexture, buttonTexturePressed, 16, Color.white))
 		{
 			mS_.ResetScale();
@@ -1408,11 +1408,11 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[69], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[69], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
 		if (ID != 1)
 		{
-			r2 = new Rect((float)200, (float)200, (float)200, (float)40);
+			r2 = new Rect(200, 200, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1421,10 +1421,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[1], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1433,7 +1433,7 @@ public class roomScript : MonoBehaviour
 		Rect r2 = new Rect();
 		if (produktionID == -1)
 		{
-			r2 = new Rect((float)65, (float)87, (float)200, (float)40);
+			r2 = new Rect(65, 87, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[51], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1442,9 +1442,9 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[159], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[159], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
-			r2 = new Rect((float)335, (float)87, (float)200, (float)40);
+			r2 = new Rect(335, 87, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[53], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1452,9 +1452,9 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[170], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[170], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
-			r2 = new Rect((float)200, (float)140, (float)200, (float)40);
+			r2 = new Rect(200, 140, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1463,12 +1463,12 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
 		{
-			r2 = new Rect((float)65, (float)87, (float)200, (float)40);
+			r2 = new Rect(65, 87, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1481,9 +1481,9 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[162], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[162], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
-			r2 = new Rect((float)335, (float)87, (float)200, (float)40);
+			r2 = new Rect(335, 87, 200, 40);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[53], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
@@ -1491,10 +1491,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[170], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[170], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[3], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1509,7 +1509,7 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[224], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[224], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
 		r2 = GetOptionRect(1);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[65], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1519,7 +1519,7 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[241], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[241], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
 		r2 = GetOptionRect(8);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1530,9 +1530,9 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[11], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1550,7 +1550,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[191], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[191], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1561,7 +1561,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(7);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1572,7 +1572,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
@@ -1593,7 +1593,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[193], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[193], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1604,10 +1604,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[12], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1625,7 +1625,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[202], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[202], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1636,7 +1636,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(7);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1647,7 +1647,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
@@ -1668,7 +1668,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[204], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[204], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1679,10 +1679,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[4], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1700,7 +1700,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[171], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[171], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1711,7 +1711,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(7);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1722,7 +1722,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
@@ -1743,7 +1743,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[175], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[175], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1754,10 +1754,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[5], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1775,7 +1775,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[76], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[76], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[41], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1786,7 +1786,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[77], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[77], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(3);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[42], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1797,7 +1797,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[78], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[78], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(2);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1808,7 +1808,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(4);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1819,7 +1819,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
 		else
@@ -1836,7 +1836,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[153], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[153], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[62], buttonTexture, buttonTexturePressed, 16, Color.white))
@@ -1847,17 +1847,17 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[232], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[2], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
 	public virtual void GUI_WC_Options()
 	{
 		Rect r2 = new Rect();
-		r2 = new Rect((float)200, (float)140, (float)200, (float)40);
+		r2 = new Rect(200, 140, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
 		{
 			mS_.ResetScale();
@@ -1866,16 +1866,16 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[6], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
 	public virtual void GUI_Aufenthaltsraum_Options()
 	{
 		Rect r2 = new Rect();
-		r2 = new Rect((float)200, (float)140, (float)200, (float)40);
+		r2 = new Rect(200, 140, 200, 40);
 		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[36], buttonTexture, buttonTexturePressed, 16, Color.white))
 		{
 			mS_.ResetScale();
@@ -1884,9 +1884,9 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[7], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -1910,7 +1910,7 @@ public class roomScript : MonoBehaviour
 		}
 		if (!(optionsScale <= 0.5f))
 		{
-			mS_.TextCenter(r2, serverID == -1 ? mS_.tS_.text[246] : mS_.tS_.text[273], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+			mS_.TextCenter(r2, serverID == -1 ? mS_.tS_.text[246] : mS_.tS_.text[273], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 		}
 		if (serverID == -1)
 		{
@@ -1922,7 +1922,7 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[274], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[274], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			if (!serverOffline)
 			{
@@ -1935,7 +1935,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[293], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[293], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 			}
 			else
@@ -1949,7 +1949,7 @@ public class roomScript : MonoBehaviour
 				}
 				if (!(optionsScale <= 0.5f))
 				{
-					mS_.TextCenter(r2, mS_.tS_.text[292], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+					mS_.TextCenter(r2, mS_.tS_.text[292], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 				}
 			}
 			r2 = GetOptionRect(4);
@@ -1961,10 +1961,10 @@ public class roomScript : MonoBehaviour
 			}
 			if (!(optionsScale <= 0.5f))
 			{
-				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color((float)1, (float)1, (float)1, optionsScale), Color.black);
+				mS_.TextCenter(r2, mS_.tS_.text[68], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 		}
-		r2 = new Rect((float)0, (float)50, (float)600, (float)30);
+		r2 = new Rect(0, 50, 600, 30);
 		mS_.TextCenter(GetRectScale(r2), mS_.tS_.rooms[9], optionsScale * 22f, true, mS_.colors[0], Color.black);
 	}
 
@@ -2115,7 +2115,7 @@ public class roomScript : MonoBehaviour
 			Vector3 pos = trT.position;
 			pos.x = v;
 			trT.position = pos;
-			v = (float)0;
+			v = 0f;
 			pos = trT.position;
 			pos.y = v;
 			trT.position = pos;
@@ -2289,10 +2289,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(0, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "GROUND_" + ID.ToString();
 				}
@@ -2300,17 +2300,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2318,17 +2318,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)180, (float)0);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2336,17 +2336,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)270, (float)0);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2354,17 +2354,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)90, (float)0);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2372,10 +2372,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)90, (float)0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2383,10 +2383,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)180, (float)0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2394,10 +2394,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)0, (float)0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2405,10 +2405,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, (float)0, (float)z));
+						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, (float)0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), (float)270, (float)0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2444,7 +2444,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, (float)0, (float)z));
+					CreateGroundTile(new Vector3((float)x, 0, (float)z));
 				}
 			}
 		}
@@ -2455,7 +2455,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, (float)0, (float)z));
+					CreateGroundTile(new Vector3((float)x, 0, (float)z));
 				}
 			}
 		}
@@ -2466,7 +2466,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, (float)0, (float)z));
+					CreateGroundTile(new Vector3((float)x, 0, (float)z));
 				}
 			}
 		}
@@ -2477,7 +2477,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, (float)0, (float)z));
+					CreateGroundTile(new Vector3((float)x, 0, (float)z));
 				}
 			}
 		}
@@ -2494,7 +2494,7 @@ public class roomScript : MonoBehaviour
 	public virtual void CreateGroundTile(Vector3 pos)
 	{
 		GameObject obj = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabMapGround, pos, Quaternion.identity);
-		obj.transform.eulerAngles = new Vector3((float)270, (float)0, (float)0);
+		obj.transform.eulerAngles = new Vector3(270, 0, 0);
 		if (mS_.mapGroundParent)
 		{
 			obj.transform.parent = mS_.mapGroundParent.transform;
