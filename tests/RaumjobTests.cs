@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J26-J31: the rooms' jobs (research, engines, licences, dev kits, copy protection, training, marketing, fan actions)
+// the rooms' jobs (research, engines, licences, dev kits, copy protection, training, marketing, fan actions)
 public class RaumjobTests : Spiel
 {
 	// runs the clock at high speed until bis() holds, closing news and unlock windows as a player does
@@ -269,7 +269,7 @@ public class RaumjobTests : Spiel
 		roomScript raum = BaueRaum(4, 6, 1, 9, 4, 7, 4);
 		Assert.NotNull(StelleObjekt(1, 7, 2));
 		Assert.NotNull(StelleEin(raum));
-		// a game of ours in development (the wizard as in J23), no staff on it
+		// a game of ours in development (through the wizard), no staff on it
 		gameScript spiel = EntwickleSpiel(entwicklung);
 		long geld = mS_.money;
 

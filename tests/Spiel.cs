@@ -66,7 +66,7 @@ public abstract class Spiel : IDisposable
 		for (int i = 0; i < 30 && UnityPlayer.Find(tooltip) == null; i++) UnityPlayer.Wheel(1);
 	}
 
-	// J14 as the player builds: F1, the room type (its button, by its hint), drag on the floor from (x0,z0) to
+	// as the player builds: F1, the room type (its button, by its hint), drag on the floor from (x0,z0) to
 	// (x1,z1) (the corners, the walls are on the border tiles), "Akzeptieren", then the door on a wall tile.
 	// Assumes an office's floor tiles at x 1..width, z 1..depth (scene002: 8x6); a room can't touch another room or
 	// the outer wall where its door is (the door's four neighbours must be free floor), e.g. BaueRaum(0, 1, 1, 4, 4, 2, 4).
@@ -97,7 +97,7 @@ public abstract class Spiel : IDisposable
 		return neu ? neu.GetComponent<roomScript>() : null;
 	}
 
-	// J15 as the player places: F2, the object (its button in the catalogue, by its name), the mouse onto (x,z) in a
+	// as the player places: F2, the object (its button in the catalogue, by its name), the mouse onto (x,z) in a
 	// room, wait until the ghost stands still, click; then closes the next ghost and the catalogue (escape, X).
 	// typ is the object's objectScript.typ (= its index in the catalogue + 1). Same scene sizes as BaueRaum.
 	// Returns the placed object (null if none was placed).
@@ -125,7 +125,7 @@ public abstract class Spiel : IDisposable
 		return neu ? neu.GetComponent<objectScript>() : null;
 	}
 
-	// J19 as the player hires: F3, "Personal einstellen", "Einstellen" on the first applicant; the worker hangs on
+	// as the player hires: F3, "Personal einstellen", "Einstellen" on the first applicant; the worker hangs on
 	// the mouse and is dropped by one click on a free floor tile of the room. Returns the new worker (null if none was hired).
 	protected static characterScript StelleEin(roomScript raum)
 	{

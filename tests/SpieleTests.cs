@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
 
-// J23-J25, J32-J34: games, sequels, contract work, production and price, stock and market, MMOs
+// games, sequels, contract work, production and price, stock and market, MMOs
 public class SpieleTests : Spiel
 {
 	readonly ITestOutputHelper aus;

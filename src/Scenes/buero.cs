@@ -262,7 +262,7 @@ public static partial class szenenScript
 		}
 	}
 
-	// J37: Firmenschild, Tag und Nacht, Geräusche, Ventilator, Wolken
+	// Firmenschild, Tag und Nacht, Geräusche, Ventilator, Wolken
 	static void Szenerie(Vector3 mitte, int breite, int tiefe)
 	{
 		GameObject schild = new GameObject("CompanyName");
