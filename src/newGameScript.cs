@@ -239,7 +239,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_SelectVorgaenger(){
-		bool boolTrue=true;
 		GUI.BeginGroup(new Rect((Screen.width*0.5f-300),(Screen.height*0.5f-240),600,480));
 		mS_.RenderSeiteDestroy(new Rect(0,0,600,480), mS_.tS_.text[74],0,-2,-2,mS_.bmpTextures[20],string.Empty, game);
 		if(mS_.sideScale < 0.9f) {
@@ -260,7 +259,7 @@ public class newGameScript : MonoBehaviour{
 		foreach(GameObject currentObject in spiele)
 		{
 			gameScript gS = currentObject.GetComponent(typeof(gameScript)) as gameScript;
-			if(gS.playerGame == boolTrue&& gS.veroeffentlicht == boolTrue){
+			if(gS.playerGame == true&& gS.veroeffentlicht == true){
 				if(mS_.ButtonBorder ( new Rect (xPos, yPos,470,110 ),string.Empty, tS_.hints[13], mS_.bmpTextures[106],mS_.bmpTextures[107],14, 15)){
 					mS_.ResetScale();
 					
@@ -394,7 +393,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_Seite1() {
-		bool boolTrue=true;
 		if(!gS_){			
 			return;
 		}
@@ -426,7 +424,7 @@ public class newGameScript : MonoBehaviour{
 		if(gS_.thema==-1){
 			strEntry = tS_.text[5];boolWhat = false;
 		}else{
-			strEntry = tS_.themen[gS_.thema];boolWhat = boolTrue;
+			strEntry = tS_.themen[gS_.thema];boolWhat = true;
 		}
 		if( mS_.ButtonQuadCB ( new Rect (0, 110,128,128), strEntry, tS_.hints[9], mS_.bmpTextures[17], null, 14, mS_.bmpTextures[18],boolWhat)){
 			mS_.menuState=4;
@@ -436,7 +434,7 @@ public class newGameScript : MonoBehaviour{
 		if(gS_.engine==-1){
 			strEntry = tS_.text[8];boolWhat = false;
 		}else{
-			strEntry = mS_.lS_.FindEngine(gS_.engine).engineName;boolWhat = boolTrue;
+			strEntry = mS_.lS_.FindEngine(gS_.engine).engineName;boolWhat = true;
 		}
 		if( mS_.ButtonQuad ( new Rect (132, 110,128,128), strEntry, tS_.hints[12], mS_.bmpTextures[22], null, 14, mS_.bmpTextures[19])){
 			mS_.menuState=7;
@@ -446,7 +444,7 @@ public class newGameScript : MonoBehaviour{
 		if(gS_.maingenre==-1){
 			strEntry = tS_.text[6];boolWhat = false;
 		}else{
-			strEntry = tS_.genres[gS_.maingenre];boolWhat=boolTrue;
+			strEntry = tS_.genres[gS_.maingenre];boolWhat=true;
 		}		
 		if( mS_.ButtonQuadCB ( new Rect (0, 242,128,128), strEntry, tS_.hints[10], mS_.bmpTextures[23], null, 14, mS_.bmpTextures[20],boolWhat)){
 			mS_.menuState=5;
@@ -456,10 +454,10 @@ public class newGameScript : MonoBehaviour{
 		if(gS_.subgenre==-1){
 			strEntry = tS_.text[7];boolWhat=false;
 		}else{
-			strEntry = tS_.genres[gS_.subgenre];boolWhat=boolTrue;
+			strEntry = tS_.genres[gS_.subgenre];boolWhat=true;
 		}
 		if( mS_.ButtonQuad ( new Rect (132, 242,128,128), strEntry, tS_.hints[11], mS_.bmpTextures[24], null, 14, mS_.bmpTextures[21])){
-			if(mS_.freischaltungUntergenre==boolTrue){
+			if(mS_.freischaltungUntergenre==true){
 				mS_.menuState=6;
 				mS_.ResetScale();
 			}
@@ -473,7 +471,6 @@ public class newGameScript : MonoBehaviour{
 	
 	
 	virtual public void GUI_NewGame_Seite2() {
-		bool boolTrue=true;
 		
 		if(!gS_){			
 			return;
@@ -517,7 +514,7 @@ public class newGameScript : MonoBehaviour{
 		}else{
 			strEntry = mS_.lS_.FindPlatform( gS_.platform[0] ).platformName;
 			iTex = mS_.lS_.FindPlatform( gS_.platform[0] ).pic;
-			boolWhat = boolTrue;
+			boolWhat = true;
 		}
 		if( mS_.ButtonQuadCB ( new Rect (0, 60,128,128), strEntry, tS_.hints[16], mS_.bmpTextures[24], null, 14, iTex, boolWhat)){
 			mS_.menuState=9;
@@ -535,10 +532,10 @@ public class newGameScript : MonoBehaviour{
 		}else{
 			strEntry = mS_.lS_.FindPlatform( gS_.platform[1] ).platformName;
 			iTex = mS_.lS_.FindPlatform( gS_.platform[1] ).pic;
-			boolWhat = boolTrue;
+			boolWhat = true;
 		}
 		if( mS_.ButtonQuad ( new Rect (132, 60,128,128), strEntry, tS_.hints[16], mS_.bmpTextures[17], null, 14, iTex)){
-			if(mS_.freischaltungPlatform2==boolTrue){
+			if(mS_.freischaltungPlatform2==true){
 				mS_.menuState=9;
 				newGamePlatformBuffer=1;
 				mS_.ResetScale();
@@ -558,10 +555,10 @@ public class newGameScript : MonoBehaviour{
 		}else{
 			strEntry = mS_.lS_.FindPlatform( gS_.platform[2] ).platformName;
 			iTex = mS_.lS_.FindPlatform( gS_.platform[2] ).pic;
-			boolWhat = boolTrue;
+			boolWhat = true;
 		}
 		if( mS_.ButtonQuad ( new Rect (0, 192,128,128), strEntry, tS_.hints[16], mS_.bmpTextures[17], null, 14, iTex)){
-			if(mS_.freischaltungPlatform3==boolTrue){
+			if(mS_.freischaltungPlatform3==true){
 				mS_.menuState=9;
 				newGamePlatformBuffer=2;
 				mS_.ResetScale();
@@ -581,10 +578,10 @@ public class newGameScript : MonoBehaviour{
 		}else{
 			strEntry = mS_.lS_.FindPlatform( gS_.platform[3] ).platformName;
 			iTex = mS_.lS_.FindPlatform( gS_.platform[3] ).pic;
-			boolWhat = boolTrue;
+			boolWhat = true;
 		}
 		if( mS_.ButtonQuad ( new Rect (132, 192,128,128), strEntry, tS_.hints[16], mS_.bmpTextures[17], null, 14, iTex)){
-			if(mS_.freischaltungPlatform4==boolTrue){
+			if(mS_.freischaltungPlatform4==true){
 				mS_.menuState=9;
 				newGamePlatformBuffer=3;
 				mS_.ResetScale();
@@ -601,7 +598,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_Seite3(){
-		bool boolTrue=true;
 		
 		//Falls noch keine Plattform, gehe zu Plattformauswahl:
 		if(gS_.platform[0]==-1){
@@ -633,11 +629,11 @@ public class newGameScript : MonoBehaviour{
 			boolWhat = false;
 		}else{
 			strEntry = tS_.lizenz[gS_.lizenz];
-			boolWhat = boolTrue;
+			boolWhat = true;
 		}
 		
 		if( mS_.ButtonQuad ( new Rect (0, 60,128,128), strEntry, tS_.hints[12], mS_.bmpTextures[22], null, 14, mS_.bmpTextures[33])){
-			if(mS_.freischaltungLizenz==boolTrue){
+			if(mS_.freischaltungLizenz==true){
 				mS_.menuState=11;
 				mS_.ResetScale();
 			}
@@ -653,11 +649,11 @@ public class newGameScript : MonoBehaviour{
 			boolWhat=false;
 		}else{
 			strEntry = tS_.kopierschutz[gS_.kopierschutz];
-			boolWhat=boolTrue;
+			boolWhat=true;
 		}
 		
 		if( mS_.ButtonQuad ( new Rect (132, 60,128,128), strEntry, tS_.hints[12], mS_.bmpTextures[17], null, 14, mS_.bmpTextures[34])){
-			if(mS_.freischaltungKopierschutz==boolTrue){
+			if(mS_.freischaltungKopierschutz==true){
 				mS_.menuState=12;
 				mS_.ResetScale();
 			}
@@ -743,7 +739,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_Seite4() {
-		bool boolTrue=true;
 		if(!gS_){			
 			return;
 		}
@@ -824,7 +819,7 @@ public class newGameScript : MonoBehaviour{
 			
 			mS_.SetColor(new Color(1,1,1,0));
 			if( mS_.ButtonBMP ( new Rect (10+x, 70+y,69,46 ),tS_.sprache[z],null,null,null)){
-				if(gS_.sprache[z]==boolTrue){
+				if(gS_.sprache[z]==true){
 					gS_.sprache[z]=false;
 				}else{
 					gS_.sprache[z]=true;
@@ -834,7 +829,7 @@ public class newGameScript : MonoBehaviour{
 			mS_.SetColor(new Color(1,1,1,0.3f));
 			mS_.RenderPic(new Rect(10 + x, 70 + y, 69, 46), mS_.GetFlaggeVonSprache(z));
 			mS_.SetColor(Color.white);
-			if(gS_.sprache[z]==boolTrue){
+			if(gS_.sprache[z]==true){
 				mS_.RenderPic(new Rect(10 + x, 70 + y, 69, 46), mS_.GetFlaggeVonSprache(z));
 			}
 			
@@ -846,7 +841,7 @@ public class newGameScript : MonoBehaviour{
 		if( mS_.ButtonBMP ( new Rect (500, 90, 69,46),tS_.hints[52],null,null,null)){
 			if(gS_.sprache[0]==false){
 				for(z=0; z<mS_.anzSprachen; z++){
-					gS_.sprache[z]=boolTrue;
+					gS_.sprache[z]=true;
 				}
 			}else{
 				for(z=0; z<mS_.anzSprachen; z++){
@@ -863,7 +858,6 @@ public class newGameScript : MonoBehaviour{
 	
 	
 	virtual public void GUI_NewGame_Seite5() {
-		bool boolTrue=true;
 		int x=0;
 		
 		//Schutz Entwicklungs-Balken muss voll sein
@@ -876,7 +870,7 @@ public class newGameScript : MonoBehaviour{
 		//Schutz Mind. eine Sprache muss ausgewählt sein
 		bool buf = false;
 		for(x=0;x<mS_.anzSprachen;x++){
-			if(gS_.sprache[x]==boolTrue){
+			if(gS_.sprache[x]==true){
 				buf = true;
 				break;
 			}
@@ -925,7 +919,7 @@ public class newGameScript : MonoBehaviour{
 			scrollHeight+=25;
 			for(x=20;x<=29;x++)
 			{
-				if(e.features[x]==boolTrue){
+				if(e.features[x]==true){
 					if(buffer>1){
 						buffer=0;
 						yPos+=46;
@@ -958,7 +952,7 @@ public class newGameScript : MonoBehaviour{
 					}
 					
 					mS_.SetBold();
-					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, boolTrue, Color.white, Color.black);	
+					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, true, Color.white, Color.black);	
 					mS_.TextCenter ( new Rect (xPos-0,(yPos+8), 250, 40 ), mS_.GetMoney(mS_.featuresCosts[x])+"$",15, false, Color.black, Color.black);	
 					mS_.SetNormal();
 					
@@ -983,7 +977,7 @@ public class newGameScript : MonoBehaviour{
 			scrollHeight+=25;
 			for(x=30;x<=40;x++)
 			{
-				if(e.features[x]==boolTrue){
+				if(e.features[x]==true){
 					if(buffer>1){
 						buffer=0;
 						yPos+=46;
@@ -1016,7 +1010,7 @@ public class newGameScript : MonoBehaviour{
 					}
 					
 					mS_.SetBold();
-					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, boolTrue, Color.white, Color.black);	
+					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, true, Color.white, Color.black);	
 					mS_.TextCenter ( new Rect (xPos-0,(yPos+8), 250, 40 ), mS_.GetMoney(mS_.featuresCosts[x])+"$",15, false, Color.black, Color.black);	
 					mS_.SetNormal();
 					
@@ -1041,7 +1035,7 @@ public class newGameScript : MonoBehaviour{
 			scrollHeight+=25;
 			for(x=0;x<=19;x++)
 			{
-				if(e.features[x]==boolTrue){
+				if(e.features[x]==true){
 					if(buffer>1){
 						buffer=0;
 						yPos+=46;
@@ -1074,7 +1068,7 @@ public class newGameScript : MonoBehaviour{
 					}
 					
 					mS_.SetBold();
-					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, boolTrue, Color.white, Color.black);	
+					mS_.TextCenter ( new Rect (xPos-0,(yPos-8), 250,40 ), tS_.features[x],13, true, Color.white, Color.black);	
 					mS_.TextCenter ( new Rect (xPos-0,(yPos+8), 250, 40 ), mS_.GetMoney(mS_.featuresCosts[x])+"$",15, false, Color.black, Color.black);	
 					mS_.SetNormal();
 					
@@ -1105,7 +1099,6 @@ public class newGameScript : MonoBehaviour{
 	
 	
 	virtual public void GUI_NewGame_Typ() {
-		bool boolTrue=true;
 		
 		//Schutz:
 		if(!gS_){	
@@ -1138,7 +1131,7 @@ public class newGameScript : MonoBehaviour{
 		
 		yPos+=65;
 		if( mS_.ButtonColor ( new Rect (xPos, yPos,300,60 ),string.Empty, tS_.hints[13], mS_.bmpTextures[24], mS_.bmpTextures[22], 18, Color.white)){
-			if(mS_.freischaltungRoomServerRaum==boolTrue){
+			if(mS_.freischaltungRoomServerRaum==true){
 				gS_.typ = 1;
 				mS_.ResetScale();
 				mS_.menuState = 3;
@@ -1406,7 +1399,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_Engine() {
-		bool boolTrue=true;
 		
 		//Schutz:
 		if(!gS_){			
@@ -1440,7 +1432,7 @@ public class newGameScript : MonoBehaviour{
 		{
 			engineBuf = currentObject.GetComponent(typeof(engineScript)) as engineScript;
 			//Falls im Besitz und fertig:
-			if(engineBuf.imBesitz == boolTrue && engineBuf.fertig == boolTrue){
+			if(engineBuf.imBesitz == true && engineBuf.fertig == true){
 				
 				if(mS_.ButtonBorder ( new Rect (0+xPos, 0+yPos,260,122 ),string.Empty, tS_.hints[13], mS_.bmpTextures[106],mS_.bmpTextures[107],14, 15))
 				{
@@ -1456,7 +1448,7 @@ public class newGameScript : MonoBehaviour{
 				if(engineBuf.lizenzabgaben > 0 && !engineBuf.eigenproduktion){
 					mS_.Text( new Rect ( xPos+15,yPos+76,228, 30 ), tS_.text[217]+": "+engineBuf.lizenzabgaben.ToString()+"%", 14, false, Color.black, Color.black);
 				}
-				if(engineBuf.eigenproduktion == boolTrue){
+				if(engineBuf.eigenproduktion == true){
 					mS_.RenderPic(new Rect(xPos+(15), yPos+(79), 30, 30), mS_.bmpTextures[124]);
 				}
 				mS_.SetNormal();
@@ -1516,7 +1508,7 @@ public class newGameScript : MonoBehaviour{
 		for(x=0; x<mS_.anzFeatures; x++) 
 		{
 			//Falls Engine das Feature hat:
-			if(engineBuf && engineBuf.features[x]==boolTrue){
+			if(engineBuf && engineBuf.features[x]==true){
 				mS_.SetBold();
 				mS_.Text( new Rect (36, 0+(buffer*34), 300, 30), tS_.features[x], 14, false, Color.black, Color.black);
 				mS_.SetNormal();
@@ -1548,7 +1540,6 @@ public class newGameScript : MonoBehaviour{
 	
 	
 	virtual public void GUI_NewGame_Platform(int p){
-		bool boolTrue=true;
 		
 		//Schutz:
 		if(!gS_){			
@@ -1577,7 +1568,7 @@ public class newGameScript : MonoBehaviour{
 		foreach(GameObject currentObject in platform)
 		{
 			platformBuffer=currentObject.GetComponent(typeof(platformScript)) as platformScript;
-			if(!platformBuffer.removed && platformBuffer.imBesitz==boolTrue && gS_.platform[0]!=platformBuffer.ID && gS_.platform[1]!=platformBuffer.ID && gS_.platform[2]!=platformBuffer.ID && gS_.platform[3]!=platformBuffer.ID){
+			if(!platformBuffer.removed && platformBuffer.imBesitz==true && gS_.platform[0]!=platformBuffer.ID && gS_.platform[1]!=platformBuffer.ID && gS_.platform[2]!=platformBuffer.ID && gS_.platform[3]!=platformBuffer.ID){
 				MarketshareList.Add(platformBuffer.marketshare);
 			}
 		}
@@ -1603,7 +1594,7 @@ public class newGameScript : MonoBehaviour{
 				//Nötig da alle Marketshares doppelt und dreifach gelistet werden:
 				foreach(GameObject o in platform){
 					platformBuffer=o.GetComponent(typeof(platformScript)) as platformScript;
-					if(platformBuffer.marketshare==currentObject && !platformBuffer.removed && platformBuffer.imBesitz==boolTrue && gS_.platform[0]!=platformBuffer.ID && gS_.platform[1]!=platformBuffer.ID && gS_.platform[2]!=platformBuffer.ID && gS_.platform[3]!=platformBuffer.ID ){
+					if(platformBuffer.marketshare==currentObject && !platformBuffer.removed && platformBuffer.imBesitz==true && gS_.platform[0]!=platformBuffer.ID && gS_.platform[1]!=platformBuffer.ID && gS_.platform[2]!=platformBuffer.ID && gS_.platform[3]!=platformBuffer.ID ){
 						
 						if(mS_.ButtonQuad ( new Rect (xPos, yPos,260,168 ),string.Empty, tS_.hints[25], mS_.bmpTextures[22], null, 14, null))
 						{
@@ -1679,7 +1670,6 @@ public class newGameScript : MonoBehaviour{
 	}
 	
 	virtual public void GUI_NewGame_Lizenz() {
-		bool boolTrue=true;
 		
 		//Schutz:
 		if(!gS_){			
@@ -1749,12 +1739,11 @@ public class newGameScript : MonoBehaviour{
 	
 	virtual public bool IsEngineReadyForMMO(int engineID){
 		//Prüfen ob Engine auch schon fähig für MMO ist:
-		bool engineMMO = true;
 		GameObject OBJengine = GameObject.Find("ENGINE_"+engineID);
 		if(OBJengine){
 			engineScript engineBuf=OBJengine.GetComponent(typeof(engineScript)) as engineScript;
 			if(engineBuf){
-				if(engineBuf.features[16] == engineMMO){
+				if(engineBuf.features[16] == true){
 					return true;
 				}else{
 					return false;
