@@ -137,9 +137,9 @@ public class newGameScript : MonoBehaviour{
 			
 			if(mS_.selectedRoomID>-1){
 				aS.roomID=mS_.selectedRoomID;
-				GameObject rOOM = GameObject.Find("ROOM_"+mS_.selectedRoomID);
-				if(rOOM){
-					roomScript rS = rOOM.GetComponent(typeof(roomScript)) as roomScript;
+				GameObject room = GameObject.Find("ROOM_"+mS_.selectedRoomID);
+				if(room){
+					roomScript rS = room.GetComponent(typeof(roomScript)) as roomScript;
 					rS.auftragID=aS.ID;
 				}
 			}
@@ -1228,7 +1228,7 @@ public class newGameScript : MonoBehaviour{
 		
 		GUI.EndScrollView();
 		GUI.EndGroup();	
-		buffer_scroll1=yPos=yPos+80;
+		buffer_scroll1=yPos+80;
 		
 		mS_.TextCenter ( new Rect (0,80,600,30 ), tS_.text[80],17, false, Color.black, Color.black);
 		mS_.TextCenter ( new Rect (0,80+20,600,30 ), tS_.themen[mS_.trendThema],20, false, Color.black, Color.black);
