@@ -42,8 +42,8 @@ public partial class neueEngineScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.mS_ = (mainScript)((MonoBehaviour)this).GetComponent(typeof(mainScript));
-		this.tS_ = (textScript)((MonoBehaviour)this).GetComponent(typeof(textScript));
+		this.mS_ = (mainScript)this.GetComponent(typeof(mainScript));
+		this.tS_ = (textScript)this.GetComponent(typeof(textScript));
 	}
 
 	public virtual int CreateEngine(int roomID)
@@ -87,7 +87,7 @@ public partial class neueEngineScript : MonoBehaviour
 			return;
 		}
 		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f - 230, 400, 460));
-		this.mS_.RenderSeite(new Rect(0, 0, 400, 460), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		this.mS_.RenderSeite(new Rect(0, 0, 400, 460), this.tS_.text[1], -1, -2, -2, null, this.tS_.text[30] + " " + this.mS_.GetMoney(this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
 			GUI.BeginGroup(new Rect(70, 80, 260, 200));
@@ -152,7 +152,7 @@ public partial class neueEngineScript : MonoBehaviour
 			return;
 		}
 		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 280, 600, 560));
-		this.mS_.RenderSeite(new Rect(0, 0, 600, 560), this.tS_.text[1], -1, -2, -2, this.mS_.bmpTextures[20], this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		this.mS_.RenderSeite(new Rect(0, 0, 600, 560), this.tS_.text[1], -1, -2, -2, this.mS_.bmpTextures[20], this.tS_.text[30] + " " + this.mS_.GetMoney(this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
 			GUI.BeginGroup(new Rect(50, 150, 500, 560));
@@ -166,7 +166,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					continue;
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), this.tS_.genres[i], this.tS_.hints_genres[i], this.mS_.bmpTextures[24], this.mS_.bmpTextures[22], 18, Color.white))
+				if (this.mS_.ButtonColor(new Rect(xPos, yPos, 250, 40), this.tS_.genres[i], this.tS_.hints_genres[i], this.mS_.bmpTextures[24], this.mS_.bmpTextures[22], 18, Color.white))
 				{
 					this.eS_.genre = i;
 					this.menuState = 1;
@@ -174,9 +174,9 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpGenres[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(4 + xPos), (float)(4 + yPos), 32, 32), this.mS_.bmpGenres[i]);
+					this.mS_.RenderPic(new Rect(4 + xPos, 4 + yPos, 32, 32), this.mS_.bmpGenres[i]);
 				}
-				GUI.BeginGroup(new Rect((float)(214 + xPos), (float)(4 + yPos), 100, 100));
+				GUI.BeginGroup(new Rect(214 + xPos, 4 + yPos, 100, 100));
 				if (this.mS_.stars_Genre[i] < 1)
 				{
 					this.mS_.RenderPic(new Rect(8, 0, 16, 16), this.mS_.bmpTextures[52]);
@@ -234,22 +234,22 @@ public partial class neueEngineScript : MonoBehaviour
 			return;
 		}
 		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 260, 600, 520));
-		this.mS_.RenderSeite(new Rect(0, 0, 600, 520), this.tS_.text[1], -1, -2, -2, (Texture2D)null, this.tS_.text[30] + " " + this.mS_.GetMoney((long)this.eS_.devKosten) + "$");
+		this.mS_.RenderSeite(new Rect(0, 0, 600, 520), this.tS_.text[1], -1, -2, -2, null, this.tS_.text[30] + " " + this.mS_.GetMoney(this.eS_.devKosten) + "$");
 		if (this.mS_.sideScale >= 0.9f)
 		{
 			this.mS_.TextCenter(new Rect(0, 70, 600, 30), this.tS_.text[29], 18f, false, Color.black, Color.black);
 			GUI.BeginGroup(new Rect(35, 100, 530, 500));
 			GUI.skin = this.mS_.guiSkins[0];
-			this.scrollFeatures = GUI.BeginScrollView(new Rect(0, 0, 530, 310), this.scrollFeatures, new Rect(0, 0, 250, (float)this.buffer_scroll1));
+			this.scrollFeatures = GUI.BeginScrollView(new Rect(0, 0, 530, 310), this.scrollFeatures, new Rect(0, 0, 250, this.buffer_scroll1));
 			int i = 0;
 			int count = 0;
 			int yPos = 0;
 			int xPos = 0;
 			int scrollY = 0;
 			Texture2D farbe = null;
-			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[33], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, yPos, 505, 20), this.tS_.text[33], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -273,7 +273,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect(xPos, yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -289,20 +289,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect(5 + xPos, 5 + yPos, 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos - 8, 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos + 8, 250, 40), this.mS_.GetMoney(this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
@@ -312,9 +312,9 @@ public partial class neueEngineScript : MonoBehaviour
 			xPos = 0;
 			yPos += 60;
 			scrollY += 60;
-			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[34], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, yPos, 505, 20), this.tS_.text[34], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -338,7 +338,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect(xPos, yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -354,20 +354,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect(5 + xPos, 5 + yPos, 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos - 8, 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos + 8, 250, 40), this.mS_.GetMoney(this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
@@ -377,9 +377,9 @@ public partial class neueEngineScript : MonoBehaviour
 			xPos = 0;
 			yPos += 60;
 			scrollY += 60;
-			this.mS_.Box(new Rect(0, (float)yPos, 505, 20), this.mS_.bmpTextures[60]);
+			this.mS_.Box(new Rect(0, yPos, 505, 20), this.mS_.bmpTextures[60]);
 			this.mS_.SetBold();
-			this.mS_.Text(new Rect(5, (float)yPos, 505, 20), this.tS_.text[35], 15, false, Color.white, Color.black);
+			this.mS_.Text(new Rect(5, yPos, 505, 20), this.tS_.text[35], 15, false, Color.white, Color.black);
 			this.mS_.SetNormal();
 			yPos += 25;
 			scrollY += 25;
@@ -403,7 +403,7 @@ public partial class neueEngineScript : MonoBehaviour
 				{
 					farbe = this.mS_.bmpTextures[24];
 				}
-				if (this.mS_.ButtonColor(new Rect((float)xPos, (float)yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
+				if (this.mS_.ButtonColor(new Rect(xPos, yPos, 250, 40), string.Empty, this.tS_.hints_features[i], farbe, this.mS_.bmpTextures[22], 13, Color.white))
 				{
 					if (!this.eS_.features[i])
 					{
@@ -419,20 +419,20 @@ public partial class neueEngineScript : MonoBehaviour
 				}
 				if (this.mS_.bmpFeatures[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(5 + xPos), (float)(5 + yPos), 34, 34), this.mS_.bmpFeatures[i]);
+					this.mS_.RenderPic(new Rect(5 + xPos, 5 + yPos, 34, 34), this.mS_.bmpFeatures[i]);
 				}
-				this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[25]);
+				this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[25]);
 				if (this.eS_.features[i])
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[26]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[26]);
 				}
 				else
 				{
-					this.mS_.RenderPic(new Rect((float)(227 + xPos), (float)(4 + yPos), 20, 20), this.mS_.bmpTextures[27]);
+					this.mS_.RenderPic(new Rect(227 + xPos, 4 + yPos, 20, 20), this.mS_.bmpTextures[27]);
 				}
 				this.mS_.SetBold();
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos - 8), 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
-				this.mS_.TextCenter(new Rect((float)xPos, (float)(yPos + 8), 250, 40), this.mS_.GetMoney((long)this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos - 8, 250, 40), this.tS_.features[i], 13f, true, Color.white, Color.black);
+				this.mS_.TextCenter(new Rect(xPos, yPos + 8, 250, 40), this.mS_.GetMoney(this.mS_.featuresCosts[i]) + "$", 15f, false, Color.black, Color.black);
 				this.mS_.SetNormal();
 				count += 1;
 				xPos += 255;
