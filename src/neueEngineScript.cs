@@ -62,8 +62,7 @@ public partial class neueEngineScript : MonoBehaviour
 
 	public virtual void UpdateGUI()
 	{
-		int state = this.menuState;
-		switch (state)
+		switch (this.menuState)
 		{
 		case 0:
 		default:
