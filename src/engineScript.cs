@@ -145,7 +145,7 @@ public class engineScript : MonoBehaviour
 
     public virtual float GetFortschritt()
     {
-        return (100f / (float)arbeitspunkteMax) * (float)arbeitspunkte;
+        return (100f / (float)arbeitspunkteMax) * arbeitspunkte;
     }
 
     public virtual void CalculateDevCosts()
