@@ -30,7 +30,6 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungFeatures()
 	{
-		bool isTrue = true;
 		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[77], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
@@ -46,7 +45,7 @@ public class forschungScript : MonoBehaviour
 		int posX = 0;
 		for (i = 0; i < mS_.anzFeatures; i++)
 		{
-			if (mS_.forschung_Features[i] <= 0 && mS_.forschung_FeaturesExist[i] == isTrue)
+			if (mS_.forschung_Features[i] <= 0 && mS_.forschung_FeaturesExist[i] == true)
 			{
 				if (mS_.ButtonBorder(new Rect(posX, posY, 470f, 70f), string.Empty, tS_.hints_features[i], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
 				{
@@ -84,7 +83,6 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungGenres()
 	{
-		bool isTrue = true;
 		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[76], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
@@ -100,7 +98,7 @@ public class forschungScript : MonoBehaviour
 		int posX = 0;
 		for (i = 0; i < mS_.anzGenres; i++)
 		{
-			if (mS_.forschung_Genre[i] <= 0 && mS_.forschung_GenreExist[i] == isTrue)
+			if (mS_.forschung_Genre[i] <= 0 && mS_.forschung_GenreExist[i] == true)
 			{
 				if (mS_.ButtonBorder(new Rect(posX, posY, 470f, 70f), string.Empty, tS_.hints_genres[i], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
 				{

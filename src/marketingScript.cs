@@ -25,7 +25,6 @@ public class marketingScript : MonoBehaviour{
 	}
 	
 	public void GUI_Marketing_SelectGame(){
-		 bool playerGame= true;
 		GUI.BeginGroup(new Rect(Screen.width*0.5f-300,Screen.height*0.5f-240,600,480));
 		mS_.RenderSeite(new Rect(0,0,600,480),tS_.text[203],65,-2,-2,mS_.bmpTextures[20],"");
 		if(mS_.sideScale<0.9){GUI.EndGroup();return;}
@@ -43,7 +42,7 @@ public class marketingScript : MonoBehaviour{
 			gameScript script;
 			foreach(GameObject go in gos){
 				script= go.GetComponent<gameScript>();
-				if(script.playerGame == playerGame && !script.verkaufEnde){
+				if(script.playerGame == true && !script.verkaufEnde){
 					v.Add(script.jahr);		
 				}
 			}
@@ -54,7 +53,7 @@ public class marketingScript : MonoBehaviour{
 				if(jahrBuffer!=jahr){
 					foreach(GameObject go in gos){
 						script= go.GetComponent<gameScript>();
-						if(!script.verkaufEnde && script.jahr==jahr && script.playerGame == playerGame){
+						if(!script.verkaufEnde && script.jahr==jahr && script.playerGame == true){
 							GUI.BeginGroup(new Rect(o+0,k+0,470,30));
 							
 								if(mS_.ButtonBorder(new Rect(0,0,470,30),"",tS_.hints[13],mS_.bmpTextures[78],mS_.bmpTextures[79],14,10)){
