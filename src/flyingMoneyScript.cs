@@ -14,20 +14,18 @@ public class flyingMoneyScript : MonoBehaviour
 	public virtual void  Start (){
 		mS_ = (mainScript) GameObject.Find("Main").GetComponent(typeof(mainScript));
 		camera_ = GameObject.Find("Camera");
-		var c = transform.position;
-		c.y = transform.position.y +1;
-		transform.position = c;
+		var position = transform.position;
+		position.y = transform.position.y +1;
+		transform.position = position;
 	}
 
 	public virtual void  Update (){
-		var c = new Vector3();
-		c = transform.position;
-		screenPos = camera_.camera.WorldToScreenPoint(c);
+		screenPos = camera_.camera.WorldToScreenPoint(transform.position);
 
 		// move up! tratata
-		var cc = transform.position;
-		cc.y = transform.position.y + Time.deltaTime*2;
-		transform.position = cc;
+		var position = transform.position;
+		position.y = transform.position.y + Time.deltaTime*2;
+		transform.position = position;
 
 		timer -= Time.deltaTime;
 		if( timer <= 0) {

@@ -16,9 +16,7 @@ public class soundScript : MonoBehaviour {
 	
 	if(!audioSource) return;
 	
-	Vector3 ws; ws=transform.position;
-	
-	screenPos = camera_.camera.WorldToScreenPoint(ws);
+	screenPos = camera_.camera.WorldToScreenPoint(transform.position);
 	
 		if ( screenPos.x < 0 || screenPos.x > Screen.width )
 		 {
