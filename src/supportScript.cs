@@ -56,7 +56,7 @@ GUI.skin = mS_.guiSkins[0];
 
 scroll = GUI.BeginScrollView (new Rect (0,30,500,340), scroll, new Rect (0, 0, 470, buffer_scroll1));
 	
-	int ib_uv = 0;
+	int posX = 0;
 	int ix = 0;
 	int iy = 0;
 
@@ -64,7 +64,7 @@ scroll = GUI.BeginScrollView (new Rect (0,30,500,340), scroll, new Rect (0, 0, 4
 		
 		for(int n = 0; n < 6; n++)
 		{
-		GUI.BeginGroup (new Rect (ib_uv, iy, 500, 500));
+		GUI.BeginGroup (new Rect (posX, iy, 500, 500));
 	
 	if(mS_.ButtonBorder(new Rect(0,0, 235, 90), "", tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15) == true) 
 						{
@@ -91,13 +91,13 @@ mS_.Text(new Rect(50, 46, 328, 30), mS_.GetMoney(fanaktion_preis[n])+"$", 18, fa
 	GUI.EndGroup ();
 	
 	ix++;
-	ib_uv+=240;
+	posX+=240;
 	
 	if(ix > 1)
 	{
 		ix=0;
 		iy+=100;
-		ib_uv=0;
+		posX=0;
 	}
 	
 	
