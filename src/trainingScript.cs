@@ -118,23 +118,23 @@ public class trainingScript : MonoBehaviour
     
     public virtual void  SetTraining (int i){
         if (this.selectedRoomID == -1) return;
-        GameObject target = (GameObject)Instantiate(mS_.prefabs[8], new Vector3(9999, 9999, 9999), Quaternion.identity);
-        aktivTrainingScript component = (aktivTrainingScript)target.GetComponent(typeof(aktivTrainingScript));
-        component.slot = i;
-        component.typ = training_typ[i];
-        component.trainingpunkteMax = training_needpoints[i];
-        component.Init();
+        GameObject newTraining = (GameObject)Instantiate(mS_.prefabs[8], new Vector3(9999, 9999, 9999), Quaternion.identity);
+        aktivTrainingScript aktivTraining = (aktivTrainingScript)newTraining.GetComponent(typeof(aktivTrainingScript));
+        aktivTraining.slot = i;
+        aktivTraining.typ = training_typ[i];
+        aktivTraining.trainingpunkteMax = training_needpoints[i];
+        aktivTraining.Init();
         // Setze Kontrolle
-        GameObject obj = GameObject.Find(((string)("ROOM_" + this.selectedRoomID)));
-        if ((bool)obj)
+        GameObject room = GameObject.Find("ROOM_" + this.selectedRoomID);
+        if ((bool)room)
         {
-            roomScript rS = (roomScript)obj.GetComponent(typeof(roomScript));
+            roomScript rS = (roomScript)room.GetComponent(typeof(roomScript));
             if ((bool)rS)
             {
-                component.roomID = rS.ID;
-                rS.training = target;
-                rS.atS_ = component;
-                rS.trainingID = component.ID;
+                aktivTraining.roomID = rS.ID;
+                rS.training = newTraining;
+                rS.atS_ = aktivTraining;
+                rS.trainingID = aktivTraining.ID;
             }
         }
         selectedRoomID = -1;
