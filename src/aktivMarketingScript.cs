@@ -66,7 +66,7 @@ public class aktivMarketingScript : MonoBehaviour
 			this.mS_.PlaySound("SoundFanfare");
 		}
 		GameObject gameObj = GameObject.Find("GAME_" + this.gameID);
-		if (!(bool)(UnityEngine.Object)gameObj)
+		if (!gameObj)
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
@@ -99,14 +99,14 @@ public class aktivMarketingScript : MonoBehaviour
 			return;
 		}
 		GameObject roomObj = GameObject.Find("ROOM_" + this.roomID);
-		if (!(bool)(UnityEngine.Object)roomObj)
+		if (!roomObj)
 		{
 			return;
 		}
 		roomScript room = (roomScript)roomObj.GetComponent(typeof(roomScript));
 		room.marketingID = -1;
 		room.marketing = null;
-		room.amS_ = (aktivMarketingScript)null;
+		room.amS_ = null;
 		return;
 	}
 
@@ -115,7 +115,7 @@ public class aktivMarketingScript : MonoBehaviour
 		int needIndex = 0;
 		GameObject gameObj = GameObject.Find("GAME_" + this.gameID);
 		gameScript game = (gameScript)gameObj.GetComponent(typeof(gameScript));
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 270f, 600f, 540f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 270f, 600f, 540f));
 		this.mS_.RenderSeite(new Rect(0f, 0f, 600f, 540f), this.tS_.text[205], -1, -2, -2, this.mS_.bmpTextures[21], string.Empty);
 		if (!(this.mS_.sideScale >= 0.9f))
 		{

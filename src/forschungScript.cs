@@ -30,7 +30,7 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungFeatures()
 	{
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[77], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -56,7 +56,7 @@ public class forschungScript : MonoBehaviour
 					aktiveForschungScript aktiveForschung = (aktiveForschungScript)newForschung.GetComponent(typeof(aktiveForschungScript));
 					aktiveForschung.InitForschung(mS_.forschungsRoomID, 0, i, mS_.forschungsPoints_Features[i]);
 				}
-				if ((bool)mS_.bmpFeatures[i])
+				if (mS_.bmpFeatures[i])
 				{
 					mS_.RenderPic(new Rect(posX + 14, posY + 14, 48f, 48f), mS_.bmpFeatures[i]);
 				}
@@ -83,7 +83,7 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungGenres()
 	{
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[76], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -133,7 +133,7 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungThemen()
 	{
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[78], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -183,7 +183,7 @@ public class forschungScript : MonoBehaviour
 
 	public virtual void GUI_ForschungRooms()
 	{
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), mS_.tS_.text[75], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{

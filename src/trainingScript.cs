@@ -126,10 +126,10 @@ public class trainingScript : MonoBehaviour
         aktivTraining.Init();
         // Setze Kontrolle
         GameObject room = GameObject.Find("ROOM_" + this.selectedRoomID);
-        if ((bool)room)
+        if (room)
         {
             roomScript rS = (roomScript)room.GetComponent(typeof(roomScript));
-            if ((bool)rS)
+            if (rS)
             {
                 aktivTraining.roomID = rS.ID;
                 rS.training = newTraining;
