@@ -223,46 +223,44 @@ public class buildObjectScript : MonoBehaviour
 
     public virtual void RenderBuildButtonHeadOffice(int selObj)
     {
-        bool flag = true;
-        bool flag2 = false;
-        GameObject[] array = null;
-        array = GameObject.FindGameObjectsWithTag("Object");
-        GameObject[] array2 = array;
-        for (int i = 0; i < array2.Length; i++)
+        bool headOfficeExists = false;
+        GameObject[] objects = null;
+        objects = GameObject.FindGameObjectsWithTag("Object");
+        for (int i = 0; i < objects.Length; i++)
         {
-            objectScript objectScript = (objectScript) array2[i].GetComponent(typeof(objectScript));
+            objectScript objectScript = (objectScript) objects[i].GetComponent(typeof(objectScript));
             if (objectScript.typ == 59 || objectScript.typ == 60 || objectScript.typ == 61 || objectScript.typ == 62 ||
                 objectScript.typ == 63 || objectScript.typ == 64 || objectScript.typ == 65 || objectScript.typ == 66)
             {
-                flag2 = true;
+                headOfficeExists = true;
             }
         }
-        int num = 0;
+        int neededUnlocks = 0;
         switch (selObj)
         {
             case 58:
-                num = 3;
+                neededUnlocks = 3;
                 break;
             case 59:
-                num = 6;
+                neededUnlocks = 6;
                 break;
             case 60:
-                num = 9;
+                neededUnlocks = 9;
                 break;
             case 61:
-                num = 12;
+                neededUnlocks = 12;
                 break;
             case 62:
-                num = 15;
+                neededUnlocks = 15;
                 break;
             case 63:
-                num = 18;
+                neededUnlocks = 18;
                 break;
             case 64:
-                num = 19;
+                neededUnlocks = 19;
                 break;
             case 65:
-                num = 20;
+                neededUnlocks = 20;
                 break;
         }
         int x = (int) globalPos.x;
@@ -270,11 +268,11 @@ public class buildObjectScript : MonoBehaviour
         if (mS_.ButtonQuad(new Rect(x, y, 128, 148), string.Empty, tS_.objectHints[selObj], mS_.bmpTextures[22],
             (Texture2D) null, 14, (Texture2D) null))
         {
-            if (!flag2 && num <= mS_.fsS_.GetFreischaltungen())
+            if (!headOfficeExists && neededUnlocks <= mS_.fsS_.GetFreischaltungen())
             {
                 CreateGhostObject(selObj, 1);
             }
-            if (flag2 == flag)
+            if (headOfficeExists == true)
             {
                 mS_.menuState = 14;
                 mS_.eventString = tS_.text[216];
@@ -288,12 +286,12 @@ public class buildObjectScript : MonoBehaviour
         mS_.Text(new Rect(x + 8, (y + 120) - 8, 228, 30), mS_.GetMoney(preisObjects[selObj]) + "$", 15, true, mS_.colors[0], Color.black);
         mS_.SetNormal();
         globalPos.x = globalPos.x + 130;
-        objectScript objectScript2 = (objectScript) prefabObject[selObj].GetComponent(typeof(objectScript));
+        objectScript prefabScript = (objectScript) prefabObject[selObj].GetComponent(typeof(objectScript));
         mS_.RenderPic(new Rect(x + 5, y + 7, 16, 16), mS_.bmpTextures[53]);
         mS_.SetBold();
-        mS_.Text(new Rect(x + 25, y, 50, 30), "x " + objectScript2.quality, 15, true, mS_.colors[0], Color.black);
+        mS_.Text(new Rect(x + 25, y, 50, 30), "x " + prefabScript.quality, 15, true, mS_.colors[0], Color.black);
         mS_.SetNormal();
-        if (num > mS_.fsS_.GetFreischaltungen())
+        if (neededUnlocks > mS_.fsS_.GetFreischaltungen())
         {
             mS_.SetColor(new Color(0.5f, 0.5f, 0.5f, 0.7f));
             if (mS_.ButtonQuad(new Rect(x, y, 128, 148), string.Empty, tS_.hints[57], mS_.bmpTextures[22], (Texture2D) null,
@@ -303,10 +301,10 @@ public class buildObjectScript : MonoBehaviour
             mS_.SetColor(Color.white);
             mS_.RenderPic(new Rect(x + 34, y + 14, 64, 64), mS_.bmpTextures[102]);
             mS_.SetBold();
-            mS_.TextCenter(new Rect(x + 34, y + 54, 64, 64), num.ToString(), 22, true, Color.white, Color.black);
+            mS_.TextCenter(new Rect(x + 34, y + 54, 64, 64), neededUnlocks.ToString(), 22, true, Color.white, Color.black);
             mS_.SetNormal();
         }
-        else if (flag2 == flag)
+        else if (headOfficeExists == true)
         {
             mS_.RenderPic(new Rect(x + 85, y + 8, 32, 32), mS_.bmpTextures[27]);
         }
@@ -320,10 +318,10 @@ public class buildObjectScript : MonoBehaviour
             globalPos.y += 185;
         }
         int x = (int) globalPos.x;
-        int num = (int) globalPos.y;
-        mS_.Box(new Rect(x, num, 520, 30), mS_.bmpTextures[60]);
+        int y = (int) globalPos.y;
+        mS_.Box(new Rect(x, y, 520, 30), mS_.bmpTextures[60]);
         mS_.SetBold();
-        mS_.Text(new Rect(x + 5, num + 1, 500, 30), txt, 16, true, Color.white, Color.black);
+        mS_.Text(new Rect(x + 5, y + 1, 500, 30), txt, 16, true, Color.white, Color.black);
         mS_.SetNormal();
         globalPos.x = 0;
         globalPos.y += 35;
@@ -346,7 +344,6 @@ public class buildObjectScript : MonoBehaviour
 
     public virtual void GUI_BuildObject()
     {
-        bool flag = true;
         GUI.BeginGroup(new Rect(-200 + 200*mS_.sideScale + 5, Screen.height - 435, 200, 300));
         mS_.Box(new Rect(0, 0, 200, 270), mS_.bmpTextures[74]);
         mS_.SetBold();
@@ -377,7 +374,7 @@ public class buildObjectScript : MonoBehaviour
             mS_.SetNormal();
         }
         if (mS_.ButtonColor(new Rect(20, 215, 160, 40), tS_.text[47], tS_.hints[8],
-            mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == flag)
+            mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == true)
         {
             mS_.ifS_.key_esc = false;
             menuState = 0;
@@ -463,7 +460,6 @@ public class buildObjectScript : MonoBehaviour
 
     public virtual void PlaceObject(bool verschieben)
     {
-        bool flag = true;
         switch (menuState)
         {
             case 1:
@@ -483,7 +479,7 @@ public class buildObjectScript : MonoBehaviour
                         myObject.transform.position = new Vector3(vector.x, 0, vector.y);
                         ocS_.Update();
                         bool enableDC = true;
-                        if (oS_.onlyOnWall == flag)
+                        if (oS_.onlyOnWall == true)
                         {
                             if (mS_.mapArray[(int) vector.x, (int) vector.y] == 1)
                             {
@@ -514,63 +510,56 @@ public class buildObjectScript : MonoBehaviour
                         }
                         if ((Input.GetKeyUp("n") || (Input.GetAxis("Mouse ScrollWheel") > 0)) && rotationTimer <= 0)
                         {
-                            float x = myObject.transform.eulerAngles.y + 90;
                             Vector3 eulerAngles = myObject.transform.eulerAngles;
-                            eulerAngles.y = x;
+                            eulerAngles.y = myObject.transform.eulerAngles.y + 90;
                             myObject.transform.eulerAngles = eulerAngles;
-                            float z = myObject_Fail.transform.eulerAngles.y + 90;
-                            Vector3 vec_01 = myObject_Fail.transform.eulerAngles;
-                            vec_01.y = z;
-                            myObject_Fail.transform.eulerAngles = vec_01;
+                            Vector3 failAngles = myObject_Fail.transform.eulerAngles;
+                            failAngles.y = myObject_Fail.transform.eulerAngles.y + 90;
+                            myObject_Fail.transform.eulerAngles = failAngles;
                             rotationTimer = 0.1f;
                         }
                         if ((Input.GetKeyUp("m") || (Input.GetAxis("Mouse ScrollWheel") < 0)) && rotationTimer <= 0)
                         {
-                            float num2 = myObject.transform.eulerAngles.y - 90;
-                            Vector3 vector4 = myObject.transform.eulerAngles;
-                            vector4.y = num2;
-                            myObject.transform.eulerAngles = vector4;
-                            float num3 = myObject_Fail.transform.eulerAngles.y - 90;
-                            Vector3 vector5 = myObject_Fail.transform.eulerAngles;
-                            vector5.y = num3;
-                            myObject_Fail.transform.eulerAngles = vector5;
+                            Vector3 eulerAngles = myObject.transform.eulerAngles;
+                            eulerAngles.y = myObject.transform.eulerAngles.y - 90;
+                            myObject.transform.eulerAngles = eulerAngles;
+                            Vector3 failAngles = myObject_Fail.transform.eulerAngles;
+                            failAngles.y = myObject_Fail.transform.eulerAngles.y - 90;
+                            myObject_Fail.transform.eulerAngles = failAngles;
                             rotationTimer = 0.1f;
                         }
-                        if ((oS_.onlyOnWall == flag) && (enableDC == flag))
+                        if ((oS_.onlyOnWall == true) && (enableDC == true))
                         {
-                            GameObject[] array = null;
-                            array = GameObject.FindGameObjectsWithTag("Wall");
-                            GameObject[] array2 = array;
-                            int num = 0;
-                            while (num < array2.Length)
+                            GameObject[] walls = null;
+                            walls = GameObject.FindGameObjectsWithTag("Wall");
+                            int i = 0;
+                            while (i < walls.Length)
                             {
-                                if (array2[num].transform.position.x == myObject.transform.position.x)
+                                if (walls[i].transform.position.x == myObject.transform.position.x)
                                 {
-                                    if (array2[num].transform.position.z == myObject.transform.position.z)
+                                    if (walls[i].transform.position.z == myObject.transform.position.z)
                                     {
-                                        float num4 = array2[num].transform.eulerAngles.y + 90;
-                                        Vector3 vector6 = myObject.transform.eulerAngles;
-                                        vector6.y = num4;
-                                        myObject.transform.eulerAngles = vector6;
-                                        float num5 = myObject.transform.eulerAngles.y;
-                                        Vector3 vector7 = myObject_Fail.transform.eulerAngles;
-                                        vector7.y = num5;
-                                        myObject_Fail.transform.eulerAngles = vector7;
+                                        Vector3 eulerAngles = myObject.transform.eulerAngles;
+                                        eulerAngles.y = walls[i].transform.eulerAngles.y + 90;
+                                        myObject.transform.eulerAngles = eulerAngles;
+                                        Vector3 failAngles = myObject_Fail.transform.eulerAngles;
+                                        failAngles.y = myObject.transform.eulerAngles.y;
+                                        myObject_Fail.transform.eulerAngles = failAngles;
                                         break;
                                     }
                                 }
-                                num++;
+                                i++;
                             }
                         }
                         if (((ocS_.timer > 3) && Input.GetMouseButtonDown(0)) && (!ocS_.cantPlace && !mS_.mouseOff) &&
-                            (enableDC == flag))
+                            (enableDC == true))
                         {
                             mS_.PlaySound("SoundBuild");
                             int ID = ((roomScript) raycastHit.transform.parent.GetComponent(typeof(roomScript))).ID;
                             oS_.SetObject((int) vector.x, (int) vector.y, (int) myObject.transform.eulerAngles.y, ID);
                             SetLayer_ObjectGFXFalse(myObject);
                             Destroy(myObject_Fail);
-                            if (verschieben == flag)
+                            if (verschieben == true)
                             {
                                 menuState = 0;
                                 mS_.menuState = 0;
