@@ -22,7 +22,7 @@ public class lagerraumScript : MonoBehaviour
     
     public virtual void  GUI_Wirklich_Spiel_vom_Markt_nehmen (){
         // Datenverwaltung
-        GameObject obj = GameObject.Find(((string)("GAME_" + this.selectedGame)));
+        GameObject obj = GameObject.Find("GAME_" + this.selectedGame);
         if (!(bool)obj) return;
         gameScript gS = (gameScript)obj.GetComponent(typeof(gameScript));
         // Infofenster
@@ -52,7 +52,6 @@ public class lagerraumScript : MonoBehaviour
     }
     
     public virtual void  GUI_Spiel_vom_Markt_nehmen (){
-        bool ja = true;
         // Spieleauswahlwindow
         GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 240, 600, 480));
         mS_.RenderSeite(new Rect(0, 0, 600, 480), tS_.text[241], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -67,10 +66,10 @@ public class lagerraumScript : MonoBehaviour
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
         GameObject[] gameObjects = null;
         gameObjects = GameObject.FindGameObjectsWithTag("Game");
-        foreach (GameObject value_loopVariable in gameObjects)
+        foreach (GameObject gameObj in gameObjects)
         {
-            gameScript script = (gameScript)value_loopVariable.GetComponent(typeof(gameScript));
-            if (script.playerGame == ja && script.veroeffentlicht == ja && script.publisherID == -1 && !script.verkaufEnde)
+            gameScript script = (gameScript)gameObj.GetComponent(typeof(gameScript));
+            if (script.playerGame == true && script.veroeffentlicht == true && script.publisherID == -1 && !script.verkaufEnde)
             {
                 array.Push(script.jahr);
             }
@@ -78,16 +77,16 @@ public class lagerraumScript : MonoBehaviour
         array.Sort();
         array.Reverse();
         int buffer = -1;
-        IEnumerator enumerator4 = ((IEnumerable)(array)).GetEnumerator();
-        while (enumerator4.MoveNext())
+        IEnumerator yearEnumerator = array.GetEnumerator();
+        while (yearEnumerator.MoveNext())
         {
-            object n = enumerator4.Current;
+            object n = yearEnumerator.Current;
             if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(buffer, n))
             {
-                foreach (GameObject value_loopVariable in gameObjects)
+                foreach (GameObject gameObj in gameObjects)
                 {
-                    gameScript script = (gameScript)value_loopVariable.GetComponent(typeof(gameScript));
-                    if (script.veroeffentlicht == ja && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(script.jahr, n) && script.playerGame == ja && script.publisherID == -1 && !script.verkaufEnde)
+                    gameScript script = (gameScript)gameObj.GetComponent(typeof(gameScript));
+                    if (script.veroeffentlicht == true && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(script.jahr, n) && script.playerGame == true && script.publisherID == -1 && !script.verkaufEnde)
                     {
                         GUI.BeginGroup(new Rect(j + 0, i + 0, 470, 30));
                         if (mS_.ButtonBorder(new Rect(0, 0, 470, 30), string.Empty, tS_.hints[13], mS_.bmpTextures[78], mS_.bmpTextures[79], 14, 10))
@@ -106,7 +105,7 @@ public class lagerraumScript : MonoBehaviour
                 }
             }
             buffer = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(n);
-            UnityRuntimeServices.Update(enumerator4, n);
+            UnityRuntimeServices.Update(yearEnumerator, n);
         }
         GUI.EndScrollView();
         GUI.EndGroup();
@@ -115,7 +114,6 @@ public class lagerraumScript : MonoBehaviour
     }
 
     public virtual void  GUI_Lagerraum_SelectGame (){
-        bool ja = true;
         // Spieleauswahlwindow
         GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300, Screen.height * 0.5f - 240, 600, 480));
         mS_.RenderSeite(new Rect(0, 0, 600, 480), tS_.text[224], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -133,10 +131,10 @@ public class lagerraumScript : MonoBehaviour
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
         GameObject[] gameObjects = null;
         gameObjects = GameObject.FindGameObjectsWithTag("Game");
-        foreach (GameObject value_loopVariable in gameObjects)
+        foreach (GameObject gameObj in gameObjects)
         {
-            gameScript script = (gameScript)value_loopVariable.GetComponent(typeof(gameScript));
-            if (script.playerGame == ja && script.veroeffentlicht == ja && script.publisherID == -1 && script.lagerbestand > 0)
+            gameScript script = (gameScript)gameObj.GetComponent(typeof(gameScript));
+            if (script.playerGame == true && script.veroeffentlicht == true && script.publisherID == -1 && script.lagerbestand > 0)
             {
                 array.Push(script.jahr);
             }
@@ -144,16 +142,16 @@ public class lagerraumScript : MonoBehaviour
         array.Sort();
         array.Reverse();
         int buffer = -1;
-        IEnumerator enumerator4 = ((IEnumerable)(array)).GetEnumerator();
-        while (enumerator4.MoveNext())
+        IEnumerator yearEnumerator = array.GetEnumerator();
+        while (yearEnumerator.MoveNext())
         {
-            object n = enumerator4.Current;
+            object n = yearEnumerator.Current;
             if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(buffer, n))
             {
-                foreach (GameObject value_loopVariable in gameObjects)
+                foreach (GameObject gameObj in gameObjects)
                 {
-                    gameScript script = (gameScript)value_loopVariable.GetComponent(typeof(gameScript));
-                    if (script.veroeffentlicht == ja && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(script.jahr, n) && script.playerGame == ja && script.publisherID == -1 && script.lagerbestand > 0)
+                    gameScript script = (gameScript)gameObj.GetComponent(typeof(gameScript));
+                    if (script.veroeffentlicht == true && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(script.jahr, n) && script.playerGame == true && script.publisherID == -1 && script.lagerbestand > 0)
                     {
                         GUI.BeginGroup(new Rect(j + 0, i + 0, 470, 30));
                         if (mS_.ButtonBorder(new Rect(0, 0, 470, 30), string.Empty, tS_.hints[13], mS_.bmpTextures[78], mS_.bmpTextures[79], 14, 10))
@@ -172,7 +170,7 @@ public class lagerraumScript : MonoBehaviour
                 }
             }
             buffer = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(n);
-            UnityRuntimeServices.Update(enumerator4, n);
+            UnityRuntimeServices.Update(yearEnumerator, n);
         }
         GUI.EndScrollView();
         GUI.EndGroup();
@@ -183,7 +181,7 @@ public class lagerraumScript : MonoBehaviour
     public virtual void  GUI_Wirklich_Lagerbestand_verkaufen (){
         // Datenverwaltung
         float moneyValue = 0;
-        GameObject obj = GameObject.Find(((string)("GAME_" + this.selectedGame)));
+        GameObject obj = GameObject.Find("GAME_" + this.selectedGame);
         if (!(bool)obj) return;
         gameScript gS = (gameScript)obj.GetComponent(typeof(gameScript));
         moneyValue = gS.lagerbestand * 1.5f;
