@@ -50,7 +50,7 @@ public class mmoScript : MonoBehaviour
 		{
 			game = (gameScript)gameObj.GetComponent(typeof(gameScript));
 		}
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 250f, (float)Screen.height * 0.5f - 175f, 500f, 350f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 250f, Screen.height * 0.5f - 175f, 500f, 350f));
 		mS_.RenderSeite(new Rect(0f, 0f, 500f, 350f), tS_.text[274], -2, -2, -2, null, string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -82,8 +82,7 @@ public class mmoScript : MonoBehaviour
 
 	public virtual void GUI_AboPreis()
 	{
-		bool isTrue = true;
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), tS_.text[274], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -103,7 +102,7 @@ public class mmoScript : MonoBehaviour
 		foreach (GameObject gameObj in games)
 		{
 			game = (gameScript)gameObj.GetComponent(typeof(gameScript));
-			if (game.veroeffentlicht == isTrue && game.playerGame == isTrue && game.typ == 1)
+			if (game.veroeffentlicht == true && game.playerGame == true && game.typ == 1)
 			{
 				years.Push(game.jahr);
 			}
@@ -120,7 +119,7 @@ public class mmoScript : MonoBehaviour
 				foreach (GameObject gameObj in games)
 				{
 					game = (gameScript)gameObj.GetComponent(typeof(gameScript));
-					if (game.veroeffentlicht == isTrue && RuntimeServices.EqualityOperator(game.jahr, year) && game.playerGame == isTrue && game.typ == 1)
+					if (game.veroeffentlicht == true && RuntimeServices.EqualityOperator(game.jahr, year) && game.playerGame == true && game.typ == 1)
 					{
 						GUI.BeginGroup(new Rect(posX + 0, posY + 0, 470f, 100f));
 						mS_.Box(new Rect(0f, 0f, 470f, 60f), mS_.bmpTextures[78]);
@@ -148,8 +147,7 @@ public class mmoScript : MonoBehaviour
 
 	public virtual void GUI_Spiel_hosten()
 	{
-		bool isTrue = true;
-		GUI.BeginGroup(new Rect((float)Screen.width * 0.5f - 300f, (float)Screen.height * 0.5f - 240f, 600f, 480f));
+		GUI.BeginGroup(new Rect(Screen.width * 0.5f - 300f, Screen.height * 0.5f - 240f, 600f, 480f));
 		mS_.RenderSeite(new Rect(0f, 0f, 600f, 480f), tS_.text[246], 0, -2, -2, mS_.bmpTextures[20], string.Empty);
 		if (mS_.sideScale < 0.9f)
 		{
@@ -172,7 +170,7 @@ public class mmoScript : MonoBehaviour
 		foreach (GameObject gameObj in games)
 		{
 			game = (gameScript)gameObj.GetComponent(typeof(gameScript));
-			if (game.veroeffentlicht == isTrue && game.playerGame == isTrue && game.typ == 1)
+			if (game.veroeffentlicht == true && game.playerGame == true && game.typ == 1)
 			{
 				years.Push(game.jahr);
 			}
@@ -189,7 +187,7 @@ public class mmoScript : MonoBehaviour
 				foreach (GameObject gameObj in games)
 				{
 					game = (gameScript)gameObj.GetComponent(typeof(gameScript));
-					if (game.veroeffentlicht == isTrue && RuntimeServices.EqualityOperator(game.jahr, year) && game.playerGame == isTrue && game.typ == 1)
+					if (game.veroeffentlicht == true && RuntimeServices.EqualityOperator(game.jahr, year) && game.playerGame == true && game.typ == 1)
 					{
 						GUI.BeginGroup(new Rect(posX + 0, posY + 0, 470f, 30f));
 						if (mS_.ButtonBorder(new Rect(0f, 0f, 470f, 30f), string.Empty, tS_.hints[13], mS_.bmpTextures[78], mS_.bmpTextures[79], 14, 10))
