@@ -116,19 +116,18 @@ public class neuesPersonalScript : MonoBehaviour
     GameObject[] gos = null;
     gos = GameObject.FindGameObjectsWithTag("Character");
     {
-      int enumerator_k = 0;
-      GameObject[] gos_enumerator = gos;
+      int i = 0;
 
-      for (; enumerator_k < gos_enumerator.Length; enumerator_k++)
+      for (; i < gos.Length; i++)
       {
-        characterScript cS_ = (characterScript)(gos_enumerator[enumerator_k]).GetComponent(typeof(characterScript));
+        characterScript cS_ = (characterScript)(gos[i]).GetComponent(typeof(characterScript));
         if (selectedRoom == cS_.roomID)
         {
           if (mS_.ButtonBorder(new Rect(((int)(x)), ((int)(y)), (int)(470D), (int)(70D)), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
           {
             mS_.ResetScale();
             mS_.menuState = 77;
-            selectedCharacter = gos_enumerator[enumerator_k];
+            selectedCharacter = gos[i];
           }
 
           mS_.SetBold();
@@ -177,17 +176,16 @@ public class neuesPersonalScript : MonoBehaviour
     GameObject[] gos = null;
     gos = GameObject.FindGameObjectsWithTag("Character");
     {
-      int enumerator_l = 0;
-      GameObject[] gos_enumerator = gos;
+      int i = 0;
 
-      for (; enumerator_l < gos_enumerator.Length; enumerator_l++)
+      for (; i < gos.Length; i++)
       {
-        characterScript cS_ = (characterScript)(gos_enumerator[enumerator_l]).GetComponent(typeof(characterScript));
+        characterScript cS_ = (characterScript)(gos[i]).GetComponent(typeof(characterScript));
         if (mS_.ButtonBorder(new Rect(((int)(x)), ((int)(y)), (int)(470D), (int)(70D)), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
         {
           mS_.ResetScale();
           mS_.menuState = 40;
-          selectedCharacter = gos_enumerator[enumerator_l];
+          selectedCharacter = gos[i];
         }
 
         mS_.SetBold();
@@ -281,7 +279,6 @@ public class neuesPersonalScript : MonoBehaviour
 
   public void GUI_NeuesPersonal()
   {
-    bool ok = true;
     int movedY = 0;
     int movedX = 0;
     scroll.x = Mathf.Lerp(scroll.x, seite * 520, 0.1F);
@@ -307,7 +304,7 @@ public class neuesPersonalScript : MonoBehaviour
         {
           GUI.BeginGroup(new Rect(((int)(0 + (movedX * 520))), ((int)(0D)), (int)(500D), (int)(520D)));
           bool noError = ShowCharacterSkills(orgCS);
-          if (noError == ok)
+          if (noError == true)
           {
             if (mS_.Button(new Rect(((int)(165D)), ((int)(380D)), (int)(120D), (int)(40D)), tS_.text[112], tS_.hints[13], mS_.bmpTextures[22], mS_.bmpTextures[15], 20))
             {
@@ -365,12 +362,11 @@ public class neuesPersonalScript : MonoBehaviour
     GameObject[] gos = null;
     gos = GameObject.FindGameObjectsWithTag("Object");
     {
-      int enumerator_m = 0;
-      GameObject[] gos_enumerator = gos;
+      int i = 0;
 
-      for (; enumerator_m < gos_enumerator.Length; enumerator_m++)
+      for (; i < gos.Length; i++)
       {
-        objectScript oS_ = (objectScript)(gos_enumerator[enumerator_m]).GetComponent(typeof(objectScript));
+        objectScript oS_ = (objectScript)(gos[i]).GetComponent(typeof(objectScript));
         if (oS_.typ == (typ + 1))
         {
           return true;
@@ -417,8 +413,8 @@ public class neuesPersonalScript : MonoBehaviour
     mS_.Text(new Rect(((int)(50D)), ((int)(85D)), (int)(150D), (int)(50D)), tS_.features[cS_.spezialfeature], 14, false, Color.white, Color.black);
     mS_.RenderPic(new Rect(((int)(5D)), ((int)(340D)), (int)(32D), (int)(32D)), mS_.bmpTextures[99]);
     mS_.TextUpper(new Rect(((int)(45D)), ((int)(340D)), (int)(200D), (int)(35D)), RuntimeServices.op_Addition(mS_.GetMoney((long)(cS_.gehalt)), "$"), 18, true, Color.white, Color.black);
-    int geh = cS_.GetLevel();
-    mS_.TextUpper(new Rect(((int)(5D)), ((int)(130D)), (int)(200D), (int)(35D)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), geh.ToString()), 28, true, mS_.colors[0], Color.black);
+    int level = cS_.GetLevel();
+    mS_.TextUpper(new Rect(((int)(5D)), ((int)(130D)), (int)(200D), (int)(35D)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), level.ToString()), 28, true, mS_.colors[0], Color.black);
     mS_.SetNormal();
     GUI.BeginGroup(new Rect(((int)(5D)), ((int)(160D)), (int)(500D), (int)(500D)));
     mS_.SetBold();
