@@ -356,14 +356,14 @@ public class buildObjectScript : MonoBehaviour
         objectScript objectScript = (objectScript) prefabObject[selectedObject].GetComponent(typeof(objectScript));
         if (objectScript.quality <= 3)
         {
-            int num = 0;
-            for (num = 0; num < 3; num++)
+            int i = 0;
+            for (i = 0; i < 3; i++)
             {
-                mS_.RenderPic(new Rect(20 + num*16, 88, 16, 16), mS_.bmpTextures[52]);
+                mS_.RenderPic(new Rect(20 + i*16, 88, 16, 16), mS_.bmpTextures[52]);
             }
-            for (num = 0; num < objectScript.quality; num++)
+            for (i = 0; i < objectScript.quality; i++)
             {
-                mS_.RenderPic(new Rect(20 + num*16, 88, 16, 16), mS_.bmpTextures[53]);
+                mS_.RenderPic(new Rect(20 + i*16, 88, 16, 16), mS_.bmpTextures[53]);
             }
         }
         else
@@ -417,14 +417,14 @@ public class buildObjectScript : MonoBehaviour
         objectScript objectScript = (objectScript) prefabObject[selectedObject].GetComponent(typeof(objectScript));
         if (objectScript.quality <= 3)
         {
-            int num = 0;
-            for (num = 0; num < 3; num++)
+            int i = 0;
+            for (i = 0; i < 3; i++)
             {
-                mS_.RenderPic(new Rect(20 + num*16, 88, 16, 16), mS_.bmpTextures[52]);
+                mS_.RenderPic(new Rect(20 + i*16, 88, 16, 16), mS_.bmpTextures[52]);
             }
-            for (num = 0; num < objectScript.quality; num++)
+            for (i = 0; i < objectScript.quality; i++)
             {
-                mS_.RenderPic(new Rect(20 + num*16, 88, 16, 16), mS_.bmpTextures[53]);
+                mS_.RenderPic(new Rect(20 + i*16, 88, 16, 16), mS_.bmpTextures[53]);
             }
         }
         else
