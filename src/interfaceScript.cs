@@ -65,7 +65,6 @@ public class interfaceScript : MonoBehaviour {
 	
 	// function for in game HUD
 	public virtual void  GUI_RenderBars (){
-		bool isTrue  = true;
 		
 		if(Application.loadedLevelName == "sceneMain"){
              
@@ -137,83 +136,83 @@ public class interfaceScript : MonoBehaviour {
 						mS_.SetNormal();
 							switch (i) {
 							case 0:
-								if (mS_.freischaltungRoomForschung == isTrue) iName = 26;
+								if (mS_.freischaltungRoomForschung == true) iName = 26;
 								else iName = 27;
 								break;
 							case 1:
-								if (mS_.freischaltungEngine == isTrue) iName = 26;
+								if (mS_.freischaltungEngine == true) iName = 26;
 								else iName = 27;
 								break;
 							case 2:
-								if (mS_.freischaltungNachfolger == isTrue) iName = 26;
+								if (mS_.freischaltungNachfolger == true) iName = 26;
 								else iName = 27;
 								break;
 							case 3:
-								if (mS_.freischaltungDevKits == isTrue) iName = 26;
+								if (mS_.freischaltungDevKits == true) iName = 26;
 								else iName = 27;
 								break;
 							case 4:
-								if (mS_.freischaltungKopierschutz == isTrue) iName = 26;
+								if (mS_.freischaltungKopierschutz == true) iName = 26;
 								else iName = 27;
 								break;
 							case 5:
-								if (mS_.freischaltungUntergenre == isTrue) iName = 26;
+								if (mS_.freischaltungUntergenre == true) iName = 26;
 								else iName = 27;
 								break;
 							case 6:
-								if (mS_.freischaltungLizenz == isTrue) iName = 26;
+								if (mS_.freischaltungLizenz == true) iName = 26;
 								else iName = 27;
 								break;
 							case 7:
-								if (mS_.freischaltungPlatform2 == isTrue) iName = 26;
+								if (mS_.freischaltungPlatform2 == true) iName = 26;
 								else iName = 27;
 								break;
 							case 8:
-								if (mS_.freischaltungPlatform3 == isTrue) iName = 26;
+								if (mS_.freischaltungPlatform3 == true) iName = 26;
 								else iName = 27;
 								break;
 							case 9:
-								if (mS_.freischaltungPlatform4 == isTrue) iName = 26;
+								if (mS_.freischaltungPlatform4 == true) iName = 26;
 								else iName = 27;
 								break;
 							case 10:
-								if (mS_.freischaltungRoomProduktion == isTrue) iName = 26;
+								if (mS_.freischaltungRoomProduktion == true) iName = 26;
 								else iName = 27;
 								break;
 							case 11:
-								if (mS_.freischaltungRoomMarketing == isTrue) iName = 26;
+								if (mS_.freischaltungRoomMarketing == true) iName = 26;
 								else iName = 27;
 								break;
 							case 12:
-								if (mS_.freischaltungRoomSupport == isTrue) iName = 26;
+								if (mS_.freischaltungRoomSupport == true) iName = 26;
 								else iName = 27;
 								break;
 							case 13:
-								if (mS_.freischaltungRoomAufenthaltsraum == isTrue) iName = 26;
+								if (mS_.freischaltungRoomAufenthaltsraum == true) iName = 26;
 								else iName = 27;
 								break;
 							case 14:
-								if (mS_.freischaltungRoomMotionCapturing == isTrue) iName = 26;
+								if (mS_.freischaltungRoomMotionCapturing == true) iName = 26;
 								else iName = 27;
 								break;
 							case 15:
-								if (mS_.freischaltungRoomServerRaum == isTrue) iName = 26;
+								if (mS_.freischaltungRoomServerRaum == true) iName = 26;
 								else iName = 27;
 								break;
 							case 16:
-								if (mS_.freischaltungRoomAlphaTesting == isTrue) iName = 26;
+								if (mS_.freischaltungRoomAlphaTesting == true) iName = 26;
 								else iName = 27;
 								break;
 							case 17:
-								if (mS_.freischaltungRoomSound == isTrue) iName = 26;
+								if (mS_.freischaltungRoomSound == true) iName = 26;
 								else iName = 27;
 								break;
 							case 18:
-								if (mS_.freischaltungRoomGrafik == isTrue) iName = 26;
+								if (mS_.freischaltungRoomGrafik == true) iName = 26;
 								else iName = 27;
 								break;
 							case 19:
-								if (mS_.freischaltungRoomTraining == isTrue) iName = 26;
+								if (mS_.freischaltungRoomTraining == true) iName = 26;
 								else iName = 27;
 								break;
 							}
@@ -277,7 +276,7 @@ public class interfaceScript : MonoBehaviour {
 			}
 			
 			mS_.SetColor(new Color(0,0,0,0));			
-			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[60],null,null,20) || key_f10 == isTrue){
+			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[60],null,null,20) || key_f10 == true){
 				key_f10 = false;
 				if(mS_.grabObjects == false){
 					mS_.grabObjects = true;
@@ -301,7 +300,7 @@ public class interfaceScript : MonoBehaviour {
 			}
 			
 			mS_.SetColor(new Color(0,0,0,0));			
-			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[70],null,null,20) || key_f11 == isTrue){
+			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[70],null,null,20) || key_f11 == true){
 				key_f11 = false;
 				if(mS_.invisWalls == false){
 					mS_.invisWalls = true;
@@ -317,7 +316,7 @@ public class interfaceScript : MonoBehaviour {
 			//--Unsichtbare Infos
 			//-------------------------------------------------------------------
 			GUI.BeginGroup(new Rect(96,Screen.height-158,1000,1000));
-			if(mS_.invisInfos == isTrue){
+			if(mS_.invisInfos == true){
 				mS_.SetColor(new Color(1,1,1,0.5f));
 				mS_.RenderPic(new Rect(3,0,48,48),mS_.bmpTextures[152]);
 			}else{
@@ -326,7 +325,7 @@ public class interfaceScript : MonoBehaviour {
 			}
 			
 			mS_.SetColor(new Color(0,0,0,0));			
-			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[75],null,null,20) || key_f12 == isTrue){
+			if (mS_.Button(new Rect(3,0,48,48),"",tS_.hints[75],null,null,20) || key_f12 == true){
 				key_f12 = false;
 				if(mS_.invisInfos == false){
 					mS_.invisInfos = true;
@@ -401,7 +400,7 @@ public class interfaceScript : MonoBehaviour {
 			//--Fans Balken----------------------
 			GUI.BeginGroup(new Rect (150,0,1000,1000));
 
-			if(mS_.fansHappy == isTrue){
+			if(mS_.fansHappy == true){
 				mS_.RenderPic(new Rect(10,0,36,36),mS_.bmpTextures[101]);
 				mS_.SetColor(new Color(0,0,0,0));			
 				if (mS_.Button(new Rect(10,0,36,36),"",tS_.text[37],null,null,20)){}
