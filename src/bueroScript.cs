@@ -128,7 +128,6 @@ public class bueroScript : MonoBehaviour
 	
 	virtual public void GUI_Engine_kaufen()
 	{
-		bool imBesignY = true;
 		GameObject[] engines;
 		engines = GameObject.FindGameObjectsWithTag("Engine");
 		GUI.BeginGroup(new Rect(Screen.width*0.5f-300,Screen.height*0.5f-260,600,520));
@@ -169,7 +168,7 @@ public class bueroScript : MonoBehaviour
 
 				mS_.RenderPic(new Rect(20+xKorrektur,yKorrektur+100,26,26),mS_.bmpTextures[115]);
 				mS_.RenderPic(new Rect(208+xKorrektur,yKorrektur+45,32,32),mS_.bmpGenres[script.genre]);
-				if(script.imBesitz==imBesignY)
+				if(script.imBesitz==true)
 					mS_.RenderPic(new Rect (212+xKorrektur, yKorrektur+10, 32, 32),mS_.bmpTextures[26]);
 				else
 				{
@@ -264,7 +263,6 @@ public class bueroScript : MonoBehaviour
 	//DevKit erwerben:
 	virtual public void GUI_DevKit_erwerben()
 	{
-		bool imBesignY = true;
 		GameObject[] platforms;
 		platforms = GameObject.FindGameObjectsWithTag("Platform");
 		GUI.BeginGroup(new Rect(Screen.width*0.5f-300,Screen.height*0.5f-260,600,520));
@@ -289,7 +287,7 @@ public class bueroScript : MonoBehaviour
 					continue;
 				
 				Texture2D bmp = mS_.bmpTextures[22];
-				if(script.imBesitz==imBesignY)
+				if(script.imBesitz==true)
 					bmp = mS_.bmpTextures[23];
 				if(mS_.ButtonQuad (new Rect (xKorrektur, yKorrektur, 260, 168), "", tS_.hints[25], bmp, null, 14, null) && !script.imBesitz)
 				{
@@ -321,7 +319,7 @@ public class bueroScript : MonoBehaviour
 				if(script.stars > 1) mS_.RenderPic(new Rect(0,16,16,16),mS_.bmpTextures[53]);
 				if(script.stars > 2) mS_.RenderPic(new Rect(16,16,16,16),mS_.bmpTextures[53]);
 				GUI.EndGroup();
-				if(script.imBesitz==imBesignY)
+				if(script.imBesitz==true)
 					mS_.RenderPic(new Rect (10+xKorrektur, 10+yKorrektur, 32, 32),mS_.bmpTextures[26]);
 				
 				j++;
