@@ -35,7 +35,6 @@ public class awardsScript : MonoBehaviour {
 	}
 
 	public virtual void GUI_GameAwards(){
-		bool t = true;
 		
 		int offset = 0;
 		
@@ -71,7 +70,7 @@ public class awardsScript : MonoBehaviour {
 		mS_.TextCenter(new Rect(0,200,400,30),tS_.text[259],16,true,Color.white, Color.black);
 		if( (gS_) && nr > 0 ){
 			mS_.TextCenter(new Rect(0,220+offset,400,30),gS_.gameName,18,true,mS_.colors[0], Color.black);
-			if(gS_.playerGame == t){
+			if(gS_.playerGame == true){
 				mS_.TextCenter(new Rect(0,240+offset,400,30),("+" + 1000) + " " + tS_.text[37],14,true, Color.green, Color.black);
 			}
 		}else{
@@ -82,7 +81,7 @@ public class awardsScript : MonoBehaviour {
 		mS_.TextCenter(new Rect(0,200+offset,400,30),tS_.text[260],16,true,Color.white, Color.black);
 		if( (gWS_) && nr > 1){
 			mS_.TextCenter(new Rect(0,220+offset,400,30),gWS_.gameName,18,true,mS_.colors[0], Color.black);
-			if(gWS_.playerGame == t){
+			if(gWS_.playerGame == true){
 				mS_.TextCenter(new Rect(0,240+offset,400,30),("+" + 1500) + " " + tS_.text[37],14,true, Color.green, Color.black);
 			}
 		}else{
@@ -106,7 +105,7 @@ public class awardsScript : MonoBehaviour {
 		mS_.TextCenter(new Rect(0,200+offset,400,30),tS_.text[262],16,true,Color.white, Color.black);
 		if(gGS_ && nr > 3){
 			mS_.TextCenter(new Rect(0,220+offset,400,30),gGS_.gameName,18,true,mS_.colors[0], Color.black);
-			if(gGS_.playerGame == t){
+			if(gGS_.playerGame == true){
 				mS_.TextCenter(new Rect(0,240+offset,400,30),("+" + 5000) + " " + tS_.text[37],14,true, Color.green, Color.black);
 			}
 		}else{
@@ -123,10 +122,10 @@ public class awardsScript : MonoBehaviour {
 			mS_.ResetScale();
 			mS_.menuState = 0;
 			
-			if (gS_ && gS_.playerGame == t){ mS_.fans += 1000; }
-			if (gWS_ && gWS_.playerGame == t){ mS_.fans += 1500; }
+			if (gS_ && gS_.playerGame == true){ mS_.fans += 1000; }
+			if (gWS_ && gWS_.playerGame == true){ mS_.fans += 1500; }
 			if (bestStudio == -1){ mS_.fans += 3500; }
-			if (gGS_ && gGS_.playerGame == t){ mS_.fans += 5000; }
+			if (gGS_ && gGS_.playerGame == true){ mS_.fans += 5000; }
         }
         
 		GUI.EndGroup();
@@ -146,7 +145,6 @@ public class awardsScript : MonoBehaviour {
 	}
 	
 	public virtual void FindBestGames () {
-		bool t = true;
 		bestSound = 0; bestGrafik = 0; bestGame = 0; bestStudio = 0;
 		
 		int bestVal=0;
@@ -161,7 +159,7 @@ public class awardsScript : MonoBehaviour {
 			gameScript gS = (gameScript) go.GetComponent(typeof(gameScript));
 			
 			if(gS.jahr == mS_.jahr){
-				if(gS.veroeffentlicht == t){
+				if(gS.veroeffentlicht == true){
 					if(gS.wertungSound > bestVal){
 						bestVal = (int) gS.wertungSound;
 						bestSound = gS.ID;
