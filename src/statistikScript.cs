@@ -157,7 +157,6 @@ public class statistikScript : MonoBehaviour{
 	}
 
 	public void  GUI_MeineGames_Umsatz (){
-		bool veroeffentlicht = true;
 		//background
 		GUI.BeginGroup (new Rect (Screen.width * 0.5f-300, Screen.height * 0.5f-240, 600, 480));
 		mS_.RenderSeite(new Rect(0, 0, 600, 480),tS_.text[158], 45, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -182,7 +181,7 @@ public class statistikScript : MonoBehaviour{
 				
 					foreach (GameObject go_ in gos){
 						gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-						if (gS_.veroeffentlicht == veroeffentlicht && gS_.playerGame == veroeffentlicht){
+						if (gS_.veroeffentlicht == true && gS_.playerGame == true){
 							games.Push(gS_.income);
 						}
 					}
@@ -194,7 +193,7 @@ public class statistikScript : MonoBehaviour{
 							// new entry
 							foreach (GameObject go_ in gos){
 								gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-								if ((gS_.veroeffentlicht == veroeffentlicht) && (gS_.income == game) && gS_.playerGame == veroeffentlicht){
+								if ((gS_.veroeffentlicht == true) && (gS_.income == game) && gS_.playerGame == true){
 								// Anzeigen
 									g++;
 									GUI.BeginGroup(new Rect(m+0,i+0,470,30));									
@@ -224,7 +223,6 @@ public class statistikScript : MonoBehaviour{
 		}
 
 	public void  GUI_MeineGames_Konzepte (){
-		bool veroeffentlicht = true;
 		//background
 		GUI.BeginGroup (new Rect (Screen.width * 0.5f-300, Screen.height * 0.5f-240, 600, 480));
 		mS_.RenderSeite(new Rect(0, 0, 600, 480),tS_.text[263], 45, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -249,7 +247,7 @@ public class statistikScript : MonoBehaviour{
 				
 					foreach (GameObject go_ in gos){
 						gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-						if (gS_.veroeffentlicht == veroeffentlicht && gS_.playerGame == veroeffentlicht){
+						if (gS_.veroeffentlicht == true && gS_.playerGame == true){
 							games.Push(gS_.jahr);
 						}
 					}
@@ -261,7 +259,7 @@ public class statistikScript : MonoBehaviour{
 							// new entry
 							foreach (GameObject go_ in gos){
 								gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-								if ((gS_.veroeffentlicht == veroeffentlicht) && (gS_.jahr == game) && gS_.playerGame == veroeffentlicht){
+								if ((gS_.veroeffentlicht == true) && (gS_.jahr == game) && gS_.playerGame == true){
 								// Anzeigen
 									g++;
 									GUI.BeginGroup(new Rect(m+0,i+0,470,30));									
@@ -290,7 +288,6 @@ public class statistikScript : MonoBehaviour{
 		}
 	
 	public void  GUI_MeineGames (){
-		bool veroeffentlicht = true;
 		//background
 		GUI.BeginGroup (new Rect (Screen.width * 0.5f-300, Screen.height * 0.5f-240, 600, 480));
 		mS_.RenderSeite(new Rect(0, 0, 600, 480),tS_.text[152], 45, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -315,7 +312,7 @@ public class statistikScript : MonoBehaviour{
 				
 					foreach (GameObject go_ in gos){
 						gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-						if (gS_.veroeffentlicht == veroeffentlicht && gS_.playerGame == veroeffentlicht){
+						if (gS_.veroeffentlicht == true && gS_.playerGame == true){
 							games.Push(gS_.verkauftInsgesamt);
 						}
 					}
@@ -327,7 +324,7 @@ public class statistikScript : MonoBehaviour{
 							// new entry
 							foreach (GameObject go_ in gos){
 								gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-								if ((gS_.veroeffentlicht == veroeffentlicht) && (gS_.verkauftInsgesamt == game) && gS_.playerGame == veroeffentlicht){
+								if ((gS_.veroeffentlicht == true) && (gS_.verkauftInsgesamt == game) && gS_.playerGame == true){
 								// Anzeigen
 									g++;
 									GUI.BeginGroup(new Rect(m+0,i+0,470,30));									
@@ -512,7 +509,6 @@ public class statistikScript : MonoBehaviour{
 	}
 
 	public void  GUI_WochenCharts (){
-		bool veroeffentlicht = true;
 		//background
 		GUI.BeginGroup (new Rect (Screen.width * 0.5f-300, Screen.height * 0.5f-240, 600, 480));
 		mS_.RenderSeite(new Rect(0, 0, 600, 480),tS_.text[151], 45, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -534,7 +530,7 @@ public class statistikScript : MonoBehaviour{
 				
 					foreach (GameObject go_ in gos){
 						gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-						if (gS_.veroeffentlicht == veroeffentlicht && gS_.verkaufEnde == false){
+						if (gS_.veroeffentlicht == true && gS_.verkaufEnde == false){
 							sales.Push(gS_.verkauftDieseWoche);
 						}
 					}
@@ -545,7 +541,7 @@ public class statistikScript : MonoBehaviour{
 						if (old != amount) {
 							foreach (GameObject go_ in gos){
 								gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-								if ((gS_.veroeffentlicht == veroeffentlicht) && (gS_.verkauftDieseWoche == amount) && gS_.verkaufEnde == false){
+								if ((gS_.veroeffentlicht == true) && (gS_.verkauftDieseWoche == amount) && gS_.verkaufEnde == false){
 									g++;
 									GUI.BeginGroup(new Rect(0,i,470,30));
 										if (mS_.ButtonBorder(new Rect(0,0,470,30), string.Empty, tS_.hints[13], mS_.bmpTextures[78], mS_.bmpTextures[79],14,10)){
@@ -559,7 +555,7 @@ public class statistikScript : MonoBehaviour{
 										mS_.Text(new Rect(30,0,328,30), gS_.gameName, 18, true, Color.white, Color.black);
 										mS_.Text(new Rect(350,0,328,30), mS_.GetMoney(gS_.verkauftDieseWoche), 18, false, Color.black, Color.black);
 										mS_.SetNormal();
-										if (gS_.playerGame == veroeffentlicht){
+										if (gS_.playerGame == true){
 											mS_.RenderPic(new Rect(444,3,20,20), mS_.bmpTextures[53]);
 										}
 									GUI.EndGroup();
@@ -577,7 +573,6 @@ public class statistikScript : MonoBehaviour{
 		}
 
 	public void  GUI_AllTimeCharts (){
-		bool veroeffentlicht = true;
 		//background
 		GUI.BeginGroup (new Rect (Screen.width * 0.5f-300, Screen.height * 0.5f-240, 600, 480));
 		mS_.RenderSeite(new Rect(0, 0, 600, 480),tS_.text[150], 45, -2, -2, mS_.bmpTextures[20], string.Empty);
@@ -599,7 +594,7 @@ public class statistikScript : MonoBehaviour{
 				
 					foreach (GameObject go_ in gos){
 						gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-						if (gS_.veroeffentlicht == veroeffentlicht){
+						if (gS_.veroeffentlicht == true){
 							sales.Push(gS_.verkauftInsgesamt);
 						}
 					}
@@ -613,7 +608,7 @@ public class statistikScript : MonoBehaviour{
 						if (old != amount) {
 							foreach (GameObject go_ in gos){
 								gameScript gS_ = (gameScript) go_.GetComponent(typeof(gameScript));
-								if ((gS_.veroeffentlicht == veroeffentlicht) && (gS_.verkauftInsgesamt == amount) && g < 100){
+								if ((gS_.veroeffentlicht == true) && (gS_.verkauftInsgesamt == amount) && g < 100){
 									g++;
 									GUI.BeginGroup(new Rect(0,i,470,30));
 										if (mS_.ButtonBorder(new Rect(0,0,470,30), string.Empty, tS_.hints[13], mS_.bmpTextures[78], mS_.bmpTextures[79],14,10)){
@@ -627,7 +622,7 @@ public class statistikScript : MonoBehaviour{
 										mS_.Text(new Rect(40,0,328,30), gS_.gameName, 18, true, Color.white, Color.black);
 										mS_.Text(new Rect(350,0,328,30), mS_.GetMoney(gS_.verkauftInsgesamt), 18, false, Color.black, Color.black);
 										mS_.SetNormal();
-										if (gS_.playerGame == veroeffentlicht){
+										if (gS_.playerGame == true){
 											mS_.RenderPic(new Rect(444,3,20,20), mS_.bmpTextures[53]);
 										}
 									GUI.EndGroup();
@@ -645,7 +640,6 @@ public class statistikScript : MonoBehaviour{
 		}
 	
 	public void  GUI_Statistik_Engine (){
-		bool imBesitz = true;
 		GameObject[] engine;
 		engine = GameObject.FindGameObjectsWithTag("Engine");
 		//background
@@ -664,7 +658,7 @@ public class statistikScript : MonoBehaviour{
 					int p = 0;
 					foreach (GameObject zobject in engine) {
 						engineScript eS_ = (engineScript) zobject.GetComponent(typeof(engineScript));
-						if (eS_.imBesitz == imBesitz && eS_.fertig == true && eS_.ID != 0){
+						if (eS_.imBesitz == true && eS_.fertig == true && eS_.ID != 0){
 							if (mS_.ButtonBorder(new Rect(0+p,0+m,260,122), string.Empty, tS_.hints[13],mS_.bmpTextures[106],mS_.bmpTextures[107],14,15)){
 								mS_.bueroS_.selectedEngineScript = eS_;
 								mS_.ResetScale();
@@ -701,7 +695,6 @@ public class statistikScript : MonoBehaviour{
 	}
 
 	public void  GUI_Statistik_DevKit (){
-		bool imBesitz = true;
 		GameObject[] platform;
 		platform = GameObject.FindGameObjectsWithTag("Platform");
 		//background
@@ -723,7 +716,7 @@ public class statistikScript : MonoBehaviour{
 					foreach (GameObject zobject in platform) {
 						platformScript pS_ = (platformScript) zobject.GetComponent(typeof(platformScript));
 						Texture2D BoxTex = mS_.bmpTextures[22];
-						if (pS_.imBesitz == imBesitz){
+						if (pS_.imBesitz == true){
 							BoxTex = mS_.bmpTextures[23];
 						}
 						mS_.Box(new Rect(0+p,0+m,257,168),mS_.bmpTextures[60]);
@@ -762,7 +755,7 @@ public class statistikScript : MonoBehaviour{
 								mS_.RenderPic(new Rect(16,16,16,16),mS_.bmpTextures[53]);
 							}
 						GUI.EndGroup();
-						if (pS_.imBesitz == imBesitz){
+						if (pS_.imBesitz == true){
 							mS_.RenderPic(new Rect(10+p,10+m,32,32),mS_.bmpTextures[26]);	
 						}
 						
