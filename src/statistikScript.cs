@@ -656,8 +656,8 @@ public class statistikScript : MonoBehaviour{
 					int i = 0;
 					int m = 0;
 					int p = 0;
-					foreach (GameObject zobject in engine) {
-						engineScript eS_ = (engineScript) zobject.GetComponent(typeof(engineScript));
+					foreach (GameObject engineObject in engine) {
+						engineScript eS_ = (engineScript) engineObject.GetComponent(typeof(engineScript));
 						if (eS_.imBesitz == true && eS_.fertig == true && eS_.ID != 0){
 							if (mS_.ButtonBorder(new Rect(0+p,0+m,260,122), string.Empty, tS_.hints[13],mS_.bmpTextures[106],mS_.bmpTextures[107],14,15)){
 								mS_.bueroS_.selectedEngineScript = eS_;
@@ -713,8 +713,8 @@ public class statistikScript : MonoBehaviour{
 					int m = 0;
 					int p = 0;
 					int r = 0;
-					foreach (GameObject zobject in platform) {
-						platformScript pS_ = (platformScript) zobject.GetComponent(typeof(platformScript));
+					foreach (GameObject platformObject in platform) {
+						platformScript pS_ = (platformScript) platformObject.GetComponent(typeof(platformScript));
 						Texture2D BoxTex = mS_.bmpTextures[22];
 						if (pS_.imBesitz == true){
 							BoxTex = mS_.bmpTextures[23];
@@ -795,8 +795,8 @@ public class statistikScript : MonoBehaviour{
 							int p = 0;
 							int r = 0;
 		
-							foreach (GameObject zobject in publisher) {
-								publisherScript pS_ = (publisherScript) zobject.GetComponent(typeof(publisherScript));
+							foreach (GameObject publisherObject in publisher) {
+								publisherScript pS_ = (publisherScript) publisherObject.GetComponent(typeof(publisherScript));
 								RenderPublisher(pS_, p, m, true);
 								i++;
 								p+=255;
