@@ -413,7 +413,7 @@ public class interfaceScript : MonoBehaviour {
 			}				
 			
 			mS_.SetBold();
-			mS_.TextShadow(new Rect(46,5,200,30),mS_.GetMoney((long)mS_.fans) +" "+ tS_.text[37],16,Color.white);
+			mS_.TextShadow(new Rect(46,5,200,30),mS_.GetMoney(mS_.fans) +" "+ tS_.text[37],16,Color.white);
 			mS_.SetNormal();
 			
 	

@@ -498,7 +498,7 @@ public class statistikScript : MonoBehaviour{
 				mS_.SetBold();
 				mS_.TextCenter(new Rect(x,y-8,250,40), tS_.features[c], 13, true, Color.white, Color.black);
 				if (showCosts){
-					mS_.TextCenter(new Rect(x,y+8,250,40), mS_.GetMoney((long)mS_.featuresCosts[c])+"$", 15, false, Color.black, Color.black);
+					mS_.TextCenter(new Rect(x,y+8,250,40), mS_.GetMoney(mS_.featuresCosts[c])+"$", 15, false, Color.black, Color.black);
 				}
 				mS_.SetNormal();
 				column++;
