@@ -1543,7 +1543,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_GameFertig()
 	{
-		Boolean ok = true;  
 		GUI.BeginGroup(new Rect(Screen.width*0.5f -300, Screen.height*0.5f -270, 600,540));	
 		mS_.RenderSeite(new Rect(0, 0, 600, 540),tS_.text[84],-1,-2,-2,mS_.bmpTextures[21],tS_.text[86]);
 		if(mS_.sideScale < 0.9f)
@@ -1570,7 +1569,7 @@ public class gameScript : MonoBehaviour
 			CalcReview();
 			
 		}
-		if(mS_.Button(new Rect(175, 470, 250, 40),tS_.text[88],tS_.hints[13],mS_.bmpTextures[28],mS_.bmpTextures[29],20) && mS_.freischaltungRoomProduktion == ok)
+		if(mS_.Button(new Rect(175, 470, 250, 40),tS_.text[88],tS_.hints[13],mS_.bmpTextures[28],mS_.bmpTextures[29],20) && mS_.freischaltungRoomProduktion == true)
 		{
 			menuState = 10;
 			mS_.ResetScale();
@@ -1616,7 +1615,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_Packung()
 	{
-		Boolean ok = true;  
 		GameObject go = null;
 		engineScript tempES_ = null;
 		if(engine != -1)
@@ -1721,21 +1719,21 @@ public class gameScript : MonoBehaviour
 			mS_.RenderPic(new Rect(0, 125, 20, 20),mS_.bmpTextures[46]);
 			mS_.RenderPic(new Rect(0, 150, 20, 20),mS_.bmpTextures[46]);
 			mS_.RenderPic(new Rect(0, 175, 20, 20),mS_.bmpTextures[46]);
-			if(anleitung_sw == ok)
+			if(anleitung_sw == true)
 				mS_.RenderPic(new Rect(0, 000, 20, 20),mS_.bmpTextures[47]);
-			if(anleitung_bunt == ok)
+			if(anleitung_bunt == true)
 				mS_.RenderPic(new Rect(0, 025, 20, 20),mS_.bmpTextures[47]);
-			if(tshirt == ok)
+			if(tshirt == true)
 				mS_.RenderPic(new Rect(0, 050, 20, 20),mS_.bmpTextures[47]);
-			if(poster == ok)
+			if(poster == true)
 				mS_.RenderPic(new Rect(0, 075, 20, 20),mS_.bmpTextures[47]);
-			if(aufkleber == ok)
+			if(aufkleber == true)
 				mS_.RenderPic(new Rect(0, 100, 20, 20),mS_.bmpTextures[47]);
-			if(ballon == ok)
+			if(ballon == true)
 				mS_.RenderPic(new Rect(0, 125, 20, 20),mS_.bmpTextures[47]);
-			if(karten == ok)
+			if(karten == true)
 				mS_.RenderPic(new Rect(0, 150, 20, 20),mS_.bmpTextures[47]);
-			if(kugelschreiber == ok)
+			if(kugelschreiber == true)
 				mS_.RenderPic(new Rect(0, 175, 20, 20),mS_.bmpTextures[47]);
 		}
 		
@@ -2143,8 +2141,7 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  RenderPublisher(publisherScript pS_, int px, int py, Boolean interesse)
 	{
-		Boolean ok = true;  
-		if(interesse == ok)
+		if(interesse == true)
 		{
 			if(mS_.ButtonColor(new Rect(px, py, 250, 140),String.Empty,tS_.hints[47],mS_.bmpTextures[22],mS_.bmpTextures[15],14,Color.white))
 			{ 
@@ -2546,7 +2543,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  CalculateDevCosts()
 	{
-		Boolean ok = true;  
 		int tempint;
 		devKosten = 0;
 		devKosten+=mS_.devKostenTyp[typ];
@@ -2556,7 +2552,7 @@ public class gameScript : MonoBehaviour
 		if(platform[3] > -1)devKosten+=mS_.lS_.FindPlatform(platform[3]).devKosten;
 		for(tempint=0;tempint<41;tempint++)
 		{
-			if(features[tempint] == ok)devKosten+=mS_.featuresCosts[tempint];
+			if(features[tempint] == true)devKosten+=mS_.featuresCosts[tempint];
 		}
 		if(kopierschutz > -1)
 		{
@@ -2564,7 +2560,7 @@ public class gameScript : MonoBehaviour
 		}
 		for(tempint=0;tempint<mS_.anzSprachen;tempint++)
 		{
-			if(sprache[tempint] == ok)devKosten+=5000;
+			if(sprache[tempint] == true)devKosten+=5000;
 		}
 	}
 
@@ -2587,12 +2583,11 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  ActivateAllFeatures()
 	{
-        Boolean ok_ = true;
 		engineScript tempES_ = mS_.lS_.FindEngine(engine);
 		myES_ = tempES_;
 		for(int i=0;i<41;i++)
 		{
-            if (tempES_.features[i] == ok_)
+            if (tempES_.features[i] == true)
             {
                 SetFeature(i);
             }
@@ -3080,11 +3075,10 @@ public class gameScript : MonoBehaviour
 	
     public virtual  int GetSprachen()
 	{
-		Boolean ok = true;  
 		int tempint = 0;
 		for(int ii=0;ii<mS_.anzSprachen;ii++)
 		{
-			if(sprache[ii] == ok)
+			if(sprache[ii] == true)
 			{
 				tempint++;
 			}
