@@ -539,10 +539,10 @@ public class gameScript : MonoBehaviour
 		if(wertungGesamt >= 40 && wertungGesamt < 50)punkte = (int)(punkte*1.1f);
 		if(wertungGesamt >= 60 && wertungGesamt < 70)punkte = (int)(punkte*1.3f);
 		if(wertungGesamt >= 70 && wertungGesamt < 80)punkte = (int)(punkte*1.6f);
-		if(wertungGesamt >= 80 && wertungGesamt < 90)punkte = (int)(punkte*2);
+		if(wertungGesamt >= 80 && wertungGesamt < 90)punkte = punkte*2;
 		if(wertungGesamt >= 90 && wertungGesamt < 95)punkte = (int)(punkte*3.5f);
-		if(wertungGesamt >= 95 && wertungGesamt < 97)punkte = (int)(punkte*5);
-		if(wertungGesamt >= 97)punkte = (int)(punkte*7);
+		if(wertungGesamt >= 95 && wertungGesamt < 97)punkte = punkte*5;
+		if(wertungGesamt >= 97)punkte = punkte*7;
 		switch(mS_.jahr)
 		{
 		case 0:
@@ -668,7 +668,7 @@ public class gameScript : MonoBehaviour
 		switch(preis)
 		{
 			case 9:
-				punkte = (int)(punkte*2);
+				punkte = punkte*2;
 				break; 
 			case 10:
 				punkte = (int)(punkte*1.9f);
@@ -796,52 +796,52 @@ public class gameScript : MonoBehaviour
 			switch(abopreis)
 			{
 				case 0:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.5f,punkte);
 					break;
 				case 1:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.5f,punkte);
 					break;
 				case 2:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.3f,punkte);
 					break;
 				case 3:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.1f,punkte);
 					break;
 				case 4:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.0f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.0f,punkte);
 					break;
 				case 5:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.9f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.9f,punkte);
 					break;
 				case 6:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.8f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.8f,punkte);
 					break;
 				case 7:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.5f,punkte);
 					break;
 				case 8:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.1f,punkte);
 					break;
 				case 9:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3f,punkte);
 					break;
 				case 10:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.8f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.8f,punkte);
 					break;
 				case 11:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.6f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.6f,punkte);
 					break;
 				case 12:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.4f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.4f,punkte);
 					break;
 				case 13:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.3f,punkte);
 					break;
 				case 14:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.2f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.2f,punkte);
 					break;
 				case 15:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.1f,punkte);
 					break;
 			}
 			
@@ -1343,7 +1343,7 @@ public class gameScript : MonoBehaviour
 			menuState = 0; 
 			mS_.menuState = 0;
 			mS_.ResetScale();
-			mS_.money+=(long)tempf3;
+			mS_.money+=tempf3;
 			
 		}
 
@@ -1771,7 +1771,7 @@ public class gameScript : MonoBehaviour
 				preisfloat = 0;
 				preisfloat = (preis-tempInt);
 				preisfloat = preisfloat/100*tempES_.lizenzabgaben;
-				preisfloat =(int)Mathf.RoundToInt(preisfloat);
+				preisfloat =Mathf.RoundToInt(preisfloat);
 				if(preisfloat < 0)preisfloat = 0;
 				mS_.Text(new Rect(0,300, 500, 20),tS_.text[247]+" ("+tempES_.lizenzabgaben+"%)",16,false,Color.black,Color.black);
 				mS_.Text(new Rect(200,300, 500, 20),mS_.GetMoney(Mathf.RoundToInt(preisfloat))+"$",16,true,Color.white,Color.black);
@@ -1780,7 +1780,7 @@ public class gameScript : MonoBehaviour
 		mS_.Text(new Rect(0,325, 500, 20),tS_.text[164],16,false,Color.black,Color.black);
 		mS_.Text(new Rect(200,325, 500, 20),mS_.GetMoney(preis)+"$",16,true,Color.white,Color.black);
 		
-		preis = (int)mS_.Slider(new Rect(0,350,225,30),preis,9,29);
+		preis = mS_.Slider(new Rect(0,350,225,30),preis,9,29);
 		
 		int ausgaben_ = (int)(preis-(tempInt+preisfloat));
 		mS_.Text(new Rect(0,390, 500, 25),tS_.text[133],20,true,Color.white,Color.black);
@@ -2253,7 +2253,7 @@ public class gameScript : MonoBehaviour
 				tempint++;
 			}
 		}
-		float tempi = 100.0f / (float)tempint;
+		float tempi = 100.0f / tempint;
 		float p0 = fertigeFeatures*tempi;
 		float p1 = needPoints/100;
 		p1 = ((aktFortschritt/p1)/100.0f)*tempi;
