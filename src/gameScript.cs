@@ -855,8 +855,8 @@ public class gameScript : MonoBehaviour
 		}
 		if(typ == 1)
 		{
-			int gg = mS_.lS_.VerteileAbos(abos);
-			abos-=gg;
+			int nichtVerteilt = mS_.lS_.VerteileAbos(abos);
+			abos-=nichtVerteilt;
 		}
 		if(playerGame == false)
 		{
@@ -1281,7 +1281,7 @@ public class gameScript : MonoBehaviour
 		GameObject goE = GameObject.Find("ENGINE_"+engine);
 		engineScript eS_ = null;
 		int li = 0;
-		int tempf3 = 0;
+		int einnahmen = 0;
 		if(goE)
 		{
 			eS_ = ((engineScript)(goE.GetComponent(typeof(engineScript))));
@@ -1328,9 +1328,9 @@ public class gameScript : MonoBehaviour
 		if(eS_ && hatPublisherMyEngine == true){mS_.TextUpper(new Rect(300, 80+lg, 500, 50),"---",16,false,mS_.colors[2],Color.black); lg+=40;}
 		if(eS_)
 		{
-			tempf3 = li;
-			if(eS_ && hatPublisherMyEngine == false)tempf3+=eS_.preis;
-			mS_.TextUpper(new Rect(300, 80+lg, 500, 50),mS_.GetMoney( Mathf.RoundToInt(tempf3))+"$",18,false,mS_.colors[2],Color.black); lg+=30;
+			einnahmen = li;
+			if(eS_ && hatPublisherMyEngine == false)einnahmen+=eS_.preis;
+			mS_.TextUpper(new Rect(300, 80+lg, 500, 50),mS_.GetMoney( Mathf.RoundToInt(einnahmen))+"$",18,false,mS_.colors[2],Color.black); lg+=30;
 		}
 		
 		mS_.SetNormal();
@@ -1343,7 +1343,7 @@ public class gameScript : MonoBehaviour
 			menuState = 0; 
 			mS_.menuState = 0;
 			mS_.ResetScale();
-			mS_.money+=tempf3;
+			mS_.money+=einnahmen;
 			
 		}
 
