@@ -1917,7 +1917,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  CheckXP()
 	{
-		GameObject goTemp = null;
 		GameObject[] goArray = null;
 		int ii;
 		xpTimer = 0;
@@ -1926,8 +1925,7 @@ public class gameScript : MonoBehaviour
 		platformScript pS_;
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			pS_ = ((platformScript)(goTemp.GetComponent(typeof(platformScript))));
+			pS_ = ((platformScript)(go_.GetComponent(typeof(platformScript))));
 			for(ii = 0;ii<4;ii++)
 			{
 				if(platform[ii] == pS_.ID)
@@ -1972,7 +1970,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_XP()
 	{
-		GameObject goTemp = null;
 		GameObject[] goArray = null;
 		int oldXpNR = xpNR;
 		int tempscore = 0;
@@ -1995,8 +1992,7 @@ public class gameScript : MonoBehaviour
 		int ii_;
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			pS_ = ((platformScript)(goTemp.GetComponent(typeof(platformScript))));
+			pS_ = ((platformScript)(go_.GetComponent(typeof(platformScript))));
 			for(ii_ = 0;ii_<4;ii_++)
 			{
 				if(platform[ii_] == pS_.ID && xp_platform[ii_] > 0)
@@ -2064,8 +2060,7 @@ public class gameScript : MonoBehaviour
 		goArray = GameObject.FindGameObjectsWithTag("Character");
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			cS_ = ((characterScript)(goTemp.GetComponent(typeof(characterScript))));
+			cS_ = ((characterScript)(go_.GetComponent(typeof(characterScript))));
 			if(cS_.roomID == roomID)
 			{
 				tempscore++;
@@ -2123,8 +2118,7 @@ public class gameScript : MonoBehaviour
 			goArray = GameObject.FindGameObjectsWithTag("Character");
 			foreach(GameObject go_ in goArray)
 			{
-				goTemp = go_;
-				cS_ = ((characterScript)(goTemp.GetComponent(typeof(characterScript))));
+				cS_ = ((characterScript)(go_.GetComponent(typeof(characterScript))));
 				if(cS_.roomID == roomID)
 				{
 					cS_.GiveAndResetXP();
