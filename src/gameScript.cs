@@ -626,17 +626,17 @@ public class gameScript : MonoBehaviour
 		}
 		GameObject tempGO = null;
 		platformScript tempPS = null;
-		float tempe = 0;
+		float marktanteil = 0;
 		for(tempint2=0;tempint2<4;tempint2++)
 		{
 			if(platform[tempint2] > 0)
 			{
 				tempGO = GameObject.Find("PLATFORM_"+platform[tempint2]);
 				tempPS = ((platformScript)(tempGO.GetComponent(typeof(platformScript))));
-				tempe+=tempPS.marketshare;
+				marktanteil+=tempPS.marketshare;
 			}
 		}
-		punkte = (int)(punkte*tempe/100.0f);
+		punkte = (int)(punkte*marktanteil/100.0f);
 		publisherScript pS_ = null;
 		if(publisherID != -1)
 		{
