@@ -539,10 +539,10 @@ public class gameScript : MonoBehaviour
 		if(wertungGesamt >= 40 && wertungGesamt < 50)punkte = (int)(punkte*1.1f);
 		if(wertungGesamt >= 60 && wertungGesamt < 70)punkte = (int)(punkte*1.3f);
 		if(wertungGesamt >= 70 && wertungGesamt < 80)punkte = (int)(punkte*1.6f);
-		if(wertungGesamt >= 80 && wertungGesamt < 90)punkte = (int)(punkte*2);
+		if(wertungGesamt >= 80 && wertungGesamt < 90)punkte = punkte*2;
 		if(wertungGesamt >= 90 && wertungGesamt < 95)punkte = (int)(punkte*3.5f);
-		if(wertungGesamt >= 95 && wertungGesamt < 97)punkte = (int)(punkte*5);
-		if(wertungGesamt >= 97)punkte = (int)(punkte*7);
+		if(wertungGesamt >= 95 && wertungGesamt < 97)punkte = punkte*5;
+		if(wertungGesamt >= 97)punkte = punkte*7;
 		switch(mS_.jahr)
 		{
 		case 0:
@@ -626,17 +626,17 @@ public class gameScript : MonoBehaviour
 		}
 		GameObject tempGO = null;
 		platformScript tempPS = null;
-		float tempe = 0;
+		float marktanteil = 0;
 		for(tempint2=0;tempint2<4;tempint2++)
 		{
 			if(platform[tempint2] > 0)
 			{
 				tempGO = GameObject.Find("PLATFORM_"+platform[tempint2]);
 				tempPS = ((platformScript)(tempGO.GetComponent(typeof(platformScript))));
-				tempe+=tempPS.marketshare;
+				marktanteil+=tempPS.marketshare;
 			}
 		}
-		punkte = (int)(punkte*tempe/100.0f);
+		punkte = (int)(punkte*marktanteil/100.0f);
 		publisherScript pS_ = null;
 		if(publisherID != -1)
 		{
@@ -668,7 +668,7 @@ public class gameScript : MonoBehaviour
 		switch(preis)
 		{
 			case 9:
-				punkte = (int)(punkte*2);
+				punkte = punkte*2;
 				break; 
 			case 10:
 				punkte = (int)(punkte*1.9f);
@@ -796,52 +796,52 @@ public class gameScript : MonoBehaviour
 			switch(abopreis)
 			{
 				case 0:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.5f,punkte);
 					break;
 				case 1:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.5f,punkte);
 					break;
 				case 2:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.3f,punkte);
 					break;
 				case 3:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.1f,punkte);
 					break;
 				case 4:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*4.0f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*4.0f,punkte);
 					break;
 				case 5:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.9f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.9f,punkte);
 					break;
 				case 6:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.8f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.8f,punkte);
 					break;
 				case 7:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.5f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.5f,punkte);
 					break;
 				case 8:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3.1f,punkte);
 					break;
 				case 9:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*3f,punkte);
 					break;
 				case 10:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.8f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.8f,punkte);
 					break;
 				case 11:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.6f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.6f,punkte);
 					break;
 				case 12:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.4f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.4f,punkte);
 					break;
 				case 13:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.3f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.3f,punkte);
 					break;
 				case 14:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.2f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.2f,punkte);
 					break;
 				case 15:
-					abos+= (int)UnityEngine.Random.Range((float)punkte*2.1f,(float)punkte);
+					abos+= (int)UnityEngine.Random.Range(punkte*2.1f,punkte);
 					break;
 			}
 			
@@ -855,8 +855,8 @@ public class gameScript : MonoBehaviour
 		}
 		if(typ == 1)
 		{
-			int gg = mS_.lS_.VerteileAbos(abos);
-			abos-=gg;
+			int nichtVerteilt = mS_.lS_.VerteileAbos(abos);
+			abos-=nichtVerteilt;
 		}
 		if(playerGame == false)
 		{
@@ -1281,7 +1281,7 @@ public class gameScript : MonoBehaviour
 		GameObject goE = GameObject.Find("ENGINE_"+engine);
 		engineScript eS_ = null;
 		int li = 0;
-		int tempf3 = 0;
+		int einnahmen = 0;
 		if(goE)
 		{
 			eS_ = ((engineScript)(goE.GetComponent(typeof(engineScript))));
@@ -1328,9 +1328,9 @@ public class gameScript : MonoBehaviour
 		if(eS_ && hatPublisherMyEngine == true){mS_.TextUpper(new Rect(300, 80+lg, 500, 50),"---",16,false,mS_.colors[2],Color.black); lg+=40;}
 		if(eS_)
 		{
-			tempf3 = li;
-			if(eS_ && hatPublisherMyEngine == false)tempf3+=eS_.preis;
-			mS_.TextUpper(new Rect(300, 80+lg, 500, 50),mS_.GetMoney( Mathf.RoundToInt(tempf3))+"$",18,false,mS_.colors[2],Color.black); lg+=30;
+			einnahmen = li;
+			if(eS_ && hatPublisherMyEngine == false)einnahmen+=eS_.preis;
+			mS_.TextUpper(new Rect(300, 80+lg, 500, 50),mS_.GetMoney( Mathf.RoundToInt(einnahmen))+"$",18,false,mS_.colors[2],Color.black); lg+=30;
 		}
 		
 		mS_.SetNormal();
@@ -1343,7 +1343,7 @@ public class gameScript : MonoBehaviour
 			menuState = 0; 
 			mS_.menuState = 0;
 			mS_.ResetScale();
-			mS_.money+=(long)tempf3;
+			mS_.money+=einnahmen;
 			
 		}
 
@@ -1543,7 +1543,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_GameFertig()
 	{
-		Boolean ok = true;  
 		GUI.BeginGroup(new Rect(Screen.width*0.5f -300, Screen.height*0.5f -270, 600,540));	
 		mS_.RenderSeite(new Rect(0, 0, 600, 540),tS_.text[84],-1,-2,-2,mS_.bmpTextures[21],tS_.text[86]);
 		if(mS_.sideScale < 0.9f)
@@ -1570,7 +1569,7 @@ public class gameScript : MonoBehaviour
 			CalcReview();
 			
 		}
-		if(mS_.Button(new Rect(175, 470, 250, 40),tS_.text[88],tS_.hints[13],mS_.bmpTextures[28],mS_.bmpTextures[29],20) && mS_.freischaltungRoomProduktion == ok)
+		if(mS_.Button(new Rect(175, 470, 250, 40),tS_.text[88],tS_.hints[13],mS_.bmpTextures[28],mS_.bmpTextures[29],20) && mS_.freischaltungRoomProduktion == true)
 		{
 			menuState = 10;
 			mS_.ResetScale();
@@ -1616,7 +1615,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_Packung()
 	{
-		Boolean ok = true;  
 		GameObject go = null;
 		engineScript tempES_ = null;
 		if(engine != -1)
@@ -1721,21 +1719,21 @@ public class gameScript : MonoBehaviour
 			mS_.RenderPic(new Rect(0, 125, 20, 20),mS_.bmpTextures[46]);
 			mS_.RenderPic(new Rect(0, 150, 20, 20),mS_.bmpTextures[46]);
 			mS_.RenderPic(new Rect(0, 175, 20, 20),mS_.bmpTextures[46]);
-			if(anleitung_sw == ok)
+			if(anleitung_sw == true)
 				mS_.RenderPic(new Rect(0, 000, 20, 20),mS_.bmpTextures[47]);
-			if(anleitung_bunt == ok)
+			if(anleitung_bunt == true)
 				mS_.RenderPic(new Rect(0, 025, 20, 20),mS_.bmpTextures[47]);
-			if(tshirt == ok)
+			if(tshirt == true)
 				mS_.RenderPic(new Rect(0, 050, 20, 20),mS_.bmpTextures[47]);
-			if(poster == ok)
+			if(poster == true)
 				mS_.RenderPic(new Rect(0, 075, 20, 20),mS_.bmpTextures[47]);
-			if(aufkleber == ok)
+			if(aufkleber == true)
 				mS_.RenderPic(new Rect(0, 100, 20, 20),mS_.bmpTextures[47]);
-			if(ballon == ok)
+			if(ballon == true)
 				mS_.RenderPic(new Rect(0, 125, 20, 20),mS_.bmpTextures[47]);
-			if(karten == ok)
+			if(karten == true)
 				mS_.RenderPic(new Rect(0, 150, 20, 20),mS_.bmpTextures[47]);
-			if(kugelschreiber == ok)
+			if(kugelschreiber == true)
 				mS_.RenderPic(new Rect(0, 175, 20, 20),mS_.bmpTextures[47]);
 		}
 		
@@ -1773,7 +1771,7 @@ public class gameScript : MonoBehaviour
 				preisfloat = 0;
 				preisfloat = (preis-tempInt);
 				preisfloat = preisfloat/100*tempES_.lizenzabgaben;
-				preisfloat =(int)Mathf.RoundToInt(preisfloat);
+				preisfloat =Mathf.RoundToInt(preisfloat);
 				if(preisfloat < 0)preisfloat = 0;
 				mS_.Text(new Rect(0,300, 500, 20),tS_.text[247]+" ("+tempES_.lizenzabgaben+"%)",16,false,Color.black,Color.black);
 				mS_.Text(new Rect(200,300, 500, 20),mS_.GetMoney(Mathf.RoundToInt(preisfloat))+"$",16,true,Color.white,Color.black);
@@ -1782,7 +1780,7 @@ public class gameScript : MonoBehaviour
 		mS_.Text(new Rect(0,325, 500, 20),tS_.text[164],16,false,Color.black,Color.black);
 		mS_.Text(new Rect(200,325, 500, 20),mS_.GetMoney(preis)+"$",16,true,Color.white,Color.black);
 		
-		preis = (int)mS_.Slider(new Rect(0,350,225,30),preis,9,29);
+		preis = mS_.Slider(new Rect(0,350,225,30),preis,9,29);
 		
 		int ausgaben_ = (int)(preis-(tempInt+preisfloat));
 		mS_.Text(new Rect(0,390, 500, 25),tS_.text[133],20,true,Color.white,Color.black);
@@ -1919,7 +1917,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  CheckXP()
 	{
-		GameObject goTemp = null;
 		GameObject[] goArray = null;
 		int ii;
 		xpTimer = 0;
@@ -1928,8 +1925,7 @@ public class gameScript : MonoBehaviour
 		platformScript pS_;
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			pS_ = ((platformScript)(goTemp.GetComponent(typeof(platformScript))));
+			pS_ = ((platformScript)(go_.GetComponent(typeof(platformScript))));
 			for(ii = 0;ii<4;ii++)
 			{
 				if(platform[ii] == pS_.ID)
@@ -1974,7 +1970,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  GUI_XP()
 	{
-		GameObject goTemp = null;
 		GameObject[] goArray = null;
 		int oldXpNR = xpNR;
 		int tempscore = 0;
@@ -1997,8 +1992,7 @@ public class gameScript : MonoBehaviour
 		int ii_;
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			pS_ = ((platformScript)(goTemp.GetComponent(typeof(platformScript))));
+			pS_ = ((platformScript)(go_.GetComponent(typeof(platformScript))));
 			for(ii_ = 0;ii_<4;ii_++)
 			{
 				if(platform[ii_] == pS_.ID && xp_platform[ii_] > 0)
@@ -2066,8 +2060,7 @@ public class gameScript : MonoBehaviour
 		goArray = GameObject.FindGameObjectsWithTag("Character");
 		foreach(GameObject go_ in goArray)
 		{
-			goTemp = go_;
-			cS_ = ((characterScript)(goTemp.GetComponent(typeof(characterScript))));
+			cS_ = ((characterScript)(go_.GetComponent(typeof(characterScript))));
 			if(cS_.roomID == roomID)
 			{
 				tempscore++;
@@ -2125,8 +2118,7 @@ public class gameScript : MonoBehaviour
 			goArray = GameObject.FindGameObjectsWithTag("Character");
 			foreach(GameObject go_ in goArray)
 			{
-				goTemp = go_;
-				cS_ = ((characterScript)(goTemp.GetComponent(typeof(characterScript))));
+				cS_ = ((characterScript)(go_.GetComponent(typeof(characterScript))));
 				if(cS_.roomID == roomID)
 				{
 					cS_.GiveAndResetXP();
@@ -2143,8 +2135,7 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  RenderPublisher(publisherScript pS_, int px, int py, Boolean interesse)
 	{
-		Boolean ok = true;  
-		if(interesse == ok)
+		if(interesse == true)
 		{
 			if(mS_.ButtonColor(new Rect(px, py, 250, 140),String.Empty,tS_.hints[47],mS_.bmpTextures[22],mS_.bmpTextures[15],14,Color.white))
 			{ 
@@ -2256,7 +2247,7 @@ public class gameScript : MonoBehaviour
 				tempint++;
 			}
 		}
-		float tempi = 100.0f / (float)tempint;
+		float tempi = 100.0f / tempint;
 		float p0 = fertigeFeatures*tempi;
 		float p1 = needPoints/100;
 		p1 = ((aktFortschritt/p1)/100.0f)*tempi;
@@ -2546,7 +2537,6 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  CalculateDevCosts()
 	{
-		Boolean ok = true;  
 		int tempint;
 		devKosten = 0;
 		devKosten+=mS_.devKostenTyp[typ];
@@ -2556,7 +2546,7 @@ public class gameScript : MonoBehaviour
 		if(platform[3] > -1)devKosten+=mS_.lS_.FindPlatform(platform[3]).devKosten;
 		for(tempint=0;tempint<41;tempint++)
 		{
-			if(features[tempint] == ok)devKosten+=mS_.featuresCosts[tempint];
+			if(features[tempint] == true)devKosten+=mS_.featuresCosts[tempint];
 		}
 		if(kopierschutz > -1)
 		{
@@ -2564,7 +2554,7 @@ public class gameScript : MonoBehaviour
 		}
 		for(tempint=0;tempint<mS_.anzSprachen;tempint++)
 		{
-			if(sprache[tempint] == ok)devKosten+=5000;
+			if(sprache[tempint] == true)devKosten+=5000;
 		}
 	}
 
@@ -2587,12 +2577,11 @@ public class gameScript : MonoBehaviour
 	
     public virtual void  ActivateAllFeatures()
 	{
-        Boolean ok_ = true;
 		engineScript tempES_ = mS_.lS_.FindEngine(engine);
 		myES_ = tempES_;
 		for(int i=0;i<41;i++)
 		{
-            if (tempES_.features[i] == ok_)
+            if (tempES_.features[i] == true)
             {
                 SetFeature(i);
             }
@@ -3080,11 +3069,10 @@ public class gameScript : MonoBehaviour
 	
     public virtual  int GetSprachen()
 	{
-		Boolean ok = true;  
 		int tempint = 0;
 		for(int ii=0;ii<mS_.anzSprachen;ii++)
 		{
-			if(sprache[ii] == ok)
+			if(sprache[ii] == true)
 			{
 				tempint++;
 			}
