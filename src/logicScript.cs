@@ -82,7 +82,6 @@ public class logicScript : MonoBehaviour {
 	
 	
 	public virtual void  GameHinweis  () {
-		bool  TrU = true;
 		mS_.gameHinweisTimer 			= 0;
 		
 		// Message still active
@@ -103,7 +102,7 @@ public class logicScript : MonoBehaviour {
 
 			
 			//own game & full release
-			if ((game.playerGame == TrU)&&(game.veroeffentlicht == TrU)) {
+			if ((game.playerGame == true)&&(game.veroeffentlicht == true)) {
 				if ((game.verkaufEnde == false)&& (game.verkauftInsgesamt > 0)) {
 					
 					nr = UnityEngine.Random.Range(0, 30);
@@ -300,7 +299,6 @@ public class logicScript : MonoBehaviour {
 	
 	
 	public virtual float  GetObjectAmountBool  ( string  property ) {
-		bool  TrU = true;
 		GameObject[] objects =  null;
 		objectScript obj =  null;
 		 float amount 	= 0;
@@ -311,19 +309,19 @@ public class logicScript : MonoBehaviour {
 		for (int i = 0; i < objects.Length; i++) {
 			obj = (objectScript)objects[i].GetComponent(typeof(objectScript));
 			
-			if (( property == "isTrash" ) && ( obj.isTrash == TrU )) {
+			if (( property == "isTrash" ) && ( obj.isTrash == true )) {
 				amount++;
 			}
-			if (( property == "isDrink" ) && ( obj.isDrink == TrU )) {
+			if (( property == "isDrink" ) && ( obj.isDrink == true )) {
 				amount++;
 			}
-			if (( property == "isSessel" ) && ( obj.isSessel == TrU )) {
+			if (( property == "isSessel" ) && ( obj.isSessel == true )) {
 				amount++;
 			}
-			if (( property == "isSchrankHigh" ) && ( obj.isSchrankHigh == TrU )) {
+			if (( property == "isSchrankHigh" ) && ( obj.isSchrankHigh == true )) {
 				amount++;
 			}
-			if (( property == "isSchrankLow" ) && ( obj.isSchrankLow == TrU )) {
+			if (( property == "isSchrankLow" ) && ( obj.isSchrankLow == true )) {
 				amount++;
 			}
 		}
@@ -334,9 +332,8 @@ public class logicScript : MonoBehaviour {
 	
 	//Check Bankrott Test
 	public virtual void  CheckBankrott  () {
-		bool  TrU = true;
 		//Has no Effect if already bankrott
-		if ( mS_.bankrott == TrU ) { return; }
+		if ( mS_.bankrott == true ) { return; }
 		if (mS_.menuState != 0) {return;}
 		
 		//Still has Money 
@@ -358,7 +355,6 @@ public class logicScript : MonoBehaviour {
 	
 	//Setzt die Spiele ins Lager der Firma
 	public virtual void  SetGamesToLager  () {
-		bool  TrU = true;
 		GameObject[] games =  null;
 		GameObject[] rooms =  null;
 
@@ -377,7 +373,7 @@ public class logicScript : MonoBehaviour {
 		for (int i = 0; i < games.Length; i++) {
 			gameScript game = (gameScript)games[i].GetComponent(typeof(gameScript));
 			
-			if ( ( game.playerGame == TrU )&&( game.lagerbestand > 0 ) ) {
+			if ( ( game.playerGame == true )&&( game.lagerbestand > 0 ) ) {
 				int rest = game.lagerbestand;
 				
 				//find a storage
@@ -565,11 +561,10 @@ public class logicScript : MonoBehaviour {
 	}
 	
 	public virtual void  PublisherMarketing  ( gameScript  gS_ ) {
-		bool  TrU = true;
 		if (UnityEngine.Random.Range(0,100) < 80) { return; }
 		if ( gS_.playerGame == false ) { return; }
 		if ( gS_.publisherID <= (0-1) ) { return; }
-		if ( gS_.verkaufEnde == TrU)  { return; }
+		if ( gS_.verkaufEnde == true)  { return; }
 		if ( gS_.veroeffentlicht == false)  { return; }
 		if ( gS_.marketing > 0 ) { return; }
 		
@@ -641,7 +636,6 @@ public class logicScript : MonoBehaviour {
 	}
 	
 	public virtual void  CreateNPCGame  () {
-		bool  TrU = true;
 		if ( !(bool)mS_ ) {
 			mS_					= (mainScript)this.GetComponent(typeof(mainScript));
 		}
@@ -688,7 +682,7 @@ public class logicScript : MonoBehaviour {
 		game.maingenre					= (0-1);
 		while (game.maingenre == (0-1)) {
 			index = UnityEngine.Random.Range(0, mS_.anzGenres);
-			if ( mS_.forschung_GenreExist[index] == TrU ) {
+			if ( mS_.forschung_GenreExist[index] == true ) {
 				game.maingenre = index;
 			}
 		}
@@ -699,7 +693,7 @@ public class logicScript : MonoBehaviour {
 		if (UnityEngine.Random.Range(0, 10) > 5) {
 			while (game.subgenre == (0-1)) {
 				index = UnityEngine.Random.Range(0, mS_.anzGenres);
-				if ( mS_.forschung_GenreExist[index] == TrU ) {
+				if ( mS_.forschung_GenreExist[index] == true ) {
 					game.subgenre = index;
 				}			
 			}
@@ -718,7 +712,7 @@ public class logicScript : MonoBehaviour {
 			foreach ( GameObject engineObj in engines ) {
 				engineScript  engine =  (engineScript)engineObj.GetComponent(typeof(engineScript));
 				
-				if ( ((bool)engine)&&(engine.fertig == TrU)&&(engine.engineVerkaufen == TrU)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
+				if ( ((bool)engine)&&(engine.fertig == true)&&(engine.engineVerkaufen == true)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
 					game.engine=engine.ID;
 					Debug.Log("USE MY ENGINE!");
 				}
@@ -780,11 +774,10 @@ public class logicScript : MonoBehaviour {
 	}
 
 	public virtual int  GetAnzahlFeaturesAktiv  () {
-		bool  TrU = true;
 		 int amount 	= 0;
 
 		for (int f = 0; f < mS_.anzFeatures; f++) {
-			if ( mS_.forschung_FeaturesExist[f] == TrU ) {
+			if ( mS_.forschung_FeaturesExist[f] == true ) {
 				amount++;
 			}
 		}
