@@ -26,19 +26,15 @@ public class logicScript : MonoBehaviour {
 					if (show == false) {
 						float  height = -1.8f;
 						Vector3  position = walls[i].transform.position;
- 						float newY;
-						 position.y = newY = height;
-						 Vector3 newPosition;
-						walls[i].transform.position = newPosition=position;
+						 position.y = height;
+						walls[i].transform.position = position;
 					}
 					else {
 						{
 							int  height = 0;
 							Vector3  position = walls[i].transform.position;
-							float newY;
-							position.y = newY = height;
-							Vector3 newPosition;
-							walls[i].transform.position = newPosition = position;
+							position.y = height;
+							walls[i].transform.position = position;
 						}
 					}
 				}
