@@ -13,7 +13,6 @@ public class freischaltungScript : MonoBehaviour{
 	}
 
 	public virtual void  CheckFreischaltung (){
-		bool g_ja = true;
 		
 		if(mS_.menuState != 0) return;
 		
@@ -54,7 +53,7 @@ public class freischaltungScript : MonoBehaviour{
 		if(!mS_.freischaltungRoomForschung){
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true){
 					mS_.freischaltungRoomForschung = true;
 					SetEvent(tS_.freischaltung_Text[0],mS_.bmpTextures[55]);
 					return;
@@ -66,7 +65,7 @@ public class freischaltungScript : MonoBehaviour{
 		if(!mS_.freischaltungKopierschutz){
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja && gbS_.verkauftInsgesamt_Show >= 10000){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true && gbS_.verkauftInsgesamt_Show >= 10000){
 					mS_.freischaltungKopierschutz = true;
 					SetEvent(tS_.freischaltung_Text[4],mS_.bmpTextures[55]);
 					return;
@@ -78,7 +77,7 @@ public class freischaltungScript : MonoBehaviour{
 		if(!mS_.freischaltungNachfolger){
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja && gbS_.review == g_ja && gbS_.wertungGesamt >= 70){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true && gbS_.review == true && gbS_.wertungGesamt >= 70){
 					mS_.freischaltungNachfolger = true;
 					SetEvent(tS_.freischaltung_Text[2],mS_.bmpTextures[55]);
 					return;
@@ -91,7 +90,7 @@ public class freischaltungScript : MonoBehaviour{
 			j = 0;
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true){
 					j++;
 					if(j >= 2){
 						mS_.freischaltungDevKits = true;
@@ -107,7 +106,7 @@ public class freischaltungScript : MonoBehaviour{
 			j = 0;
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true){
 					j++;
 					if(j >= 5){
 						mS_.freischaltungPlatform2 = true;
@@ -123,7 +122,7 @@ public class freischaltungScript : MonoBehaviour{
 			j = 0;
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true){
 					j++;
 					if(j >= 10){
 						mS_.freischaltungPlatform3 = true;
@@ -139,7 +138,7 @@ public class freischaltungScript : MonoBehaviour{
 			j = 0;
 			for(i=0;i<objList.Length;i++){
 				gbS_ = (gameScript)objList[i].GetComponent(typeof(gameScript));
-				if(gbS_.playerGame == g_ja && gbS_.veroeffentlicht == g_ja){
+				if(gbS_.playerGame == true && gbS_.veroeffentlicht == true){
 					j++;
 					if(j >= 15){
 						mS_.freischaltungPlatform4 = true;
@@ -261,28 +260,27 @@ public class freischaltungScript : MonoBehaviour{
 	}
 
 	public virtual int  GetFreischaltungen (){
-		bool g_ja = true;
 		int value = 0;
-		if(mS_.freischaltungRoomForschung == g_ja) value++;
-		if(mS_.freischaltungEngine == g_ja) value++;
-		if(mS_.freischaltungNachfolger == g_ja) value++;
-		if(mS_.freischaltungDevKits == g_ja) value++;
-		if(mS_.freischaltungKopierschutz == g_ja) value++;
-		if(mS_.freischaltungUntergenre == g_ja) value++;
-		if(mS_.freischaltungLizenz == g_ja) value++;
-		if(mS_.freischaltungPlatform2 == g_ja) value++;
-		if(mS_.freischaltungPlatform3 == g_ja) value++;
-		if(mS_.freischaltungPlatform4 == g_ja) value++;
-		if(mS_.freischaltungRoomProduktion == g_ja) value++;
-		if(mS_.freischaltungRoomMarketing == g_ja) value++;
-		if(mS_.freischaltungRoomSupport == g_ja) value++;
-		if(mS_.freischaltungRoomAufenthaltsraum == g_ja) value++;
-		if(mS_.freischaltungRoomMotionCapturing == g_ja) value++;
-		if(mS_.freischaltungRoomServerRaum == g_ja) value++;
-		if(mS_.freischaltungRoomAlphaTesting == g_ja) value++;
-		if(mS_.freischaltungRoomSound == g_ja) value++;
-		if(mS_.freischaltungRoomGrafik == g_ja) value++;
-		if(mS_.freischaltungRoomTraining == g_ja) value++;
+		if(mS_.freischaltungRoomForschung == true) value++;
+		if(mS_.freischaltungEngine == true) value++;
+		if(mS_.freischaltungNachfolger == true) value++;
+		if(mS_.freischaltungDevKits == true) value++;
+		if(mS_.freischaltungKopierschutz == true) value++;
+		if(mS_.freischaltungUntergenre == true) value++;
+		if(mS_.freischaltungLizenz == true) value++;
+		if(mS_.freischaltungPlatform2 == true) value++;
+		if(mS_.freischaltungPlatform3 == true) value++;
+		if(mS_.freischaltungPlatform4 == true) value++;
+		if(mS_.freischaltungRoomProduktion == true) value++;
+		if(mS_.freischaltungRoomMarketing == true) value++;
+		if(mS_.freischaltungRoomSupport == true) value++;
+		if(mS_.freischaltungRoomAufenthaltsraum == true) value++;
+		if(mS_.freischaltungRoomMotionCapturing == true) value++;
+		if(mS_.freischaltungRoomServerRaum == true) value++;
+		if(mS_.freischaltungRoomAlphaTesting == true) value++;
+		if(mS_.freischaltungRoomSound == true) value++;
+		if(mS_.freischaltungRoomGrafik == true) value++;
+		if(mS_.freischaltungRoomTraining == true) value++;
 
 		return value;
 	}
