@@ -73,7 +73,6 @@ public class immobilienScript : MonoBehaviour {
 	}
 		
 	public virtual void RenderImmobilie(int i,int px,int py){
-		bool T = true;
 		Color aa= new Color();
 		bool buggy = false;
 		if (i == 0 && Application.loadedLevelName == "scene002") {buggy = true;}
@@ -96,12 +95,12 @@ public class immobilienScript : MonoBehaviour {
 		
 		mS_.Text(new Rect(px+10,py+0,240,40),tS_.immobilie[i],14,true, Color.white,Color.black);
 		
-		if (buggy == T){aa = new Color(1,1,1,0.5f);} else {aa = Color.white;}
+		if (buggy == true){aa = new Color(1,1,1,0.5f);} else {aa = Color.white;}
 		mS_.SetColor(aa);
 		mS_.RenderPic(new Rect(px+20,py+30,196,196),bmpImmobilie[i]);
 		mS_.SetColor(Color.white);
 		
-		if (buggy == T){
+		if (buggy == true){
 			mS_.RenderPic(new Rect(px+207,py+10,30,30),mS_.bmpTextures[121]);
 		}
 		
