@@ -30,12 +30,12 @@ public class monatsScript : MonoBehaviour
             GameObject auftrag = (GameObject)Instantiate(mS_.prefabs[5], new Vector3(0, 0, 0), Quaternion.identity);
         }
         // Setzen des vorhandenen Auftrages
-        foreach (GameObject value_loopVariable in auftrags)
+        foreach (GameObject auftragObj in auftrags)
         {
-            auftragScript auftragS = (auftragScript)value_loopVariable.GetComponent(typeof(auftragScript));
+            auftragScript auftragS = (auftragScript)auftragObj.GetComponent(typeof(auftragScript));
             if (auftragS.roomID == -1 && UnityEngine.Random.Range(0, 10) > 8)
             {
-                UnityEngine.Object.Destroy(value_loopVariable);
+                UnityEngine.Object.Destroy(auftragObj);
                 return;
             }
         }
@@ -45,9 +45,9 @@ public class monatsScript : MonoBehaviour
         mS_.PlaySound("SoundCoin");
         GameObject[] objekts = null;
         objekts = GameObject.FindGameObjectsWithTag("Object");
-        foreach (GameObject value_loopVariable in objekts)
+        foreach (GameObject obj in objekts)
         {
-            objectScript curr = (objectScript)value_loopVariable.GetComponent(typeof(objectScript));
+            objectScript curr = (objectScript)obj.GetComponent(typeof(objectScript));
             curr.Monatskosten_Objekte();
         }
     }
@@ -56,9 +56,9 @@ public class monatsScript : MonoBehaviour
         mS_.PlaySound("SoundCoin");
         GameObject[] objekts = null;
         objekts = GameObject.FindGameObjectsWithTag("Character");
-        foreach (GameObject value_loopVariable in objekts)
+        foreach (GameObject characterObj in objekts)
         {
-            characterScript curr = (characterScript)value_loopVariable.GetComponent(typeof(characterScript));
+            characterScript curr = (characterScript)characterObj.GetComponent(typeof(characterScript));
             curr.Gehalt();
         }
     }
