@@ -632,11 +632,11 @@ public class logicScript : MonoBehaviour {
 	}
 	
 	public virtual void  CreateNPCGame  () {
-		if ( !(bool)mS_ ) {
+		if ( !mS_ ) {
 			mS_					= (mainScript)this.GetComponent(typeof(mainScript));
 		}
 		
-		if ( !(bool)tS_ ) {			
+		if ( !tS_ ) {			
 			tS_					= (textScript)this.GetComponent(typeof(textScript));
 		}	
 		
@@ -708,7 +708,7 @@ public class logicScript : MonoBehaviour {
 			foreach ( GameObject engineObj in engines ) {
 				engineScript  engine =  (engineScript)engineObj.GetComponent(typeof(engineScript));
 				
-				if ( ((bool)engine)&&(engine.fertig == true)&&(engine.engineVerkaufen == true)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
+				if ( (engine)&&(engine.fertig == true)&&(engine.engineVerkaufen == true)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
 					game.engine=engine.ID;
 					Debug.Log("USE MY ENGINE!");
 				}
@@ -721,7 +721,7 @@ public class logicScript : MonoBehaviour {
 		index					= 1;
 		game.platform[0]				= 17;
 		GameObject storeObj 			= GameObject.Find("PLATFORM_17");
-		if((bool)storeObj) {
+		if(storeObj) {
 			platformScript  store 			= (platformScript)storeObj.GetComponent(typeof(platformScript));
 			store.games				= store.games+1;
 		}
@@ -802,7 +802,7 @@ public class logicScript : MonoBehaviour {
 		//foreach object
 		for (int i = 0; i < objects.Length; i++) {
 			obj = (objectScript)objects[i].GetComponent(typeof(objectScript));
-			if ( (bool)obj  ) {
+			if ( obj  ) {
 				mS_.roomQualitaet = mS_.roomQualitaet + obj.quality;
 				obj.RenderGUI();
 			}
@@ -817,7 +817,7 @@ public class logicScript : MonoBehaviour {
 		//foreach character
 		for (int i = 0; i < characters.Length; i++) {
 			character = (characterScript)characters[i].GetComponent(typeof(characterScript));
-			if ( (bool)character  ) {
+			if ( character  ) {
 				character.RenderGUI();
 			}
 		}
@@ -831,7 +831,7 @@ public class logicScript : MonoBehaviour {
 		//foreach character
 		for (int i = 0; i < characters.Length; i++) {
 			character = (characterScript)characters[i].GetComponent(typeof(characterScript));
-			if ( (bool)character ) {
+			if ( character ) {
 				character.GUI_Grab();
 			}
 		}
@@ -958,7 +958,7 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( ( (bool)room )&&( (bool)room.hgS_ )&&( room.hgS_.ID == gID ) ) {
+			if ( ( room )&&( room.hgS_ )&&( room.hgS_.ID == gID ) ) {
 				return room.serverkapazitaet + 5000;
 			}
 		}
@@ -975,7 +975,7 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( (bool)room ) {
+			if ( room ) {
 				room.serverVerbraucht = 0;
 			}
 		}
@@ -990,8 +990,8 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( ( (bool)room )&&( room.serverkapazitaet > 0 )&&(room.serverOffline==false)) {
-				free = (int)(room.serverkapazitaet - room.serverVerbraucht);
+			if ( ( room )&&( room.serverkapazitaet > 0 )&&(room.serverOffline==false)) {
+				free = room.serverkapazitaet - room.serverVerbraucht;
 				if ( free >= abos ) {
 					room.serverVerbraucht = room.serverVerbraucht + abos;
 					return 0;

@@ -25,7 +25,7 @@ public class monatsScript : MonoBehaviour
     public virtual void  Auftrag (){
         GameObject[] auftrags = null;
         auftrags = GameObject.FindGameObjectsWithTag("Auftrag");
-        if (UnityEngine.Random.Range(0, 10) > 5 && Extensions.get_length((System.Array)(auftrags)) < 20)
+        if (UnityEngine.Random.Range(0, 10) > 5 && Extensions.get_length(auftrags) < 20)
         {
             GameObject auftrag = (GameObject)Instantiate(mS_.prefabs[5], new Vector3(0, 0, 0), Quaternion.identity);
         }
@@ -76,7 +76,7 @@ public class monatsScript : MonoBehaviour
     }
     
     public virtual void  Lizenzen (){
-        if (!(bool)mS_)
+        if (!mS_)
         {
             mS_ = (mainScript)GetComponent(typeof(mainScript));
         }
@@ -97,15 +97,15 @@ public class monatsScript : MonoBehaviour
     public virtual void  Trends (){
         if (UnityEngine.Random.Range(0, 7) == 1)
         {
-            mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_Genre)));
+            mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_Genre));
             while (!mS_.forschung_GenreExist[mS_.trendGenre])
             {
-                mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_Genre)));
+                mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_Genre));
             }
         }
         if (UnityEngine.Random.Range(0, 7) == 1)
         {
-            mS_.trendThema = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_themen)));
+            mS_.trendThema = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_themen));
         }
     }
     
