@@ -26,8 +26,8 @@ public class freischaltungScript : MonoBehaviour{
 		gameScript gbS_;
 		objList = GameObject.FindGameObjectsWithTag("Game");
 		
-		GameObject[] objList2;
-		objList2 = GameObject.FindGameObjectsWithTag("Character");
+		GameObject[] characterList;
+		characterList = GameObject.FindGameObjectsWithTag("Character");
 		
 		// freischaltung Support-Raum
 		if(!mS_.freischaltungRoomSupport && mS_.fans >= 5000){
@@ -39,7 +39,7 @@ public class freischaltungScript : MonoBehaviour{
 		// Freischaltung Aufenthaltsraum
 		if(!mS_.freischaltungRoomAufenthaltsraum){
 			j = 0;
-			for(i=0;i<objList2.Length;i++){
+			for(i=0;i<characterList.Length;i++){
 				j++;
 				if(j>=3){
 					mS_.freischaltungRoomAufenthaltsraum = true;
