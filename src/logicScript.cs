@@ -26,19 +26,15 @@ public class logicScript : MonoBehaviour {
 					if (show == false) {
 						float  height = -1.8f;
 						Vector3  position = walls[i].transform.position;
- 						float newY;
-						 position.y = newY = height;
-						 Vector3 newPosition;
-						walls[i].transform.position = newPosition=position;
+						 position.y = height;
+						walls[i].transform.position = position;
 					}
 					else {
 						{
 							int  height = 0;
 							Vector3  position = walls[i].transform.position;
-							float newY;
-							position.y = newY = height;
-							Vector3 newPosition;
-							walls[i].transform.position = newPosition = position;
+							position.y = height;
+							walls[i].transform.position = position;
 						}
 					}
 				}
@@ -82,7 +78,6 @@ public class logicScript : MonoBehaviour {
 	
 	
 	public virtual void  GameHinweis  () {
-		bool  TrU = true;
 		mS_.gameHinweisTimer 			= 0;
 		
 		// Message still active
@@ -103,7 +98,7 @@ public class logicScript : MonoBehaviour {
 
 			
 			//own game & full release
-			if ((game.playerGame == TrU)&&(game.veroeffentlicht == TrU)) {
+			if ((game.playerGame == true)&&(game.veroeffentlicht == true)) {
 				if ((game.verkaufEnde == false)&& (game.verkauftInsgesamt > 0)) {
 					
 					nr = UnityEngine.Random.Range(0, 30);
@@ -300,7 +295,6 @@ public class logicScript : MonoBehaviour {
 	
 	
 	public virtual float  GetObjectAmountBool  ( string  property ) {
-		bool  TrU = true;
 		GameObject[] objects =  null;
 		objectScript obj =  null;
 		 float amount 	= 0;
@@ -311,19 +305,19 @@ public class logicScript : MonoBehaviour {
 		for (int i = 0; i < objects.Length; i++) {
 			obj = (objectScript)objects[i].GetComponent(typeof(objectScript));
 			
-			if (( property == "isTrash" ) && ( obj.isTrash == TrU )) {
+			if (( property == "isTrash" ) && ( obj.isTrash == true )) {
 				amount++;
 			}
-			if (( property == "isDrink" ) && ( obj.isDrink == TrU )) {
+			if (( property == "isDrink" ) && ( obj.isDrink == true )) {
 				amount++;
 			}
-			if (( property == "isSessel" ) && ( obj.isSessel == TrU )) {
+			if (( property == "isSessel" ) && ( obj.isSessel == true )) {
 				amount++;
 			}
-			if (( property == "isSchrankHigh" ) && ( obj.isSchrankHigh == TrU )) {
+			if (( property == "isSchrankHigh" ) && ( obj.isSchrankHigh == true )) {
 				amount++;
 			}
-			if (( property == "isSchrankLow" ) && ( obj.isSchrankLow == TrU )) {
+			if (( property == "isSchrankLow" ) && ( obj.isSchrankLow == true )) {
 				amount++;
 			}
 		}
@@ -334,9 +328,8 @@ public class logicScript : MonoBehaviour {
 	
 	//Check Bankrott Test
 	public virtual void  CheckBankrott  () {
-		bool  TrU = true;
 		//Has no Effect if already bankrott
-		if ( mS_.bankrott == TrU ) { return; }
+		if ( mS_.bankrott == true ) { return; }
 		if (mS_.menuState != 0) {return;}
 		
 		//Still has Money 
@@ -358,7 +351,6 @@ public class logicScript : MonoBehaviour {
 	
 	//Setzt die Spiele ins Lager der Firma
 	public virtual void  SetGamesToLager  () {
-		bool  TrU = true;
 		GameObject[] games =  null;
 		GameObject[] rooms =  null;
 
@@ -377,7 +369,7 @@ public class logicScript : MonoBehaviour {
 		for (int i = 0; i < games.Length; i++) {
 			gameScript game = (gameScript)games[i].GetComponent(typeof(gameScript));
 			
-			if ( ( game.playerGame == TrU )&&( game.lagerbestand > 0 ) ) {
+			if ( ( game.playerGame == true )&&( game.lagerbestand > 0 ) ) {
 				int rest = game.lagerbestand;
 				
 				//find a storage
@@ -565,11 +557,10 @@ public class logicScript : MonoBehaviour {
 	}
 	
 	public virtual void  PublisherMarketing  ( gameScript  gS_ ) {
-		bool  TrU = true;
 		if (UnityEngine.Random.Range(0,100) < 80) { return; }
 		if ( gS_.playerGame == false ) { return; }
 		if ( gS_.publisherID <= (0-1) ) { return; }
-		if ( gS_.verkaufEnde == TrU)  { return; }
+		if ( gS_.verkaufEnde == true)  { return; }
 		if ( gS_.veroeffentlicht == false)  { return; }
 		if ( gS_.marketing > 0 ) { return; }
 		
@@ -641,12 +632,11 @@ public class logicScript : MonoBehaviour {
 	}
 	
 	public virtual void  CreateNPCGame  () {
-		bool  TrU = true;
-		if ( !(bool)mS_ ) {
+		if ( !mS_ ) {
 			mS_					= (mainScript)this.GetComponent(typeof(mainScript));
 		}
 		
-		if ( !(bool)tS_ ) {			
+		if ( !tS_ ) {			
 			tS_					= (textScript)this.GetComponent(typeof(textScript));
 		}	
 		
@@ -688,7 +678,7 @@ public class logicScript : MonoBehaviour {
 		game.maingenre					= (0-1);
 		while (game.maingenre == (0-1)) {
 			index = UnityEngine.Random.Range(0, mS_.anzGenres);
-			if ( mS_.forschung_GenreExist[index] == TrU ) {
+			if ( mS_.forschung_GenreExist[index] == true ) {
 				game.maingenre = index;
 			}
 		}
@@ -699,7 +689,7 @@ public class logicScript : MonoBehaviour {
 		if (UnityEngine.Random.Range(0, 10) > 5) {
 			while (game.subgenre == (0-1)) {
 				index = UnityEngine.Random.Range(0, mS_.anzGenres);
-				if ( mS_.forschung_GenreExist[index] == TrU ) {
+				if ( mS_.forschung_GenreExist[index] == true ) {
 					game.subgenre = index;
 				}			
 			}
@@ -718,7 +708,7 @@ public class logicScript : MonoBehaviour {
 			foreach ( GameObject engineObj in engines ) {
 				engineScript  engine =  (engineScript)engineObj.GetComponent(typeof(engineScript));
 				
-				if ( ((bool)engine)&&(engine.fertig == TrU)&&(engine.engineVerkaufen == TrU)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
+				if ( (engine)&&(engine.fertig == true)&&(engine.engineVerkaufen == true)&&( UnityEngine.Random.Range(0, 10) > 5 )&&( UnityEngine.Random.Range(0, engine.preis) < 100000 )&&( GetAnzahlFeaturesAktiv() - 10 < engine.AmountFeatures() ) ) {
 					game.engine=engine.ID;
 					Debug.Log("USE MY ENGINE!");
 				}
@@ -731,7 +721,7 @@ public class logicScript : MonoBehaviour {
 		index					= 1;
 		game.platform[0]				= 17;
 		GameObject storeObj 			= GameObject.Find("PLATFORM_17");
-		if((bool)storeObj) {
+		if(storeObj) {
 			platformScript  store 			= (platformScript)storeObj.GetComponent(typeof(platformScript));
 			store.games				= store.games+1;
 		}
@@ -780,11 +770,10 @@ public class logicScript : MonoBehaviour {
 	}
 
 	public virtual int  GetAnzahlFeaturesAktiv  () {
-		bool  TrU = true;
 		 int amount 	= 0;
 
 		for (int f = 0; f < mS_.anzFeatures; f++) {
-			if ( mS_.forschung_FeaturesExist[f] == TrU ) {
+			if ( mS_.forschung_FeaturesExist[f] == true ) {
 				amount++;
 			}
 		}
@@ -813,7 +802,7 @@ public class logicScript : MonoBehaviour {
 		//foreach object
 		for (int i = 0; i < objects.Length; i++) {
 			obj = (objectScript)objects[i].GetComponent(typeof(objectScript));
-			if ( (bool)obj  ) {
+			if ( obj  ) {
 				mS_.roomQualitaet = mS_.roomQualitaet + obj.quality;
 				obj.RenderGUI();
 			}
@@ -828,7 +817,7 @@ public class logicScript : MonoBehaviour {
 		//foreach character
 		for (int i = 0; i < characters.Length; i++) {
 			character = (characterScript)characters[i].GetComponent(typeof(characterScript));
-			if ( (bool)character  ) {
+			if ( character  ) {
 				character.RenderGUI();
 			}
 		}
@@ -842,7 +831,7 @@ public class logicScript : MonoBehaviour {
 		//foreach character
 		for (int i = 0; i < characters.Length; i++) {
 			character = (characterScript)characters[i].GetComponent(typeof(characterScript));
-			if ( (bool)character ) {
+			if ( character ) {
 				character.GUI_Grab();
 			}
 		}
@@ -969,7 +958,7 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( ( (bool)room )&&( (bool)room.hgS_ )&&( room.hgS_.ID == gID ) ) {
+			if ( ( room )&&( room.hgS_ )&&( room.hgS_.ID == gID ) ) {
 				return room.serverkapazitaet + 5000;
 			}
 		}
@@ -986,7 +975,7 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( (bool)room ) {
+			if ( room ) {
 				room.serverVerbraucht = 0;
 			}
 		}
@@ -1001,8 +990,8 @@ public class logicScript : MonoBehaviour {
 		//foreach room
 		for (int i = 0; i < rooms.Length; i++) {
 			room = (roomScript)rooms[i].GetComponent(typeof(roomScript));
-			if ( ( (bool)room )&&( room.serverkapazitaet > 0 )&&(room.serverOffline==false)) {
-				free = (int)(room.serverkapazitaet - room.serverVerbraucht);
+			if ( ( room )&&( room.serverkapazitaet > 0 )&&(room.serverOffline==false)) {
+				free = room.serverkapazitaet - room.serverVerbraucht;
 				if ( free >= abos ) {
 					room.serverVerbraucht = room.serverVerbraucht + abos;
 					return 0;

@@ -25,17 +25,17 @@ public class monatsScript : MonoBehaviour
     public virtual void  Auftrag (){
         GameObject[] auftrags = null;
         auftrags = GameObject.FindGameObjectsWithTag("Auftrag");
-        if (UnityEngine.Random.Range(0, 10) > 5 && Extensions.get_length((System.Array)(auftrags)) < 20)
+        if (UnityEngine.Random.Range(0, 10) > 5 && Extensions.get_length(auftrags) < 20)
         {
             GameObject auftrag = (GameObject)Instantiate(mS_.prefabs[5], new Vector3(0, 0, 0), Quaternion.identity);
         }
         // Setzen des vorhandenen Auftrages
-        foreach (GameObject value_loopVariable in auftrags)
+        foreach (GameObject auftragObj in auftrags)
         {
-            auftragScript auftragS = (auftragScript)value_loopVariable.GetComponent(typeof(auftragScript));
+            auftragScript auftragS = (auftragScript)auftragObj.GetComponent(typeof(auftragScript));
             if (auftragS.roomID == -1 && UnityEngine.Random.Range(0, 10) > 8)
             {
-                UnityEngine.Object.Destroy(value_loopVariable);
+                UnityEngine.Object.Destroy(auftragObj);
                 return;
             }
         }
@@ -45,9 +45,9 @@ public class monatsScript : MonoBehaviour
         mS_.PlaySound("SoundCoin");
         GameObject[] objekts = null;
         objekts = GameObject.FindGameObjectsWithTag("Object");
-        foreach (GameObject value_loopVariable in objekts)
+        foreach (GameObject obj in objekts)
         {
-            objectScript curr = (objectScript)value_loopVariable.GetComponent(typeof(objectScript));
+            objectScript curr = (objectScript)obj.GetComponent(typeof(objectScript));
             curr.Monatskosten_Objekte();
         }
     }
@@ -56,9 +56,9 @@ public class monatsScript : MonoBehaviour
         mS_.PlaySound("SoundCoin");
         GameObject[] objekts = null;
         objekts = GameObject.FindGameObjectsWithTag("Character");
-        foreach (GameObject value_loopVariable in objekts)
+        foreach (GameObject characterObj in objekts)
         {
-            characterScript curr = (characterScript)value_loopVariable.GetComponent(typeof(characterScript));
+            characterScript curr = (characterScript)characterObj.GetComponent(typeof(characterScript));
             curr.Gehalt();
         }
     }
@@ -76,7 +76,7 @@ public class monatsScript : MonoBehaviour
     }
     
     public virtual void  Lizenzen (){
-        if (!(bool)mS_)
+        if (!mS_)
         {
             mS_ = (mainScript)GetComponent(typeof(mainScript));
         }
@@ -97,15 +97,15 @@ public class monatsScript : MonoBehaviour
     public virtual void  Trends (){
         if (UnityEngine.Random.Range(0, 7) == 1)
         {
-            mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_Genre)));
+            mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_Genre));
             while (!mS_.forschung_GenreExist[mS_.trendGenre])
             {
-                mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_Genre)));
+                mS_.trendGenre = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_Genre));
             }
         }
         if (UnityEngine.Random.Range(0, 7) == 1)
         {
-            mS_.trendThema = UnityEngine.Random.Range(0, Extensions.get_length((System.Array)(mS_.forschung_themen)));
+            mS_.trendThema = UnityEngine.Random.Range(0, Extensions.get_length(mS_.forschung_themen));
         }
     }
     
