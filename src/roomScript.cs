@@ -124,13 +124,12 @@ public class roomScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool doIt = true;
 		Vector3 v = default(Vector3);
 		v.x = posX + sizeX * 0.5f;
 		v.y = 0;
 		v.z = posZ + sizeZ * 0.5f;
 		screenPos = camera_.GetComponent<Camera>().WorldToScreenPoint(v);
-		if (showOptions == doIt)
+		if (showOptions == true)
 		{
 			optionsScale = Mathf.Lerp(optionsScale, 1f, 0.2f);
 		}
@@ -356,21 +355,20 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CalcLagerplatz()
 	{
-		bool doIt = true;
 		int gesamtLP = 0;
 		foreach (objectScript g in objectScripts)
 		{
 			if (g)
 			{
-				if (g.isLagerplatz == doIt && g.typ == 67)
+				if (g.isLagerplatz == true && g.typ == 67)
 				{
 					gesamtLP += 20000;
 				}
-				if (g.isLagerplatz == doIt && g.typ == 70)
+				if (g.isLagerplatz == true && g.typ == 70)
 				{
 					gesamtLP += 40000;
 				}
-				if (g.isLagerplatz == doIt && g.typ == 74)
+				if (g.isLagerplatz == true && g.typ == 74)
 				{
 					gesamtLP += 60000;
 				}
@@ -384,21 +382,20 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CalcServerkapazitaet()
 	{
-		bool doIt = true;
 		int gesamtLP = 0;
 		foreach (objectScript g in objectScripts)
 		{
 			if (g)
 			{
-				if (g.isServer == doIt && g.typ == 71)
+				if (g.isServer == true && g.typ == 71)
 				{
 					gesamtLP += 10000;
 				}
-				if (g.isServer == doIt && g.typ == 72)
+				if (g.isServer == true && g.typ == 72)
 				{
 					gesamtLP += 30000;
 				}
-				if (g.isServer == doIt && g.typ == 73)
+				if (g.isServer == true && g.typ == 73)
 				{
 					gesamtLP += 80000;
 				}
@@ -418,7 +415,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderGUI()
 	{
-		bool doIt = true;
 		if (!(screenPos.z >= 0))
 		{
 			return;
@@ -658,7 +654,7 @@ public class roomScript : MonoBehaviour
 		mS_.RenderPic(new Rect(278, 87, 40, 40), brS_.bmpRooms[typ]);
 		if (mS_.menuState == 0)
 		{
-			if (showOptions == doIt)
+			if (showOptions == true)
 			{
 				mS_.SetBold();
 				switch (typ)
@@ -709,13 +705,12 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderArbeitsplaetze()
 	{
-		bool doIt = true;
 		if (typ == 0 || typ == 2 || typ == 5 || typ == 12 || typ == 4)
 		{
 			int amount = 0;
 			foreach (objectScript g in objectScripts)
 			{
-				if (g && g.isDesk == doIt)
+				if (g && g.isDesk == true)
 				{
 					amount++;
 				}
@@ -729,9 +724,9 @@ public class roomScript : MonoBehaviour
 			int y = 0;
 			foreach (objectScript g2 in objectScripts)
 			{
-				if (g2 && g2.isDesk == doIt)
+				if (g2 && g2.isDesk == true)
 				{
-					if (showOptions == doIt)
+					if (showOptions == true)
 					{
 						y = -30;
 					}
@@ -754,7 +749,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderMaschinen()
 	{
-		bool doIt = true;
 		if (typ == 3)
 		{
 			int amount = 0;
@@ -775,7 +769,7 @@ public class roomScript : MonoBehaviour
 			{
 				if (g2 && g2.typ == 11)
 				{
-					if (showOptions == doIt)
+					if (showOptions == true)
 					{
 						y = -30;
 					}
@@ -1126,7 +1120,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void GUI_Development_Options()
 	{
-		bool doIt = true;
 		Color iconColor = new Color();
 		Rect r2 = new Rect();
 		if (workID == -1 && engineID == -1 && auftragID == -1)
@@ -1143,7 +1136,7 @@ public class roomScript : MonoBehaviour
 				mS_.TextCenter(r2, mS_.tS_.text[0], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
-			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[6], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungEngine == doIt)
+			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[6], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungEngine == true)
 			{
 				mS_.ResetScale();
 				engineID = mS_.neS_.CreateEngine(ID);
@@ -1173,7 +1166,7 @@ public class roomScript : MonoBehaviour
 				mS_.TextCenter(r2, mS_.tS_.text[2], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(3);
-			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[38], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungNachfolger == doIt)
+			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[38], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungNachfolger == true)
 			{
 				mS_.ResetScale();
 				workID = mS_.ngS_.CreateGame(ID);
@@ -1341,10 +1334,9 @@ public class roomScript : MonoBehaviour
 
 	public virtual void GUI_Buero_Options()
 	{
-		bool doIt = true;
 		Color iconColor = new Color();
 		Rect r2 = new Rect(65, 87, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[30], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungLizenz == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[30], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungLizenz == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 17;
@@ -1363,7 +1355,7 @@ public class roomScript : MonoBehaviour
 			mS_.TextCenter(r2, mS_.tS_.text[50], optionsScale * 16f, true, iconColor, Color.black);
 		}
 		r2 = new Rect(335, 87, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[31], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungDevKits == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[31], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungDevKits == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 19;
@@ -1382,7 +1374,7 @@ public class roomScript : MonoBehaviour
 			mS_.TextCenter(r2, mS_.tS_.text[51], optionsScale * 16f, true, iconColor, Color.black);
 		}
 		r2 = new Rect(85, 145, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[35], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungKopierschutz == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[35], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungKopierschutz == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 21;
@@ -1994,7 +1986,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CreateRoom(bool newPath)
 	{
-		bool doIt = true;
 		if (sizeX == 0)
 		{
 			return;
@@ -2126,7 +2117,7 @@ public class roomScript : MonoBehaviour
 			v = Mathf.Abs(sizeX * 0.03f);
 			trT.localScale = new Vector3(v, v, v);
 		}
-		if (newPath == doIt)
+		if (newPath == true)
 		{
 			AstarPath.active.Scan();
 		}
