@@ -90,7 +90,6 @@ public class buildRoomScript : MonoBehaviour
 	
 	public virtual void GUI_BuildRoom(int i)
 	{
-		var isTrue = true;
 		GUI.BeginGroup(new Rect(-200f + 200 * mS_.sideScale + 5, Screen.height - 455, 200, 300));
 		mS_.Box(new Rect(0, 0, 200, 300), mS_.bmpTextures[74]);
 		if (i == 0)
@@ -116,7 +115,7 @@ public class buildRoomScript : MonoBehaviour
 		}
 		if (i == 0)
 		{
-			if (cantCreateRoom == isTrue)
+			if (cantCreateRoom == true)
 			{
 				mS_.SetColor(new Color(1f, 1f, 1f, 0.7f));
 			}
@@ -134,7 +133,7 @@ public class buildRoomScript : MonoBehaviour
 			}
 			mS_.SetColor(Color.white);
 		}
-		if (mS_.ButtonColor(new Rect(20, 245, 160, 40), mS_.tS_.text[47], mS_.tS_.hints[8], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == isTrue)
+		if (mS_.ButtonColor(new Rect(20, 245, 160, 40), mS_.tS_.text[47], mS_.tS_.hints[8], mS_.bmpTextures[28], mS_.bmpTextures[29], 18, Color.black) || mS_.ifS_.key_esc == true)
 		{
 			mS_.ifS_.key_esc = false;
 			if (i == 0)
@@ -205,10 +204,9 @@ public class buildRoomScript : MonoBehaviour
 	
 	public virtual void RenderRoomButton(int i, int px, int py)
 	{
-		var isTrue = true;
 		if (mS_.ButtonQuad(new Rect((int)px, (int)py, 250, 96), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
 		{
-			if (i == 0 || i == 1 || i == 2 && mS_.freischaltungRoomForschung == isTrue || i == 3 && mS_.freischaltungRoomProduktion == isTrue || i == 4 && mS_.freischaltungRoomMarketing == isTrue || i == 5 && mS_.freischaltungRoomSupport == isTrue || i == 6 || i == 7 && mS_.freischaltungRoomAufenthaltsraum == isTrue || i == 8 && mS_.freischaltungRoomMotionCapturing == isTrue || i == 9 && mS_.freischaltungRoomServerRaum == isTrue || i == 10 && mS_.freischaltungRoomAlphaTesting == isTrue || i == 11 && mS_.freischaltungRoomProduktion == isTrue || i == 12 && mS_.freischaltungRoomTraining == isTrue || i == 13 && mS_.freischaltungRoomSound == isTrue || i == 14 && mS_.freischaltungRoomGrafik == isTrue)
+			if (i == 0 || i == 1 || i == 2 && mS_.freischaltungRoomForschung == true || i == 3 && mS_.freischaltungRoomProduktion == true || i == 4 && mS_.freischaltungRoomMarketing == true || i == 5 && mS_.freischaltungRoomSupport == true || i == 6 || i == 7 && mS_.freischaltungRoomAufenthaltsraum == true || i == 8 && mS_.freischaltungRoomMotionCapturing == true || i == 9 && mS_.freischaltungRoomServerRaum == true || i == 10 && mS_.freischaltungRoomAlphaTesting == true || i == 11 && mS_.freischaltungRoomProduktion == true || i == 12 && mS_.freischaltungRoomTraining == true || i == 13 && mS_.freischaltungRoomSound == true || i == 14 && mS_.freischaltungRoomGrafik == true)
 			{
 				if (!(Application.loadedLevelName == "scene002" && i == 1))
 				{
