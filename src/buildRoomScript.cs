@@ -184,21 +184,21 @@ public class buildRoomScript : MonoBehaviour
 		{
 			if (prefabRooms[i])
 			{
-				RenderRoomButton(i, y, x);
+				RenderRoomButton(i, x, y);
 				count++;
-				y += 260;
+				x += 260;
 				if (count > 1)
 				{
 					count = 0;
-					y = 0;
-					x += 106;
+					x = 0;
+					y += 106;
 				}
 			}
 			i++;
 		}
 		GUI.EndScrollView();
 		GUI.EndGroup();
-		buffer_scroll1 = x + 135;
+		buffer_scroll1 = y + 135;
 		GUI.EndGroup();
 	}
 	
