@@ -382,28 +382,28 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CalcServerkapazitaet()
 	{
-		int gesamtLP = 0;
+		int gesamtKapazitaet = 0;
 		foreach (objectScript g in objectScripts)
 		{
 			if (g)
 			{
 				if (g.isServer == true && g.typ == 71)
 				{
-					gesamtLP += 10000;
+					gesamtKapazitaet += 10000;
 				}
 				if (g.isServer == true && g.typ == 72)
 				{
-					gesamtLP += 30000;
+					gesamtKapazitaet += 30000;
 				}
 				if (g.isServer == true && g.typ == 73)
 				{
-					gesamtLP += 80000;
+					gesamtKapazitaet += 80000;
 				}
 			}
 		}
-		if (serverkapazitaet != gesamtLP)
+		if (serverkapazitaet != gesamtKapazitaet)
 		{
-			serverkapazitaet = gesamtLP;
+			serverkapazitaet = gesamtKapazitaet;
 		}
 	}
 
@@ -719,24 +719,24 @@ public class roomScript : MonoBehaviour
 			{
 				amount = 8;
 			}
-			int amount3 = 0;
+			int deskIndex = 0;
 			int x = 0;
 			int y = 0;
-			foreach (objectScript g2 in objectScripts)
+			foreach (objectScript g in objectScripts)
 			{
-				if (g2 && g2.isDesk == true)
+				if (g && g.isDesk == true)
 				{
 					if (showOptions == true)
 					{
 						y = -30;
 					}
 					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
-					if (amount3 < amountWorkers)
+					if (deskIndex < amountWorkers)
 					{
 						mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					}
 					x++;
-					amount3++;
+					deskIndex++;
 					if (x >= 8)
 					{
 						x = 0;
@@ -765,9 +765,9 @@ public class roomScript : MonoBehaviour
 			}
 			int x = 0;
 			int y = 0;
-			foreach (objectScript g2 in objectScripts)
+			foreach (objectScript g in objectScripts)
 			{
-				if (g2 && g2.typ == 11)
+				if (g && g.typ == 11)
 				{
 					if (showOptions == true)
 					{
@@ -788,11 +788,11 @@ public class roomScript : MonoBehaviour
 	public virtual void GetAnzahlWorker()
 	{
 		amountWorkers = 0;
-		GameObject[] forschungen = null;
-		forschungen = GameObject.FindGameObjectsWithTag("Character");
+		GameObject[] characters = null;
+		characters = GameObject.FindGameObjectsWithTag("Character");
 		characterScript cS_;
 		int i = 0;
-		GameObject[] tempArray = forschungen;
+		GameObject[] tempArray = characters;
 		for (int tempLength = tempArray.Length; i < tempLength; i++)
 		{
 			cS_ = (characterScript)tempArray[i].GetComponent( typeof( characterScript ) );
@@ -919,13 +919,13 @@ public class roomScript : MonoBehaviour
 	{
 		int y = 0;
 		float proz = 0;
-		int kapazitaet = 0;
+		int verbraucht = 0;
 		GUI.BeginGroup(new Rect(0, 130, 500, 500));
 		mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
-		kapazitaet = serverVerbraucht;
+		verbraucht = serverVerbraucht;
 		if (!serverOffline)
 		{
-			proz = kapazitaet / (serverkapazitaet / 100f);
+			proz = verbraucht / (serverkapazitaet / 100f);
 			if (!(proz >= 0))
 			{
 				proz = 0;
@@ -937,7 +937,7 @@ public class roomScript : MonoBehaviour
 			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), proz);
 			mS_.SetBold();
 			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
-			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(kapazitaet) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(verbraucht) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		else
@@ -1573,10 +1573,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("TRAINING_" + trainingID.ToString());
-				if (tGame)
+				GameObject tTraining = GameObject.Find("TRAINING_" + trainingID.ToString());
+				if (tTraining)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tTraining);
 				}
 				showOptions = false;
 				trainingID = -1;
@@ -1648,10 +1648,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("MARKETING_" + marketingID.ToString());
-				if (tGame)
+				GameObject tMarketing = GameObject.Find("MARKETING_" + marketingID.ToString());
+				if (tMarketing)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tMarketing);
 				}
 				showOptions = false;
 				marketingID = -1;
@@ -1723,10 +1723,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("FANAKTION_" + fanaktionID.ToString());
-				if (tGame)
+				GameObject tFanaktion = GameObject.Find("FANAKTION_" + fanaktionID.ToString());
+				if (tFanaktion)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tFanaktion);
 				}
 				showOptions = false;
 				fanaktionID = -1;
@@ -1974,13 +1974,13 @@ public class roomScript : MonoBehaviour
 	{
 		GameObject[] tempRooms = null;
 		tempRooms = GameObject.FindGameObjectsWithTag("Room");
-		roomScript rS_1;
+		roomScript rS_;
 		int i = 0;
 		GameObject[] tempArray = tempRooms;
 		for (int tempLength = tempArray.Length; i < tempLength; i++)
 		{
-			rS_1 = (roomScript)tempArray[i].GetComponent( typeof( roomScript ) );
-			rS_1.showOptions = false;
+			rS_ = (roomScript)tempArray[i].GetComponent( typeof( roomScript ) );
+			rS_.showOptions = false;
 		}
 	}
 
