@@ -2101,21 +2101,17 @@ public class roomScript : MonoBehaviour
 		Transform trT = gameObject.transform.FindChild("Text");
 		if (trT)
 		{
-			float v = default(float);
-			v = posX + sizeX * 0.5f;
 			Vector3 pos = trT.position;
-			pos.x = v;
+			pos.x = posX + sizeX * 0.5f;
 			trT.position = pos;
-			v = 0f;
 			pos = trT.position;
-			pos.y = v;
+			pos.y = 0f;
 			trT.position = pos;
-			v = posZ + sizeZ * 0.5f;
 			pos = trT.position;
-			pos.z = v;
+			pos.z = posZ + sizeZ * 0.5f;
 			trT.position = pos;
-			v = Mathf.Abs(sizeX * 0.03f);
-			trT.localScale = new Vector3(v, v, v);
+			float scale = Mathf.Abs(sizeX * 0.03f);
+			trT.localScale = new Vector3(scale, scale, scale);
 		}
 		if (newPath == true)
 		{
