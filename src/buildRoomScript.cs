@@ -103,7 +103,7 @@ public class buildRoomScript : MonoBehaviour
 		mS_.SetBold();
 		mS_.Text(new Rect(20, 20, 200, 30), mS_.tS_.rooms[myRoomScript.typ], 15, false, Color.black, Color.black);
 		mS_.Text(new Rect(20, 48, 200, 30), mS_.tS_.text[46], 14, false, Color.black, Color.black);
-		mS_.TextRight(new Rect(0, 48, 180, 30), mS_.GetMoney((long)GetBuildCosts(myRoomScript.typ)) + "$", 14, false, mS_.colors[3], Color.black);
+		mS_.TextRight(new Rect(0, 48, 180, 30), mS_.GetMoney(GetBuildCosts(myRoomScript.typ)) + "$", 14, false, mS_.colors[3], Color.black);
 		mS_.SetNormal();
 		if (i == 0)
 		{
@@ -178,7 +178,7 @@ public class buildRoomScript : MonoBehaviour
 		}
 		GUI.BeginGroup(new Rect(25, 80, 600, 600));
 		GUI.skin = mS_.guiSkins[0];
-		scroll = GUI.BeginScrollView(new Rect(0, 0, 550, 400), scroll, new Rect(0, 0, 500, (float)buffer_scroll1));
+		scroll = GUI.BeginScrollView(new Rect(0, 0, 550, 400), scroll, new Rect(0, 0, 500, buffer_scroll1));
 		i = 0;
 		while (i < prefabRooms.Length)
 		{
@@ -204,7 +204,7 @@ public class buildRoomScript : MonoBehaviour
 	
 	public virtual void RenderRoomButton(int i, int px, int py)
 	{
-		if (mS_.ButtonQuad(new Rect((int)px, (int)py, 250, 96), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
+		if (mS_.ButtonQuad(new Rect(px, py, 250, 96), string.Empty, mS_.tS_.roomHints[i], mS_.bmpTextures[22], null, 14, null))
 		{
 			if (i == 0 || i == 1 || i == 2 && mS_.freischaltungRoomForschung == true || i == 3 && mS_.freischaltungRoomProduktion == true || i == 4 && mS_.freischaltungRoomMarketing == true || i == 5 && mS_.freischaltungRoomSupport == true || i == 6 || i == 7 && mS_.freischaltungRoomAufenthaltsraum == true || i == 8 && mS_.freischaltungRoomMotionCapturing == true || i == 9 && mS_.freischaltungRoomServerRaum == true || i == 10 && mS_.freischaltungRoomAlphaTesting == true || i == 11 && mS_.freischaltungRoomProduktion == true || i == 12 && mS_.freischaltungRoomTraining == true || i == 13 && mS_.freischaltungRoomSound == true || i == 14 && mS_.freischaltungRoomGrafik == true)
 			{
@@ -221,63 +221,63 @@ public class buildRoomScript : MonoBehaviour
 				}
 			}
 		}
-		mS_.RenderPic(new Rect((int)(px + 14), (int)(py + 14), 64, 64), bmpRooms[i]);
+		mS_.RenderPic(new Rect(px + 14, py + 14, 64, 64), bmpRooms[i]);
 		mS_.SetBold();
-		mS_.TextShadow(new Rect((int)(px + 100), (int)(py + 10), 228, 30), mS_.tS_.rooms[i], 16, Color.white);
-		mS_.TextShadow(new Rect((int)(px + 100 + 30), (int)(py + 33), 228, 30), mS_.GetMoney((long)preisRooms[i]) + "$", 20, Color.white);
+		mS_.TextShadow(new Rect(px + 100, py + 10, 228, 30), mS_.tS_.rooms[i], 16, Color.white);
+		mS_.TextShadow(new Rect(px + 100 + 30, py + 33, 228, 30), mS_.GetMoney(preisRooms[i]) + "$", 20, Color.white);
 		mS_.SetNormal();
-		mS_.RenderPic(new Rect((int)(px + 100), (int)(py + 33 + 3), 25, 25), mS_.bmpTextures[88]);
+		mS_.RenderPic(new Rect(px + 100, py + 33 + 3, 25, 25), mS_.bmpTextures[88]);
 		if (Application.loadedLevelName == "scene002" && i == 1)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 2 && !mS_.freischaltungRoomForschung)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 3 && !mS_.freischaltungRoomProduktion)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 4 && !mS_.freischaltungRoomMarketing)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 5 && !mS_.freischaltungRoomSupport)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 7 && !mS_.freischaltungRoomAufenthaltsraum)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 8 && !mS_.freischaltungRoomMotionCapturing)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 9 && !mS_.freischaltungRoomServerRaum)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 10 && !mS_.freischaltungRoomAlphaTesting)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 11 && !mS_.freischaltungRoomProduktion)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 12 && !mS_.freischaltungRoomTraining)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 13 && !mS_.freischaltungRoomSound)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 		if (i == 14 && !mS_.freischaltungRoomGrafik)
 		{
-			mS_.RenderPic(new Rect((int)(px + 5), (int)(py + 5), 48, 48), mS_.bmpTextures[55]);
+			mS_.RenderPic(new Rect(px + 5, py + 5, 48, 48), mS_.bmpTextures[55]);
 		}
 	}
 	
@@ -289,13 +289,11 @@ public class buildRoomScript : MonoBehaviour
 	
 	public virtual void CreateWallEnd()
 	{
-		var GO_LIST = (GameObject[])null;
-		GO_LIST = GameObject.FindGameObjectsWithTag("WallShow");
-		var go = (GameObject)null;
+		var GO_LIST = GameObject.FindGameObjectsWithTag("WallShow");
 		for (int i = 0; i < GO_LIST.Length; i++)
 		{
 			var wall = GO_LIST[i];
-			go = (GameObject)UnityEngine.Object.Instantiate(prefabBuildRoomParticle, wall.transform.position, Quaternion.Euler(-90f, 0f, 0f));
+			var go = (GameObject)UnityEngine.Object.Instantiate(prefabBuildRoomParticle, wall.transform.position, Quaternion.Euler(-90f, 0f, 0f));
 			var p = go.transform.position;
 			p.y = p.y + 1;
 			go.transform.position = p;
@@ -304,10 +302,9 @@ public class buildRoomScript : MonoBehaviour
 		myRoomScript.CreateRoom(true);
 		mS_.PlaySound("SoundBuild");
 		GO_LIST = GameObject.FindGameObjectsWithTag("Character");
-		var pfs = (pathfindScript)null;
 		for (int i = 0; i < GO_LIST.Length; i++)
 		{
-			pfs = (pathfindScript)GO_LIST[i].GetComponent(typeof(pathfindScript));
+			var pfs = (pathfindScript)GO_LIST[i].GetComponent(typeof(pathfindScript));
 			if (pfs.path != null)
 			{
 				pfs.RecalculatePath();
@@ -356,7 +353,7 @@ public class buildRoomScript : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(ray, out hit, 500, (int)layerMaskGround.value))
+			if (Physics.Raycast(ray, out hit, 500, layerMaskGround.value))
 			{
 				startPos.x = hit.transform.position.x;
 				startPos.y = hit.transform.position.z;
@@ -367,7 +364,7 @@ public class buildRoomScript : MonoBehaviour
 		if (Input.GetMouseButton(0))
 		{
 			ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(ray, out hit, 500, (int)layerMaskGround.value))
+			if (Physics.Raycast(ray, out hit, 500, layerMaskGround.value))
 			{
 				endPos.x = hit.transform.position.x;
 				endPos.y = hit.transform.position.z;
@@ -393,7 +390,7 @@ public class buildRoomScript : MonoBehaviour
 		}
 		var hit = default(RaycastHit);
 		var ray = camera_.camera.ScreenPointToRay(Input.mousePosition);
-		if (Physics.Raycast(ray, out hit, 500, (int)layerMaskSetDoor.value))
+		if (Physics.Raycast(ray, out hit, 500, layerMaskSetDoor.value))
 		{
 			var pos = new Vector2();
 			pos.x = hit.transform.position.x;
