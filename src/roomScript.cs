@@ -730,10 +730,10 @@ public class roomScript : MonoBehaviour
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
+					mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
 					if (deskIndex < amountWorkers)
 					{
-						mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+						mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					}
 					x++;
 					deskIndex++;
@@ -773,7 +773,7 @@ public class roomScript : MonoBehaviour
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+					mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					x++;
 					if (x >= 8)
 					{
@@ -819,10 +819,10 @@ public class roomScript : MonoBehaviour
 				mS_.RenderBalkenClean(new Rect(205, 30, 190, 20), proz);
 				mS_.TextCenter(new Rect(0, 24, 600, 30), mS_.tS_.features[gS_.aktFeature], 13f, true, Color.white, Color.black);
 				mS_.SetNormal();
-				showGameplay = Mathf.Lerp(showGameplay, (float)gS_.pointsGameplay, 0.1f);
-				showGrafik = Mathf.Lerp(showGrafik, (float)gS_.pointsGrafik, 0.1f);
-				showSound = Mathf.Lerp(showSound, (float)gS_.pointsSound, 0.1f);
-				showTechnik = Mathf.Lerp(showTechnik, (float)gS_.pointsTechnik, 0.1f);
+				showGameplay = Mathf.Lerp(showGameplay, gS_.pointsGameplay, 0.1f);
+				showGrafik = Mathf.Lerp(showGrafik, gS_.pointsGrafik, 0.1f);
+				showSound = Mathf.Lerp(showSound, gS_.pointsSound, 0.1f);
+				showTechnik = Mathf.Lerp(showTechnik, gS_.pointsTechnik, 0.1f);
 				GUI.BeginGroup(new Rect(5, 0, 500, 500));
 				mS_.RenderPic(new Rect(205, 54, 32, 32), mS_.bmpTextures[43]);
 				mS_.RenderPic(new Rect(255, 54, 32, 32), mS_.bmpTextures[44]);
@@ -848,7 +848,7 @@ public class roomScript : MonoBehaviour
 		}
 		if (produktionID > -1 && pgS_ && produktion_game)
 		{
-			showLagerbestand = Mathf.Lerp(showLagerbestand, (float)pgS_.lagerbestand, 0.1f);
+			showLagerbestand = Mathf.Lerp(showLagerbestand, pgS_.lagerbestand, 0.1f);
 			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (produktion_game && pgS_)
 			{
@@ -934,18 +934,18 @@ public class roomScript : MonoBehaviour
 			{
 				proz = 100;
 			}
-			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), proz);
+			mS_.RenderBalkenClean(new Rect(208, 30 + y, 187, 20), proz);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
-			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(verbraucht) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, 0 + y, 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
+			mS_.TextCenter(new Rect(0, 24 + y, 600, 30), mS_.GetMoney(verbraucht) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		else
 		{
-			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), 0f);
+			mS_.RenderBalkenClean(new Rect(208, 30 + y, 187, 20), 0f);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[294], 14f, true, Color.red, Color.black);
-			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, 0 + y, 600, 30), tS_.text[294], 14f, true, Color.red, Color.black);
+			mS_.TextCenter(new Rect(0, 24 + y, 600, 30), mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		GUI.EndGroup();
@@ -2276,9 +2276,9 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3(x, 0, z), Quaternion.identity);
 					obj.transform.eulerAngles = new Vector3(0, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "GROUND_" + ID.ToString();
@@ -2287,17 +2287,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2305,17 +2305,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2323,17 +2323,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2341,17 +2341,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2359,10 +2359,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2370,10 +2370,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2381,10 +2381,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2392,10 +2392,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2431,7 +2431,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2442,7 +2442,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2453,7 +2453,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2464,7 +2464,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
