@@ -788,14 +788,12 @@ public class roomScript : MonoBehaviour
 	public virtual void GetAnzahlWorker()
 	{
 		amountWorkers = 0;
-		GameObject[] characters = null;
-		characters = GameObject.FindGameObjectsWithTag("Character");
+		GameObject[] characters = GameObject.FindGameObjectsWithTag("Character");
 		characterScript cS_;
 		int i = 0;
-		GameObject[] tempArray = characters;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = characters.Length; i < tempLength; i++)
 		{
-			cS_ = (characterScript)tempArray[i].GetComponent( typeof( characterScript ) );
+			cS_ = (characterScript)characters[i].GetComponent( typeof( characterScript ) );
 			if (cS_.roomID == ID)
 			{
 				amountWorkers++;
@@ -1972,14 +1970,12 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CloseAllOptions()
 	{
-		GameObject[] tempRooms = null;
-		tempRooms = GameObject.FindGameObjectsWithTag("Room");
+		GameObject[] tempRooms = GameObject.FindGameObjectsWithTag("Room");
 		roomScript rS_;
 		int i = 0;
-		GameObject[] tempArray = tempRooms;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = tempRooms.Length; i < tempLength; i++)
 		{
-			rS_ = (roomScript)tempArray[i].GetComponent( typeof( roomScript ) );
+			rS_ = (roomScript)tempRooms[i].GetComponent( typeof( roomScript ) );
 			rS_.showOptions = false;
 		}
 	}
@@ -2143,13 +2139,11 @@ public class roomScript : MonoBehaviour
 		bool notValid = false;
 		int x = 0;
 		int z = 0;
-		GameObject[] objList = null;
-		objList = GameObject.FindGameObjectsWithTag("WallShow");
+		GameObject[] objList = GameObject.FindGameObjectsWithTag("WallShow");
 		int i = 0;
-		GameObject[] tempArray = objList;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = objList.Length; i < tempLength; i++)
 		{
-			UnityEngine.Object.Destroy(tempArray[i], 0.01f);
+			UnityEngine.Object.Destroy(objList[i], 0.01f);
 		}
 		int[,] tempMap = (int[,])System.Array.CreateInstance(typeof(int), new int[]{100, 100});
 		if (sizeX > 0 && sizeZ > 0)
@@ -2405,15 +2399,13 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RemoveGroundTile(Vector3 pos)
 	{
-		GameObject[] objList = null;
-		objList = GameObject.FindGameObjectsWithTag("Ground");
+		GameObject[] objList = GameObject.FindGameObjectsWithTag("Ground");
 		int i = 0;
-		GameObject[] tempArray = objList;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = objList.Length; i < tempLength; i++)
 		{
-			if (tempArray[i].transform.position == pos)
+			if (objList[i].transform.position == pos)
 			{
-				UnityEngine.Object.Destroy(tempArray[i]);
+				UnityEngine.Object.Destroy(objList[i]);
 				break;
 			}
 		}
