@@ -124,13 +124,12 @@ public class roomScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool doIt = true;
 		Vector3 v = default(Vector3);
 		v.x = posX + sizeX * 0.5f;
 		v.y = 0;
 		v.z = posZ + sizeZ * 0.5f;
 		screenPos = camera_.GetComponent<Camera>().WorldToScreenPoint(v);
-		if (showOptions == doIt)
+		if (showOptions == true)
 		{
 			optionsScale = Mathf.Lerp(optionsScale, 1f, 0.2f);
 		}
@@ -356,21 +355,20 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CalcLagerplatz()
 	{
-		bool doIt = true;
 		int gesamtLP = 0;
 		foreach (objectScript g in objectScripts)
 		{
 			if (g)
 			{
-				if (g.isLagerplatz == doIt && g.typ == 67)
+				if (g.isLagerplatz == true && g.typ == 67)
 				{
 					gesamtLP += 20000;
 				}
-				if (g.isLagerplatz == doIt && g.typ == 70)
+				if (g.isLagerplatz == true && g.typ == 70)
 				{
 					gesamtLP += 40000;
 				}
-				if (g.isLagerplatz == doIt && g.typ == 74)
+				if (g.isLagerplatz == true && g.typ == 74)
 				{
 					gesamtLP += 60000;
 				}
@@ -384,29 +382,28 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CalcServerkapazitaet()
 	{
-		bool doIt = true;
-		int gesamtLP = 0;
+		int gesamtKapazitaet = 0;
 		foreach (objectScript g in objectScripts)
 		{
 			if (g)
 			{
-				if (g.isServer == doIt && g.typ == 71)
+				if (g.isServer == true && g.typ == 71)
 				{
-					gesamtLP += 10000;
+					gesamtKapazitaet += 10000;
 				}
-				if (g.isServer == doIt && g.typ == 72)
+				if (g.isServer == true && g.typ == 72)
 				{
-					gesamtLP += 30000;
+					gesamtKapazitaet += 30000;
 				}
-				if (g.isServer == doIt && g.typ == 73)
+				if (g.isServer == true && g.typ == 73)
 				{
-					gesamtLP += 80000;
+					gesamtKapazitaet += 80000;
 				}
 			}
 		}
-		if (serverkapazitaet != gesamtLP)
+		if (serverkapazitaet != gesamtKapazitaet)
 		{
-			serverkapazitaet = gesamtLP;
+			serverkapazitaet = gesamtKapazitaet;
 		}
 	}
 
@@ -418,7 +415,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderGUI()
 	{
-		bool doIt = true;
 		if (!(screenPos.z >= 0))
 		{
 			return;
@@ -658,7 +654,7 @@ public class roomScript : MonoBehaviour
 		mS_.RenderPic(new Rect(278, 87, 40, 40), brS_.bmpRooms[typ]);
 		if (mS_.menuState == 0)
 		{
-			if (showOptions == doIt)
+			if (showOptions == true)
 			{
 				mS_.SetBold();
 				switch (typ)
@@ -709,13 +705,12 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderArbeitsplaetze()
 	{
-		bool doIt = true;
 		if (typ == 0 || typ == 2 || typ == 5 || typ == 12 || typ == 4)
 		{
 			int amount = 0;
 			foreach (objectScript g in objectScripts)
 			{
-				if (g && g.isDesk == doIt)
+				if (g && g.isDesk == true)
 				{
 					amount++;
 				}
@@ -724,24 +719,24 @@ public class roomScript : MonoBehaviour
 			{
 				amount = 8;
 			}
-			int amount3 = 0;
+			int deskIndex = 0;
 			int x = 0;
 			int y = 0;
-			foreach (objectScript g2 in objectScripts)
+			foreach (objectScript g in objectScripts)
 			{
-				if (g2 && g2.isDesk == doIt)
+				if (g && g.isDesk == true)
 				{
-					if (showOptions == doIt)
+					if (showOptions == true)
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
-					if (amount3 < amountWorkers)
+					mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[46]);
+					if (deskIndex < amountWorkers)
 					{
-						mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+						mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					}
 					x++;
-					amount3++;
+					deskIndex++;
 					if (x >= 8)
 					{
 						x = 0;
@@ -754,7 +749,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RenderMaschinen()
 	{
-		bool doIt = true;
 		if (typ == 3)
 		{
 			int amount = 0;
@@ -771,15 +765,15 @@ public class roomScript : MonoBehaviour
 			}
 			int x = 0;
 			int y = 0;
-			foreach (objectScript g2 in objectScripts)
+			foreach (objectScript g in objectScripts)
 			{
-				if (g2 && g2.typ == 11)
+				if (g && g.typ == 11)
 				{
-					if (showOptions == doIt)
+					if (showOptions == true)
 					{
 						y = -30;
 					}
-					mS_.RenderPic(new Rect((float)(300 + x * 22 - amount * 11), (float)(55 + y), 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
+					mS_.RenderPic(new Rect(300 + x * 22 - amount * 11, 55 + y, 20, 20 * mS_.sideScale), mS_.bmpTextures[47]);
 					x++;
 					if (x >= 8)
 					{
@@ -794,14 +788,12 @@ public class roomScript : MonoBehaviour
 	public virtual void GetAnzahlWorker()
 	{
 		amountWorkers = 0;
-		GameObject[] forschungen = null;
-		forschungen = GameObject.FindGameObjectsWithTag("Character");
+		GameObject[] characters = GameObject.FindGameObjectsWithTag("Character");
 		characterScript cS_;
 		int i = 0;
-		GameObject[] tempArray = forschungen;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = characters.Length; i < tempLength; i++)
 		{
-			cS_ = (characterScript)tempArray[i].GetComponent( typeof( characterScript ) );
+			cS_ = (characterScript)characters[i].GetComponent( typeof( characterScript ) );
 			if (cS_.roomID == ID)
 			{
 				amountWorkers++;
@@ -825,10 +817,10 @@ public class roomScript : MonoBehaviour
 				mS_.RenderBalkenClean(new Rect(205, 30, 190, 20), proz);
 				mS_.TextCenter(new Rect(0, 24, 600, 30), mS_.tS_.features[gS_.aktFeature], 13f, true, Color.white, Color.black);
 				mS_.SetNormal();
-				showGameplay = Mathf.Lerp(showGameplay, (float)gS_.pointsGameplay, 0.1f);
-				showGrafik = Mathf.Lerp(showGrafik, (float)gS_.pointsGrafik, 0.1f);
-				showSound = Mathf.Lerp(showSound, (float)gS_.pointsSound, 0.1f);
-				showTechnik = Mathf.Lerp(showTechnik, (float)gS_.pointsTechnik, 0.1f);
+				showGameplay = Mathf.Lerp(showGameplay, gS_.pointsGameplay, 0.1f);
+				showGrafik = Mathf.Lerp(showGrafik, gS_.pointsGrafik, 0.1f);
+				showSound = Mathf.Lerp(showSound, gS_.pointsSound, 0.1f);
+				showTechnik = Mathf.Lerp(showTechnik, gS_.pointsTechnik, 0.1f);
 				GUI.BeginGroup(new Rect(5, 0, 500, 500));
 				mS_.RenderPic(new Rect(205, 54, 32, 32), mS_.bmpTextures[43]);
 				mS_.RenderPic(new Rect(255, 54, 32, 32), mS_.bmpTextures[44]);
@@ -854,7 +846,7 @@ public class roomScript : MonoBehaviour
 		}
 		if (produktionID > -1 && pgS_ && produktion_game)
 		{
-			showLagerbestand = Mathf.Lerp(showLagerbestand, (float)pgS_.lagerbestand, 0.1f);
+			showLagerbestand = Mathf.Lerp(showLagerbestand, pgS_.lagerbestand, 0.1f);
 			GUI.BeginGroup(new Rect(0, 130, 500, 500));
 			if (produktion_game && pgS_)
 			{
@@ -925,13 +917,13 @@ public class roomScript : MonoBehaviour
 	{
 		int y = 0;
 		float proz = 0;
-		int kapazitaet = 0;
+		int verbraucht = 0;
 		GUI.BeginGroup(new Rect(0, 130, 500, 500));
 		mS_.Box(new Rect(200, 0, 200, 60), buttonTexture);
-		kapazitaet = serverVerbraucht;
+		verbraucht = serverVerbraucht;
 		if (!serverOffline)
 		{
-			proz = kapazitaet / (serverkapazitaet / 100f);
+			proz = verbraucht / (serverkapazitaet / 100f);
 			if (!(proz >= 0))
 			{
 				proz = 0;
@@ -940,18 +932,18 @@ public class roomScript : MonoBehaviour
 			{
 				proz = 100;
 			}
-			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), proz);
+			mS_.RenderBalkenClean(new Rect(208, 30 + y, 187, 20), proz);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
-			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(kapazitaet) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, 0 + y, 600, 30), tS_.text[271], 14f, true, mS_.colors[0], Color.black);
+			mS_.TextCenter(new Rect(0, 24 + y, 600, 30), mS_.GetMoney(verbraucht) + " / " + mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		else
 		{
-			mS_.RenderBalkenClean(new Rect(208, (float)(30 + y), 187, 20), 0f);
+			mS_.RenderBalkenClean(new Rect(208, 30 + y, 187, 20), 0f);
 			mS_.SetBold();
-			mS_.TextCenter(new Rect(0, (float)(0 + y), 600, 30), tS_.text[294], 14f, true, Color.red, Color.black);
-			mS_.TextCenter(new Rect(0, (float)(24 + y), 600, 30), mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
+			mS_.TextCenter(new Rect(0, 0 + y, 600, 30), tS_.text[294], 14f, true, Color.red, Color.black);
+			mS_.TextCenter(new Rect(0, 24 + y, 600, 30), mS_.GetMoney(serverkapazitaet), 12f, true, Color.white, Color.black);
 			mS_.SetNormal();
 		}
 		GUI.EndGroup();
@@ -1126,7 +1118,6 @@ public class roomScript : MonoBehaviour
 
 	public virtual void GUI_Development_Options()
 	{
-		bool doIt = true;
 		Color iconColor = new Color();
 		Rect r2 = new Rect();
 		if (workID == -1 && engineID == -1 && auftragID == -1)
@@ -1143,7 +1134,7 @@ public class roomScript : MonoBehaviour
 				mS_.TextCenter(r2, mS_.tS_.text[0], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(1);
-			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[6], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungEngine == doIt)
+			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[6], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungEngine == true)
 			{
 				mS_.ResetScale();
 				engineID = mS_.neS_.CreateEngine(ID);
@@ -1173,7 +1164,7 @@ public class roomScript : MonoBehaviour
 				mS_.TextCenter(r2, mS_.tS_.text[2], optionsScale * 16f, true, new Color(1, 1, 1, optionsScale), Color.black);
 			}
 			r2 = GetOptionRect(3);
-			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[38], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungNachfolger == doIt)
+			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[38], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungNachfolger == true)
 			{
 				mS_.ResetScale();
 				workID = mS_.ngS_.CreateGame(ID);
@@ -1341,10 +1332,9 @@ public class roomScript : MonoBehaviour
 
 	public virtual void GUI_Buero_Options()
 	{
-		bool doIt = true;
 		Color iconColor = new Color();
 		Rect r2 = new Rect(65, 87, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[30], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungLizenz == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[30], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungLizenz == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 17;
@@ -1363,7 +1353,7 @@ public class roomScript : MonoBehaviour
 			mS_.TextCenter(r2, mS_.tS_.text[50], optionsScale * 16f, true, iconColor, Color.black);
 		}
 		r2 = new Rect(335, 87, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[31], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungDevKits == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[31], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungDevKits == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 19;
@@ -1382,7 +1372,7 @@ public class roomScript : MonoBehaviour
 			mS_.TextCenter(r2, mS_.tS_.text[51], optionsScale * 16f, true, iconColor, Color.black);
 		}
 		r2 = new Rect(85, 145, 200, 40);
-		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[35], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungKopierschutz == doIt)
+		if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[35], buttonTexture, buttonTexturePressed, 16, Color.white) && mS_.freischaltungKopierschutz == true)
 		{
 			mS_.ResetScale();
 			mS_.menuState = 21;
@@ -1581,10 +1571,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("TRAINING_" + trainingID.ToString());
-				if (tGame)
+				GameObject tTraining = GameObject.Find("TRAINING_" + trainingID.ToString());
+				if (tTraining)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tTraining);
 				}
 				showOptions = false;
 				trainingID = -1;
@@ -1656,10 +1646,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("MARKETING_" + marketingID.ToString());
-				if (tGame)
+				GameObject tMarketing = GameObject.Find("MARKETING_" + marketingID.ToString());
+				if (tMarketing)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tMarketing);
 				}
 				showOptions = false;
 				marketingID = -1;
@@ -1731,10 +1721,10 @@ public class roomScript : MonoBehaviour
 			if (mS_.ButtonColor(GetRectScale(r2), string.Empty, mS_.tS_.hints[13], buttonTexture, buttonTexturePressed, 16, Color.white))
 			{
 				mS_.ResetScale();
-				GameObject tGame = GameObject.Find("FANAKTION_" + fanaktionID.ToString());
-				if (tGame)
+				GameObject tFanaktion = GameObject.Find("FANAKTION_" + fanaktionID.ToString());
+				if (tFanaktion)
 				{
-					UnityEngine.Object.Destroy(tGame);
+					UnityEngine.Object.Destroy(tFanaktion);
 				}
 				showOptions = false;
 				fanaktionID = -1;
@@ -1980,21 +1970,18 @@ public class roomScript : MonoBehaviour
 
 	public virtual void CloseAllOptions()
 	{
-		GameObject[] tempRooms = null;
-		tempRooms = GameObject.FindGameObjectsWithTag("Room");
-		roomScript rS_1;
+		GameObject[] tempRooms = GameObject.FindGameObjectsWithTag("Room");
+		roomScript rS_;
 		int i = 0;
-		GameObject[] tempArray = tempRooms;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = tempRooms.Length; i < tempLength; i++)
 		{
-			rS_1 = (roomScript)tempArray[i].GetComponent( typeof( roomScript ) );
-			rS_1.showOptions = false;
+			rS_ = (roomScript)tempRooms[i].GetComponent( typeof( roomScript ) );
+			rS_.showOptions = false;
 		}
 	}
 
 	public virtual void CreateRoom(bool newPath)
 	{
-		bool doIt = true;
 		if (sizeX == 0)
 		{
 			return;
@@ -2110,23 +2097,19 @@ public class roomScript : MonoBehaviour
 		Transform trT = gameObject.transform.FindChild("Text");
 		if (trT)
 		{
-			float v = default(float);
-			v = posX + sizeX * 0.5f;
 			Vector3 pos = trT.position;
-			pos.x = v;
+			pos.x = posX + sizeX * 0.5f;
 			trT.position = pos;
-			v = 0f;
 			pos = trT.position;
-			pos.y = v;
+			pos.y = 0f;
 			trT.position = pos;
-			v = posZ + sizeZ * 0.5f;
 			pos = trT.position;
-			pos.z = v;
+			pos.z = posZ + sizeZ * 0.5f;
 			trT.position = pos;
-			v = Mathf.Abs(sizeX * 0.03f);
-			trT.localScale = new Vector3(v, v, v);
+			float scale = Mathf.Abs(sizeX * 0.03f);
+			trT.localScale = new Vector3(scale, scale, scale);
 		}
-		if (newPath == doIt)
+		if (newPath == true)
 		{
 			AstarPath.active.Scan();
 		}
@@ -2156,13 +2139,11 @@ public class roomScript : MonoBehaviour
 		bool notValid = false;
 		int x = 0;
 		int z = 0;
-		GameObject[] objList = null;
-		objList = GameObject.FindGameObjectsWithTag("WallShow");
+		GameObject[] objList = GameObject.FindGameObjectsWithTag("WallShow");
 		int i = 0;
-		GameObject[] tempArray = objList;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = objList.Length; i < tempLength; i++)
 		{
-			UnityEngine.Object.Destroy(tempArray[i], 0.01f);
+			UnityEngine.Object.Destroy(objList[i], 0.01f);
 		}
 		int[,] tempMap = (int[,])System.Array.CreateInstance(typeof(int), new int[]{100, 100});
 		if (sizeX > 0 && sizeZ > 0)
@@ -2289,9 +2270,9 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+					obj = (GameObject)UnityEngine.Object.Instantiate(ground, new Vector3(x, 0, z), Quaternion.identity);
 					obj.transform.eulerAngles = new Vector3(0, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "GROUND_" + ID.ToString();
@@ -2300,17 +2281,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2318,17 +2299,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2336,17 +2317,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2354,17 +2335,17 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
 					if (x == doorX && z == doorZ)
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(door, new Vector3(x, 0, z), Quaternion.identity);
 					}
 					else
 					{
-						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3((float)x, 0, (float)z), Quaternion.identity);
+						obj = (GameObject)UnityEngine.Object.Instantiate(normal, new Vector3(x, 0, z), Quaternion.identity);
 					}
-					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
+					obj.transform.eulerAngles = new Vector3(-90, 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2372,10 +2353,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 90, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 90, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2383,10 +2364,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 180, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 180, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2394,10 +2375,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 0, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 0, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2405,10 +2386,10 @@ public class roomScript : MonoBehaviour
 				{
 					if (!vorschau)
 					{
-						RemoveGroundTile(new Vector3((float)x, 0, (float)z));
+						RemoveGroundTile(new Vector3(x, 0, z));
 					}
-					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3((float)x, 0, (float)z), Quaternion.identity);
-					obj.transform.eulerAngles = new Vector3((float)(-90), 270, 0);
+					obj = (GameObject)UnityEngine.Object.Instantiate(edge, new Vector3(x, 0, z), Quaternion.identity);
+					obj.transform.eulerAngles = new Vector3(-90, 270, 0);
 					obj.transform.parent = transform;
 					obj.name = "WALL_" + ID.ToString();
 				}
@@ -2418,15 +2399,13 @@ public class roomScript : MonoBehaviour
 
 	public virtual void RemoveGroundTile(Vector3 pos)
 	{
-		GameObject[] objList = null;
-		objList = GameObject.FindGameObjectsWithTag("Ground");
+		GameObject[] objList = GameObject.FindGameObjectsWithTag("Ground");
 		int i = 0;
-		GameObject[] tempArray = objList;
-		for (int tempLength = tempArray.Length; i < tempLength; i++)
+		for (int tempLength = objList.Length; i < tempLength; i++)
 		{
-			if (tempArray[i].transform.position == pos)
+			if (objList[i].transform.position == pos)
 			{
-				UnityEngine.Object.Destroy(tempArray[i]);
+				UnityEngine.Object.Destroy(objList[i]);
 				break;
 			}
 		}
@@ -2444,7 +2423,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2455,7 +2434,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z <= posZ + sizeZ; z++)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2466,7 +2445,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
@@ -2477,7 +2456,7 @@ public class roomScript : MonoBehaviour
 				for (z = posZ; z >= posZ + sizeZ; z--)
 				{
 					mS_.mapArray[x, z] = 0;
-					CreateGroundTile(new Vector3((float)x, 0, (float)z));
+					CreateGroundTile(new Vector3(x, 0, z));
 				}
 			}
 		}
