@@ -96,7 +96,6 @@ public class pathfindScript : MonoBehaviour
 	}
 
 	public virtual void  FixedUpdate (){
-		bool True = true;
 		
 		if( mS_.gameSpeed <= 0) {
 			animator.speed = 0;
@@ -109,7 +108,7 @@ public class pathfindScript : MonoBehaviour
 		
 		
 		// Cheffe bestraft!
-		if( cS_.grabbed == True) {
+		if( cS_.grabbed == true) {
 			animator.speed = 1;
 			animator.SetFloat("Speed", 0);
 			animator.SetBool("Sit", false);
@@ -127,7 +126,7 @@ public class pathfindScript : MonoBehaviour
 		animator.speed = 1 *mS_.gameSpeed;
 		
 		// WC / ARCADE / Automat!
-		if( animator.GetBool("WC") == True) {
+		if( animator.GetBool("WC") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -142,7 +141,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Arcade") == True) {
+		}else if( animator.GetBool("Arcade") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -154,7 +153,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Drink") == True) {
+		}else if( animator.GetBool("Drink") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -165,7 +164,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Schrank_High") == True) {
+		}else if( animator.GetBool("Schrank_High") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -176,7 +175,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Schrank_Low") == True) {
+		}else if( animator.GetBool("Schrank_Low") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -187,7 +186,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Sessel") == True) {
+		}else if( animator.GetBool("Sessel") == true) {
 			
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
@@ -199,7 +198,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Snack") == True) {
+		}else if( animator.GetBool("Snack") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -209,7 +208,7 @@ public class pathfindScript : MonoBehaviour
 				RemoveTarget();
 				cS_.want_beduerfniss = 0;
 			}
-		}else if( animator.GetBool("Trash") == True) {
+		}else if( animator.GetBool("Trash") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -219,7 +218,7 @@ public class pathfindScript : MonoBehaviour
 				RemoveTarget();
 				cS_.want_beduerfniss = 0;
 			}
-		}else if( animator.GetBool("Desk") == True) {
+		}else if( animator.GetBool("Desk") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -229,7 +228,7 @@ public class pathfindScript : MonoBehaviour
 				RemoveTarget();
 				cS_.want_beduerfniss = 0;
 			}
-		}else if( animator.GetBool("Kopierer") == True) {
+		}else if( animator.GetBool("Kopierer") == true) {
 			
 			actionTimer += Time.deltaTime*mS_.gameSpeed;
 			
@@ -240,7 +239,7 @@ public class pathfindScript : MonoBehaviour
 				cS_.want_beduerfniss = 0;
 			}
 			
-		}else if( animator.GetBool("Sit") == True) {
+		}else if( animator.GetBool("Sit") == true) {
 			// setze Anim und speed auf 0
 			animator.SetFloat("Speed", 0);
 			path= null;
@@ -539,7 +538,6 @@ public class pathfindScript : MonoBehaviour
 	}
 	
 	public virtual void  GoToObject ( string c  ){
-		bool True = true;
 		
 		Debug.Log( "GoTo: "+ c);
 		
@@ -556,16 +554,16 @@ public class pathfindScript : MonoBehaviour
 		if( cS_.rS_) {
 			foreach( objectScript oS in cS_.rS_.objectScripts) {
 				// not inUse!
-				if( (c == "Arcade" && oS.isArcade == True)
-					 || (c == "Drink" && oS.isDrink == True)
-					 || (c == "Schrank_High" && oS.isSchrankHigh == True)
-					 || (c == "Schrank_Low" && oS.isSchrankLow == True)
-					 || (c == "Sessel" && oS.isSessel == True)
-					 || (c == "Snack" && oS.isSnack == True)
-					 || (c == "Trash" && oS.isTrash == True)
-					 || (c == "Desk" && oS.isDesk == True)
-					 || (c == "Kopierer" && oS.isKopierer == True)
-					 || c == "WC" && oS.isWC == True) {
+				if( (c == "Arcade" && oS.isArcade == true)
+					 || (c == "Drink" && oS.isDrink == true)
+					 || (c == "Schrank_High" && oS.isSchrankHigh == true)
+					 || (c == "Schrank_Low" && oS.isSchrankLow == true)
+					 || (c == "Sessel" && oS.isSessel == true)
+					 || (c == "Snack" && oS.isSnack == true)
+					 || (c == "Trash" && oS.isTrash == true)
+					 || (c == "Desk" && oS.isDesk == true)
+					 || (c == "Kopierer" && oS.isKopierer == true)
+					 || c == "WC" && oS.isWC == true) {
 					
 					if(oS && oS.my != null) {
 						if( !oS.inUse)
@@ -607,16 +605,16 @@ public class pathfindScript : MonoBehaviour
 			
 			objectScript oS = (objectScript) goo.GetComponent(typeof(objectScript));
 			
-			if( (c == "Arcade" && oS.isArcade == True)
-				 || (c == "Drink" && oS.isDrink == True)
-				 || (c == "Schrank_High" && oS.isSchrankHigh == True)
-				 || (c == "Schrank_Low" && oS.isSchrankLow == True)
-				 || (c == "Sessel" && oS.isSessel == True)
-				 || (c == "Snack" && oS.isSnack == True)
-				 || (c == "Trash" && oS.isTrash == True)
-				 || (c == "Desk" && oS.isDesk == True)
-				 || (c == "Kopierer" && oS.isKopierer == True)
-				 || c == "WC" && oS.isWC == True) {
+			if( (c == "Arcade" && oS.isArcade == true)
+				 || (c == "Drink" && oS.isDrink == true)
+				 || (c == "Schrank_High" && oS.isSchrankHigh == true)
+				 || (c == "Schrank_Low" && oS.isSchrankLow == true)
+				 || (c == "Sessel" && oS.isSessel == true)
+				 || (c == "Snack" && oS.isSnack == true)
+				 || (c == "Trash" && oS.isTrash == true)
+				 || (c == "Desk" && oS.isDesk == true)
+				 || (c == "Kopierer" && oS.isKopierer == true)
+				 || c == "WC" && oS.isWC == true) {
 
 				// not inUse!
 				if( !oS.inUse && Random.Range( 0, 5) == 1)
