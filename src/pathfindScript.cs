@@ -414,7 +414,7 @@ public class pathfindScript : MonoBehaviour
 				for(int aggg =0; aggg < mS_.gameSpeed; aggg++)
 				{
 					if (currentWaypoint >= path.vectorPath.Length) break;
-					float Rotationz = transform.localEulerAngles.y;
+					float rotationY = transform.localEulerAngles.y;
 					
 					transform.LookAt (path.vectorPath[currentWaypoint]);
 					
@@ -422,23 +422,21 @@ public class pathfindScript : MonoBehaviour
 					
 					animator.SetFloat("Speed", 1);
 					
-					Rotationz = Mathf.LerpAngle (Rotationz, transform.localEulerAngles.y, 0.13f);
-					Vector3 eieieEulerAngles = transform.localEulerAngles;
+					rotationY = Mathf.LerpAngle (rotationY, transform.localEulerAngles.y, 0.13f);
+					Vector3 anglesY = transform.localEulerAngles;
 					
-					eieieEulerAngles.y = Rotationz;
-					transform.localEulerAngles = eieieEulerAngles;
+					anglesY.y = rotationY;
+					transform.localEulerAngles = anglesY;
 					
-					int tz = 0;
-					Vector3 eieiEulerAngles2 = transform.localEulerAngles;
+					Vector3 anglesX = transform.localEulerAngles;
 					
-					eieiEulerAngles2.x = tz;
-					transform.localEulerAngles = eieiEulerAngles2;
+					anglesX.x = 0;
+					transform.localEulerAngles = anglesX;
 					
-					int t = 0;
-					Vector3 eieiEulerAngles = transform.localEulerAngles;
+					Vector3 anglesZ = transform.localEulerAngles;
 					
-					eieiEulerAngles.z = t;
-					transform.localEulerAngles = eieiEulerAngles;
+					anglesZ.z = 0;
+					transform.localEulerAngles = anglesZ;
 					
 					
 					if(Vector3.Distance (transform.position, path.vectorPath[currentWaypoint]) < 0.1f) {
