@@ -52,7 +52,6 @@ public class grabScript : MonoBehaviour {
 		else characterNameMouseOver = string.Empty;
 	}
 	public void Grab() {
-		bool get = true;
 		
 		if (mS_.menuState != 0) return;
 		if (mS_.hover.Length > 0) return;
@@ -83,7 +82,7 @@ public class grabScript : MonoBehaviour {
 					cSort.rS_ = null;
 				} 
 			}
-			else if (mS_.grabObjects == get && Physics.Raycast(ray, out hitSort, 500, layerMaskObjects)) {
+			else if (mS_.grabObjects == true && Physics.Raycast(ray, out hitSort, 500, layerMaskObjects)) {
 				objectScript oSort = (objectScript)hitSort.transform.GetComponent(typeof(objectScript));		
 				if (oSort) {	
 					Debug.Log ("Grab Object");
