@@ -6,7 +6,7 @@ public class grabScript : MonoBehaviour {
 	mainScript mS_;
 	public void Start () {
 		mS_ = (mainScript)GameObject.Find ("Main").GetComponent (typeof(mainScript));
-		camera_ = (GameObject)GameObject.Find("Camera");
+		camera_ = GameObject.Find("Camera");
 	}
 	public void FixedUpdate () {
 		MouseOver ();
