@@ -146,7 +146,6 @@ public class cameraScript : MonoBehaviour
 		}
 		
 		base.transform.eulerAngles = new Vector3(50,45,0);
-		int setY = 15;
-		base.transform.position = new Vector3(base.transform.position.x, setY, base.transform.position.z);
+		base.transform.position = new Vector3(base.transform.position.x, 15, base.transform.position.z);
 	}
 }
