@@ -97,8 +97,7 @@ public class characterScript : MonoBehaviour {
 		if(mS_.menuState == 1 || mS_.menuState == 2){
 			if(transform.position.y < 9000){
 				orgPosition = transform.position;
-				int newYpos = 9999;
-				transform.position = new Vector3(transform.position.x, newYpos, transform.position.z);
+				transform.position = new Vector3(transform.position.x, 9999, transform.position.z);
 			}
 		}
 		else{
