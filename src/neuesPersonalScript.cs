@@ -107,7 +107,7 @@ public class neuesPersonalScript : MonoBehaviour
     mS_.SetNormal();
     GUI.BeginGroup(new Rect(50, 100, 500, 500));
     GUI.skin = mS_.guiSkins[0];
-    scroll = GUI.BeginScrollView(new Rect(0, 50, 500, 290), scroll, new Rect(0, 0, 470, (int)(buffer_scroll1)));
+    scroll = GUI.BeginScrollView(new Rect(0, 50, 500, 290), scroll, new Rect(0, 0, 470, buffer_scroll1));
     int movedY = 0;
     int movedX = 0;
     int y = 0;
@@ -123,7 +123,7 @@ public class neuesPersonalScript : MonoBehaviour
         characterScript cS_ = (characterScript)(gos[i]).GetComponent(typeof(characterScript));
         if (selectedRoom == cS_.roomID)
         {
-          if (mS_.ButtonBorder(new Rect(((int)(x)), ((int)(y)), 470, 70), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
+          if (mS_.ButtonBorder(new Rect(x, y, 470, 70), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
           {
             mS_.ResetScale();
             mS_.menuState = 77;
@@ -131,16 +131,16 @@ public class neuesPersonalScript : MonoBehaviour
           }
 
           mS_.SetBold();
-          mS_.Text(new Rect(((int)(x + 80)), ((int)(y + 7)), 328, 30), cS_.characterName, 18, true, Color.white, Color.black);
+          mS_.Text(new Rect(x + 80, y + 7, 328, 30), cS_.characterName, 18, true, Color.white, Color.black);
           int level = cS_.GetLevel();
-          mS_.TextUpper(new Rect(((int)(x + 80)), ((int)(y + 29)), 328, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), level.ToString()), 16, true, mS_.colors[0], Color.black);
-          mS_.RenderPic(new Rect(((int)(x + 283)), ((int)(y + 27)), 32, 32), mS_.bmpTextures[99]);
-          mS_.TextUpper(new Rect(((int)(x + 320)), ((int)(y + 29)), 328, 30), RuntimeServices.op_Addition(mS_.GetMoney((long)(cS_.gehalt)), "$"), 16, true, mS_.colors[2], Color.black);
+          mS_.TextUpper(new Rect(x + 80, y + 29, 328, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), level.ToString()), 16, true, mS_.colors[0], Color.black);
+          mS_.RenderPic(new Rect(x + 283, y + 27, 32, 32), mS_.bmpTextures[99]);
+          mS_.TextUpper(new Rect(x + 320, y + 29, 328, 30), RuntimeServices.op_Addition(mS_.GetMoney((long)(cS_.gehalt)), "$"), 16, true, mS_.colors[2], Color.black);
           mS_.SetNormal();
-          mS_.RenderPic(new Rect(((int)(x + 15)), ((int)(y + 8)), 52, 52), (cS_.foto));
+          mS_.RenderPic(new Rect(x + 15, y + 8, 52, 52), (cS_.foto));
           if (cS_.ID == 1)
           {
-            mS_.RenderPic(new Rect(((int)(x + 390)), ((int)(y + 18)), 32, 32), mS_.bmpTextures[124]);
+            mS_.RenderPic(new Rect(x + 390, y + 18, 32, 32), mS_.bmpTextures[124]);
           }
 
           y += 75;
@@ -167,7 +167,7 @@ public class neuesPersonalScript : MonoBehaviour
 
     GUI.BeginGroup(new Rect(50, 100, 500, 500));
     GUI.skin = mS_.guiSkins[0];
-    scroll = GUI.BeginScrollView(new Rect(0, 0, 500, 340), scroll, new Rect(0, 0, 470, (int)(buffer_scroll1)));
+    scroll = GUI.BeginScrollView(new Rect(0, 0, 500, 340), scroll, new Rect(0, 0, 470, buffer_scroll1));
     int movedY = 0;
     int movedX = 0;
     int y = 0;
@@ -181,7 +181,7 @@ public class neuesPersonalScript : MonoBehaviour
       for (; i < gos.Length; i++)
       {
         characterScript cS_ = (characterScript)(gos[i]).GetComponent(typeof(characterScript));
-        if (mS_.ButtonBorder(new Rect(((int)(x)), ((int)(y)), 470, 70), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
+        if (mS_.ButtonBorder(new Rect(x, y, 470, 70), string.Empty, tS_.hints[13], mS_.bmpTextures[106], mS_.bmpTextures[107], 14, 15))
         {
           mS_.ResetScale();
           mS_.menuState = 40;
@@ -189,16 +189,16 @@ public class neuesPersonalScript : MonoBehaviour
         }
 
         mS_.SetBold();
-        mS_.Text(new Rect(((int)(x + 80)), ((int)(y + 7)), 328, 30), cS_.characterName, 18, true, Color.white, Color.black);
+        mS_.Text(new Rect(x + 80, y + 7, 328, 30), cS_.characterName, 18, true, Color.white, Color.black);
         int level = cS_.GetLevel();
-        mS_.TextUpper(new Rect(((int)(x + 80)), ((int)(y + 29)), 328, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), level.ToString()), 16, true, mS_.colors[0], Color.black);
-        mS_.RenderPic(new Rect(((int)(x + 283)), ((int)(y + 27)), 32, 32), mS_.bmpTextures[99]);
-        mS_.TextUpper(new Rect(((int)(x + 320)), ((int)(y + 29)), 328, 30), RuntimeServices.op_Addition(mS_.GetMoney((long)(cS_.gehalt)), "$"), 16, true, mS_.colors[2], Color.black);
+        mS_.TextUpper(new Rect(x + 80, y + 29, 328, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(tS_.text[101], " "), level.ToString()), 16, true, mS_.colors[0], Color.black);
+        mS_.RenderPic(new Rect(x + 283, y + 27, 32, 32), mS_.bmpTextures[99]);
+        mS_.TextUpper(new Rect(x + 320, y + 29, 328, 30), RuntimeServices.op_Addition(mS_.GetMoney((long)(cS_.gehalt)), "$"), 16, true, mS_.colors[2], Color.black);
         mS_.SetNormal();
-        mS_.RenderPic(new Rect(((int)(x + 15)), ((int)(y + 8)), 52, 52), (cS_.foto));
+        mS_.RenderPic(new Rect(x + 15, y + 8, 52, 52), (cS_.foto));
         if (cS_.ID == 1)
         {
-          mS_.RenderPic(new Rect(((int)(x + 390)), ((int)(y + 18)), 32, 32), mS_.bmpTextures[124]);
+          mS_.RenderPic(new Rect(x + 390, y + 18, 32, 32), mS_.bmpTextures[124]);
         }
 
         y += 75;
@@ -224,7 +224,7 @@ public class neuesPersonalScript : MonoBehaviour
       return;
     }
 
-    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, (int)(buffer_scroll1), 500));
+    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, buffer_scroll1, 500));
     if (selectedCharacter)
     {
       characterScript cS_ = (characterScript)(selectedCharacter).GetComponent(typeof(characterScript));
@@ -257,7 +257,7 @@ public class neuesPersonalScript : MonoBehaviour
       return;
     }
 
-    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, (int)(buffer_scroll1), 500));
+    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, buffer_scroll1, 500));
     if (selectedCharacter)
     {
       characterScript cS_ = (characterScript)(selectedCharacter).GetComponent(typeof(characterScript));
@@ -290,7 +290,7 @@ public class neuesPersonalScript : MonoBehaviour
       return;
     }
 
-    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, (int)(buffer_scroll1), 500));
+    scroll = GUI.BeginScrollView(new Rect(25, 80, 460, 520), scroll, new Rect(0, 0, buffer_scroll1, 500));
     movedY = 0;
     movedX = 0;
     GameObject target = null;
@@ -302,7 +302,7 @@ public class neuesPersonalScript : MonoBehaviour
         characterScript orgCS = (characterScript)(prefabsPersonal[k]).GetComponent(typeof(characterScript));
         if (!IsCharacterSchonEingestellt(orgCS) && (orgCS.quality <= mS_.roomQualitaet))
         {
-          GUI.BeginGroup(new Rect(((int)(0 + (movedX * 520))), 0, 500, 520));
+          GUI.BeginGroup(new Rect(0 + (movedX * 520), 0, 500, 520));
           bool noError = ShowCharacterSkills(orgCS);
           if (noError == true)
           {
